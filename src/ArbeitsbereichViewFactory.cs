@@ -1,6 +1,6 @@
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Navigation;
+using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Navigation;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
 using System;
 using System.Collections.Generic;

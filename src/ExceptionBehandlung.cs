@@ -42,7 +42,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 
             // Any exception that is not an IExceptionBasis is wrapped as an unknown
             // AllgemeineException, so the dialog always gets a title and message.
-            Anzeigen(new AllgemeineException(AllgemeineException.ExDetail.Unbekannt, pException), null);
+            Anzeigen((IExceptionBasis)new AllgemeineException(AllgemeineException.ExDetail.Unbekannt, pException), null);
         }
 
         public static void Anzeigen(System.Exception pException, Form pBesitzer)
@@ -52,7 +52,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 Anzeigen((IExceptionBasis)pException, pBesitzer);
                 return;
             }
-            Anzeigen(new AllgemeineException(AllgemeineException.ExDetail.Unbekannt, pException), pBesitzer);
+            Anzeigen((IExceptionBasis)new AllgemeineException(AllgemeineException.ExDetail.Unbekannt, pException), pBesitzer);
         }
 
         #endregion

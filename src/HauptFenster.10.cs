@@ -10,8 +10,6 @@ using Daten;
 
 using Cytanex4.Common.Logging;
 
-using Cytanex4.Common.Security;
-using Cytanex4.Common.Web.Security;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
@@ -23,13 +21,11 @@ using Infragistics.Win.UltraWinSpellChecker;
 using ResourcesGlobale = Resources.Globale;
 
 using UserControls;
-using UserControls.Exceptions;
 using static UserControls.WinUI;
 
 using Common;
 using Common.Exceptions;
 using Common.Interfaces;
-using Common.Bindings;
 
 using Server.DomainLayer.Geschäftslogik;
 

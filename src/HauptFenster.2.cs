@@ -2,19 +2,13 @@ using System.Windows.Forms;
 
 using Cytanex.TimeSafeLeistungserfassung.Client.UI;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.FormControls;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.ReportingControls;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.Controller;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.Controller.Plugins;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.Controller.Interfaces;
 
 using Cytanex.TimeSafeLeistungserfassung.Common;
 
 using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer;
 
 using Cytanex.TimeSafeLeistungserfassung.Daten;
-using Cytanex.TimeSafeLeistungserfassung.Daten.DataSets;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;

@@ -11,8 +11,8 @@ using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
 using Cytanex.TimeSafeLeistungserfassung.Properties;
 using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
-using Cytanex.TimeSafeLeistungserfassung.Common.Konstanten;
+using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
+using static Cytanex.TimeSafeLeistungserfassung.Common.Konstanten;
 using Cytanex.TimeSafeLeistungserfassung.Daten;
 using Cytanex4.Common.Logging;
 using Cytanex4.Common.Utilities;
@@ -182,7 +182,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                     lMeldung = lMeldung + Environment.NewLine + ex.Message;
                     Meldungen.ZeigeInfoMeldung(Splash.Instanz, lMeldung);
 
-                    if (DBVerbindungDialog._DBVerbindungEditieren(Splash.Instanz, ref lDbv, Properties.Strings.DbVerbindungEditieren, Properties.Strings.DbVerbindungEditierenTitel))
+                    if (DBVerbindung._DBVerbindungEditieren(Splash.Instanz, ref lDbv, Properties.Strings.DbVerbindungEditieren, Properties.Strings.DbVerbindungEditierenTitel))
                     {
                         // The edited connection's configuration file may no longer exist. It is
                         // recreated with the same scope, and the edited connection string is
@@ -238,7 +238,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             switch (lDgResult)
             {
                 case DialogResult.Yes: // Datenbank-Editieren
-                    if (DBVerbindungDialog._DBVerbindungEditieren(Splash.Instanz, ref lDbv, Properties.Strings.DbVerbindungBestehendeDatenbank + Environment.NewLine +
+                    if (DBVerbindung._DBVerbindungEditieren(Splash.Instanz, ref lDbv, Properties.Strings.DbVerbindungBestehendeDatenbank + Environment.NewLine +
                                                                                                                 Properties.Strings.DbVerbindungBestehendeDatenbankSystembetreuer, Properties.Strings.DbVerbindungBestehendeDatenbankTitel))
                     {
                         var lDbVManager = new DatenbankverbindungsManager(true, "");
@@ -293,7 +293,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 
                     bool lIstAllgemeineVerbindung = true;
 
-                    DialogResult lDialogResult = DBVerbindungDialog._Anzeigen(Splash.Instanz, ref lDbvParam, ref lIstAllgemeineVerbindung, ref lKonfigurationsDatei,
+                    DialogResult lDialogResult = DBVerbindung._Anzeigen(Splash.Instanz, ref lDbvParam, ref lIstAllgemeineVerbindung, ref lKonfigurationsDatei,
                                                                               true, Properties.Strings.DbVerbindungNeueDatenbank + Environment.NewLine +
                                                                                     Properties.Strings.DbVerbindungNeueDatenbankBenutzer, Properties.Strings.DbVerbindungNeueDatenbankTitel);
                     if (lDialogResult == DialogResult.OK)

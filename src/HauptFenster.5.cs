@@ -1,19 +1,17 @@
 namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 {
     using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
-    using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Dialoge;
     using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces;
     using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
     using Cytanex.TimeSafeLeistungserfassung.Common;
     using Cytanex.TimeSafeLeistungserfassung.Common.Exceptions;
     using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
-    using Cytanex.TimeSafeLeistungserfassung.Common.Konstanten;
+    using static Cytanex.TimeSafeLeistungserfassung.Common.Konstanten;
     using Cytanex.TimeSafeLeistungserfassung.Daten;
     using Cytanex.TimeSafeLeistungserfassung.Daten.Interfaces;
     using Cytanex.TimeSafeLeistungserfassung.Properties;
     using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
     using Cytanex4.Common.Exceptions;
-    using Infragistics.Shared;
     using Infragistics.Win;
     using Infragistics.Win.AppStyling;
     using Infragistics.Win.UltraWinToolbars;
@@ -50,7 +48,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 UIHilfsfunktionen.SetzeRibbonGruppeSichtbarkeit(lStartRibbonTab, "ribbonGroupBerichtLayout", e.NavigationEintrag == Client.UI.UserControls.Navigation.Eintrag.Berichtdefinition);
                 UIHilfsfunktionen.SetzeRibbonGruppeSichtbarkeit(lStartRibbonTab, "ribbonGroupBerichtdefinition", e.NavigationEintrag == Client.UI.UserControls.Navigation.Eintrag.Berichtdefinition);
                 UIHilfsfunktionen.SetzeRibbonGruppeSichtbarkeit(lStartRibbonTab, "ribbonGroupMitarbeiter", e.NavigationEintrag == Client.UI.UserControls.Navigation.Eintrag.Mitarbeiter);
-                UIHilfsfunktionen.SetzeRibbonGruppeSichtbarkeit(lStartRibbonTab, "ribbonGroupFreiDefinierbareFeldmSplitContainer.SplitterWidth = 1er", e.NavigationEintrag == Client.UI.UserControls.Navigation.Eintrag.FreiDefinierbareFeldbearbeiten);
+                UIHilfsfunktionen.SetzeRibbonGruppeSichtbarkeit(lStartRibbonTab, "ribbonGroupFreiDefinierbareFelder", e.NavigationEintrag == Client.UI.UserControls.Navigation.Eintrag.FreiDefinierbareFeldbearbeiten);
                 UIHilfsfunktionen.SetzeRibbonGruppeSichtbarkeit(lStartRibbonTab, "ribbonGroupRechnungsdruckDefinition", e.NavigationEintrag == Client.UI.UserControls.Navigation.Eintrag.RechnungsDruckDefinition);
                 // Both invoice draft and invoice creation share the invoice creation group.
                 UIHilfsfunktionen.SetzeRibbonGruppeSichtbarkeit(lStartRibbonTab, "ribbonGroupRechnungserstellung", e.NavigationEintrag == Client.UI.UserControls.Navigation.Eintrag.Rechnungsentwurf || e.NavigationEintrag == Client.UI.UserControls.Navigation.Eintrag.Rechnungserstellung);

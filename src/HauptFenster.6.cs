@@ -2,12 +2,8 @@ using Infragistics.Win.UltraWinToolbars;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
 using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Common;
-using Cytanex.TimeSafeLeistungserfassung.Resources;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.Common;
-using Cytanex.Common;
 using Cytanex.TimeSafeLeistungserfassung.Daten;
 using UserControls = Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.Common.PersonalBerechtigungen;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 {

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
-using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Navigation;
+using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Navigation;
 using Infragistics.Win.UltraWinToolbars;
 
 

@@ -11,7 +11,6 @@ using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
 using Cytanex.TimeSafeLeistungserfassung.Common;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
 using Cytanex.TimeSafeLeistungserfassung.Daten.Interfaces;
-using Cytanex.TimeSafeLeistungserfassung.Resources;
 using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSpellChecker;

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
 using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
-using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Helfer;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
 using Cytanex.TimeSafeLeistungserfassung.Common;
 using Cytanex.TimeSafeLeistungserfassung.Common.Exceptions;

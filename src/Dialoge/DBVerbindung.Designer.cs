@@ -4,14 +4,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
     using System.Collections.Generic;
     using System.Windows.Forms;
     using Cytanex.TimeSafeLeistungserfassung.Client.UI;
-    using Cytanex.TimeSafeLeistungserfassung.Client.UI.Domain;
     using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
     using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge;
-    using Cytanex.TimeSafeLeistungserfassung.Daten.Enumerationen;
-    using Cytanex.TimeSafeLeistungserfassung.Daten.Entities;
-    using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Filter;
     using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces;
-    using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.ErsetzerToolbarsManager;
     using Infragistics.Win.UltraWinToolbars;
 
     public class DBVerbindung : Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.BasisDialog
@@ -65,7 +60,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
         private System.Windows.Forms.PictureBox pictureBox4;
 
         private bool mVerfügbareSqlServerGeladen = false;
-        protected Cytanex.ORM.SQLServerConnectionString mDBVerbindung;
+        protected Cytanex.TimeSafeLeistungserfassung.Common.DatenbankverbindungParameter mDBVerbindung;
         protected bool mErzeugeDatenbank;
 
         protected bool mAllgemeineVerbindung;
@@ -525,7 +520,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 
         }
 
-        public DBVerbindung(Cytanex.ORM.SQLServerConnectionString pDBVerbindung, bool pAllgemeineVerbindung, string pDatenbankverbindungsdatei, bool pErzeugeDatenbank)
+        public DBVerbindung(Cytanex.TimeSafeLeistungserfassung.Common.DatenbankverbindungParameter pDBVerbindung, bool pAllgemeineVerbindung, string pDatenbankverbindungsdatei, bool pErzeugeDatenbank)
         {
             InitializeComponent();
             mDBVerbindung = pDBVerbindung;
@@ -539,28 +534,27 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             mComboDatenbanken.Items.Add(Properties.Strings.ComboBoxEintragSuchen);
         }
 
-        public static System.Windows.Forms.DialogResult _Anzeigen(Form pBesitzer, ref Cytanex.ORM.SQLServerConnectionString pDBVerbindung, ref bool pAllgemeineVerbindung, ref string pDatenbankverbindungsdatei, bool pErzeugeDatenbank, string pInfo, string pTitel)
+        public static System.Windows.Forms.DialogResult _Anzeigen(Form pBesitzer, ref Cytanex.TimeSafeLeistungserfassung.Common.DatenbankverbindungParameter pDBVerbindung, ref bool pAllgemeineVerbindung, ref string pDatenbankverbindungsdatei, bool pErzeugeDatenbank, string pInfo, string pTitel)
         {
             DBVerbindung mDialog = new DBVerbindung(pDBVerbindung, pAllgemeineVerbindung, pDatenbankverbindungsdatei, pErzeugeDatenbank);
             mDialog.Text = pTitel;
-            mDialog.mUltraLabelHilfetext1.Text = string.Format(mDialog.mUltraLabelHilfetext1.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.mProduktName.Name);
-            mDialog.mUltraLabelHilfetext2.Text = string.Format(mDialog.mUltraLabelHilfetext2.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.mProduktName.Name);
-            mDialog.mLinkLabelKnowledgeBase.Text = string.Format(mDialog.mLinkLabelKnowledgeBase.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.mProduktName.Name);
+            mDialog.mUltraLabelHilfetext1.Text = string.Format(mDialog.mUltraLabelHilfetext1.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
+            mDialog.mUltraLabelHilfetext2.Text = string.Format(mDialog.mUltraLabelHilfetext2.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
+            mDialog.mLinkLabelKnowledgeBase.Text = string.Format(mDialog.mLinkLabelKnowledgeBase.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
             mDialog.ShowDialog(pBesitzer);
             pDBVerbindung = mDialog.mDBVerbindung;
-            pDBVerbindung.ApplikationsName = Application.ProductName;
             pAllgemeineVerbindung = mDialog.mAllgemeineVerbindung;
             pDatenbankverbindungsdatei = mDialog.mDatenbankverbindungsdatei;
             return mDialog.DialogResult;
         }
 
-        public static bool _DBVerbindungEditieren(Form pBesitzer, Cytanex.TimeSafeLeistungserfassung.Common.Datenbankverbindung pDatenbankverbindung, string pMeldung, string pTitel)
+        public static bool _DBVerbindungEditieren(Form pBesitzer, ref Cytanex.TimeSafeLeistungserfassung.Common.Datenbankverbindung pDatenbankverbindung, string pMeldung, string pTitel)
         {
             string lVorherigeVerbindung = pDatenbankverbindung.ConnectionString;
             bool lAllgemeineVerbindung = pDatenbankverbindung.IstAllgemeineVerbindung;
             string lDatenbankverbindungsdatei = pDatenbankverbindung.KonfigurationsDatei;
 
-            Cytanex.ORM.SQLServerConnectionString lSQLConnectionString = new Cytanex.ORM.SQLServerConnectionString(pDatenbankverbindung.ConnectionString);
+            Cytanex.TimeSafeLeistungserfassung.Common.DatenbankverbindungParameter lSQLConnectionString = new Cytanex.TimeSafeLeistungserfassung.Common.DatenbankverbindungParameter(pDatenbankverbindung.ConnectionString);
 
             bool lVerbindungsdialogErneutZeigen = true;
             while (lVerbindungsdialogErneutZeigen)
@@ -571,7 +565,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                     try
                     {
                         pBesitzer.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacDatenbank.TesteVerbindung(lSQLConnectionString.ConnectionString);
+                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(lSQLConnectionString.ConnectionString, true);
                         pDatenbankverbindung.ConnectionString = lSQLConnectionString.ConnectionString;
                         pDatenbankverbindung.IstAllgemeineVerbindung = lAllgemeineVerbindung;
                         return true;
@@ -614,8 +608,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             mWahlIntegrierteSicherheit.Checked = mDBVerbindung.VertrauteVerbindung;
             mWahlSQLServerSicherheit.Checked = !mWahlIntegrierteSicherheit.Checked;
 
-            mTextSQLServerAnmeldung.Text = mDBVerbindung.SQLLogin;
-            mTextSQLPasswort.Text = mDBVerbindung.SQLPasswort;
+            mTextSQLServerAnmeldung.Text = mDBVerbindung.Benutzername;
+            mTextSQLPasswort.Text = mDBVerbindung.Passwort;
 
             mLabelInfoAllgemeineWahl.Text = string.Format(mLabelInfoAllgemeineWahl.Text, Common.Datenbankverbindung.SpeicherpfadAllgemeineVerbindung);
             string strUserName = Environment.UserDomainName + @"\" + Environment.UserName;
@@ -649,7 +643,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                 System.IO.File.Delete(System.IO.Path.Combine(pVerzeichnis, "TimeSafeAccessTestFile.txt"));
                 return true;
             }
-            catch (System.UnauthorizedAccessException)
+            catch (System.Exception ex) when (ex is System.UnauthorizedAccessException || ex is System.IO.IOException)
             {
 
                 return false;
@@ -694,10 +688,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                     else
                     {
                         // Prüfung auf Erreichbarkeit der Datenbank
-                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacDatenbank.TesteVerbindung(mDBVerbindung.ConnectionString);
+                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(mDBVerbindung.ConnectionString, true);
                         dbVerbindungGetestet = true;
-                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacDatenbank.DBAdapterInitialisieren(mDBVerbindung.ConnectionString);
-                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacAdministration.LiefereLizenzInformation();
+                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcLizenzKey.LiefereLizenzInformation(mDBVerbindung.ConnectionString, true);
                         
                         mDatenbankverbindungsdatei = System.IO.Path.Combine(mTextSpeicherort.Text, mTextDatenbankverbindungsdatei.Text);
                     }
@@ -741,12 +734,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
         {
             this.Cursor = Cursors.WaitCursor;
             ÜbernehmeVerbindungsoptionen();
-            mDBVerbindung.DatenbankName = "master"; // master immer vorhanden auch wenn TimeSafeDB noch nicht erzeugt wurde
+            mDBVerbindung.DatenbankName = "postgres"; // postgres immer vorhanden auch wenn TimeSafeDB noch nicht erzeugt wurde
             try
             {
                 mComboDatenbanken.Items.Clear();
-                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacDatenbank.TesteVerbindung(this.mDBVerbindung.ConnectionString);
-                using (System.Data.SqlClient.SqlConnection lSqlConnection = new System.Data.SqlClient.SqlConnection(this.mDBVerbindung.ConnectionString))
+                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(this.mDBVerbindung.ConnectionString, true);
+                using (Npgsql.NpgsqlConnection lSqlConnection = new Npgsql.NpgsqlConnection(this.mDBVerbindung.ConnectionString))
                 {
                     lSqlConnection.Open();
                     System.Data.DataTable lDataTable = lSqlConnection.GetSchema("Databases");
@@ -810,11 +803,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             {
                 this.Cursor = Cursors.WaitCursor;
                 ÜbernehmeVerbindungsoptionen();
-                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacDatenbank.TesteVerbindung(mDBVerbindung.ConnectionString);
+                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(mDBVerbindung.ConnectionString, true);
                 
                 dbVerbindungGetestet = true;
-                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacDatenbank.DBAdapterInitialisieren(mDBVerbindung.ConnectionString);
-                var lLizenzinformation = Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacAdministration.LiefereLizenzInformation();
+                var lLizenzinformation = Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcLizenzKey.LiefereLizenzInformation(mDBVerbindung.ConnectionString, true);
                 mTextMandant.Text = lLizenzinformation.KundenName;
                 Meldungen.ZeigeInfoMeldung(this, Properties.Strings.DbVerbindungVerbindungstestErfolgreich);
             }
@@ -870,17 +862,16 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                     }
                     else
                     {
-                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacDatenbank.TesteVerbindung(this.mDBVerbindung.ConnectionString);
-                        var lDatenbankverbindungManager = new Common.DatenbankverbindungsManager();
+                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(this.mDBVerbindung.ConnectionString, true);
+                        var lDatenbankverbindungManager = new Common.DatenbankverbindungsManager(true, "");
                         if (lDatenbankverbindungManager.ExistiertVerbindungsdatei(this.mDBVerbindung.ConnectionString, mWahlAllgemeineDatenbankverbindung.Checked))
                         {
-                            var lDatenbankverbindung = lDatenbankverbindungManager.LiefereVerbindungsdatei(this.mDBVerbindung.ConnectionString, mWahlAllgemeineDatenbankverbindung.Checked);
+                            var lDatenbankverbindung = lDatenbankverbindungManager.LiefereDatenbankverbindung(this.mDBVerbindung.ConnectionString, mWahlAllgemeineDatenbankverbindung.Checked);
                             lDateivorschlag = lDatenbankverbindung.Dateiname;
                         }
                         else
                         {
-                            Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacDatenbank.DBAdapterInitialisieren(mDBVerbindung.ConnectionString);
-                            var lLizenzInformation = Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Fassaden.FacAdministration.LiefereLizenzInformation();
+                            var lLizenzInformation = Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcLizenzKey.LiefereLizenzInformation(mDBVerbindung.ConnectionString, true);
                             lDateivorschlag = Common.Datenbankverbindung.BildeKonfigurationsdateiname(lLizenzInformation, mWahlAllgemeineDatenbankverbindung.Checked);
                         }
                     }
@@ -912,8 +903,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             mDBVerbindung.ServerName = mComboSQLServer.Text;
             mDBVerbindung.DatenbankName = mComboDatenbanken.Text;
             mDBVerbindung.VertrauteVerbindung = mWahlIntegrierteSicherheit.Checked;
-            mDBVerbindung.SQLLogin = mTextSQLServerAnmeldung.Text;
-            mDBVerbindung.SQLPasswort = mTextSQLPasswort.Text;
+            mDBVerbindung.Benutzername = mTextSQLServerAnmeldung.Text;
+            mDBVerbindung.Passwort = mTextSQLPasswort.Text;
         }
 
         private void mWahlAllgemeineDatenbankverbindung_CheckedChanged(object sender, EventArgs e)

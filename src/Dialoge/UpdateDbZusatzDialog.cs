@@ -28,7 +28,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 			UpdateDbZusatzDialog dialog = new UpdateDbZusatzDialog();
 			// The script text is only displayed here for the administrator to run by hand, never
 			// executed.
-			dialog.mUltraTextSQLScript.Text = Resources.Datenbank_3_80_nach_4_00_1;
+			dialog.mUltraTextSQLScript.Text = Properties.Resources.Datenbank_3_80_nach_4_00_1;
 
 			dialog.ShowDialog(pBesitzer);
 

@@ -1,0 +1,38 @@
+#!/usr/bin/env bash
+# Installiert, was Bau, Tests und Start brauchen (Mono, Xvfb, libgdiplus, PostgreSQL aus Debian),
+# startet PostgreSQL auf diesem Rechner und eine Xvfb-Anzeige, wenn keine gesetzt ist.
+# Wird von teste.sh und starte.sh mit "source" eingebunden.
+set -e
+lFehlend=()
+command -v mono >/dev/null 2>&1 || lFehlend+=(mono-devel)
+command -v Xvfb >/dev/null 2>&1 || lFehlend+=(xvfb)
+[ -e /usr/lib/libgdiplus.so ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || lFehlend+=(libgdiplus)
+command -v pg_ctlcluster >/dev/null 2>&1 || lFehlend+=(postgresql)
+if [ ${#lFehlend[@]} -gt 0 ]; then
+	apt-get update -qq
+	DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${lFehlend[@]}" >/dev/null
+fi
+command -v dotnet >/dev/null 2>&1 || { echo "Das .NET SDK (dotnet) fehlt." >&2; exit 1; }
+
+# PostgreSQL: ersten Cluster starten, Rolle des Betriebssystembenutzers anlegen (vertraute Verbindung).
+lCluster=$(pg_lsclusters -h | head -n 1)
+if [ -z "$lCluster" ]; then
+	pg_createcluster 15 main >/dev/null
+	lCluster=$(pg_lsclusters -h | head -n 1)
+fi
+set -- $lCluster
+[ "$4" = online ] || pg_ctlcluster "$1" "$2" start
+lBenutzer=$(id -un)
+if [ -z "$(su postgres -c "psql -tAc \"select 1 from pg_roles where rolname='$lBenutzer'\"")" ]; then
+	su postgres -c "psql -qc 'create role \"$lBenutzer\" superuser login'"
+fi
+
+# Anzeige
+if [ -z "${DISPLAY:-}" ]; then
+	export DISPLAY=:99
+	if ! xdpyinfo >/dev/null 2>&1 && [ ! -e /tmp/.X11-unix/X99 ]; then
+		(Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &)
+		sleep 2
+	fi
+fi
+export MONO_IOMAP=all

@@ -1,0 +1,19 @@
+using Cytanex.TimeSafeLeistungserfassung.Daten.Interfaces;
+
+namespace Cytanex.TimeSafeLeistungserfassung.Daten;
+
+/// <summary>
+/// Entität: eine Definition des Rechnungsdrucks.
+/// </summary>
+public class RechnungsdruckDefinition : IDatenObjekt
+{
+	/// <summary>
+	/// Die ID (Schlüssel).
+	/// </summary>
+	public int ID { get; set; }
+
+	/// <summary>
+	/// Die Bezeichnung.
+	/// </summary>
+	public string Bezeichnung { get; set; }
+}

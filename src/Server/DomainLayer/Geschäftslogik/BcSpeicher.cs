@@ -1,0 +1,110 @@
+using System;
+using Cytanex.TimeSafeLeistungserfassung.Common;
+using Cytanex.TimeSafeLeistungserfassung.Common.Exceptions;
+using Cytanex.TimeSafeLeistungserfassung.Daten;
+using Npgsql;
+
+namespace Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
+
+/// <summary>
+/// Die Datenbank als Ganzes: Verbindung testen und neue Datenbanken erzeugen (PostgreSQL).
+/// </summary>
+public static class BcSpeicher
+{
+	/// <summary>
+	/// Die Datenbank, mit der sich das Programm verbindet, um auf dem Server Datenbanken zu verwalten.
+	/// </summary>
+	private const string Verwaltungsdatenbank = "postgres";
+
+	/// <summary>
+	/// Testet die Verbindung; ein Fehler wird als <see cref="DatenbankException"/> mit
+	/// <see cref="DatenbankException.ExDetail.VerbindungZuServerFehlgeschlagen"/> gemeldet.
+	/// </summary>
+	/// <param name="pConnectionString">Der Connection-String.</param>
+	/// <param name="pDatenbankPrüfen">true: die Datenbank des Connection-Strings muss eine Datenbank dieses Programms
+	/// sein (mit ihren Systemeinstellungen); false: es genügt, dass der Server die Anmeldung annimmt.</param>
+	public static void TesteVerbindung(string pConnectionString, bool pDatenbankPrüfen)
+	{
+		if (string.IsNullOrWhiteSpace(pConnectionString))
+			throw new DatenbankException(DatenbankException.ExDetail.VerbindungZuServerFehlgeschlagen,
+				new ArgumentException("Es ist keine Datenbankverbindung angegeben."));
+
+		string lConnectionString = pConnectionString;
+		if (!pDatenbankPrüfen)
+		{
+			var lBuilder = LiefereBuilder(pConnectionString);
+			lBuilder.Database = Verwaltungsdatenbank;
+			lConnectionString = lBuilder.ConnectionString;
+		}
+
+		using (var lVerbindung = Speicher.ÖffneVerbindung(lConnectionString))
+		{
+			if (!pDatenbankPrüfen) return;
+			using (var lBefehl = new NpgsqlCommand("SELECT to_regclass(@p0) IS NOT NULL", lVerbindung))
+			{
+				lBefehl.Parameters.AddWithValue("p0", DatenbankSchema.Tabelle(typeof(Systemeinstellung)));
+				if (!(bool)lBefehl.ExecuteScalar())
+					throw new DatenbankException(DatenbankException.ExDetail.VerbindungZuServerFehlgeschlagen,
+						new InvalidOperationException("Die Datenbank '" + lVerbindung.Database + "' ist keine Datenbank der " + Konstanten.ProduktName + "."));
+			}
+		}
+	}
+
+	/// <summary>
+	/// Erzeugt die Datenbank der Verbindungsparameter auf ihrem Server mit dem Schema der Version 3.80
+	/// (<see cref="BcDBUpdates.AktuelleDbVersion"/>). Stammdaten, Mitarbeiter und das Update auf die
+	/// Programmversion folgen mit <see cref="BcDBUpdates"/>.
+	/// </summary>
+	public static void ErzeugeNeueDatenbank(DatenbankverbindungParameter pParameter)
+	{
+		var lBuilder = LiefereBuilder(pParameter.ConnectionString);
+		string lDatenbank = lBuilder.Database;
+		if (string.IsNullOrWhiteSpace(lDatenbank))
+			throw new ArgumentException("Es ist kein Name für die neue Datenbank angegeben.", nameof(pParameter));
+
+		lBuilder.Database = Verwaltungsdatenbank;
+		using (var lVerbindung = Speicher.ÖffneVerbindung(lBuilder.ConnectionString))
+		{
+			try
+			{
+				// Ein Datenbankname kann kein Parameter sein; er wird als Bezeichner in Anführungszeichen gesetzt.
+				DatenbankSchema.FühreAus(lVerbindung, null, "CREATE DATABASE " + DatenbankSchema.Bezeichner(lDatenbank) + " ENCODING 'UTF8' TEMPLATE template0");
+			}
+			catch (PostgresException ex)
+			{
+				throw new DatenbankException(DatenbankException.ExDetail.UnbekannterFehler, ex);
+			}
+		}
+
+		lBuilder.Database = lDatenbank;
+		using (var lVerbindung = Speicher.ÖffneVerbindung(lBuilder.ConnectionString))
+		using (var lTransaktion = lVerbindung.BeginTransaction())
+		{
+			try
+			{
+				DatenbankSchema.ErzeugeTabellen(lVerbindung, lTransaktion);
+				DatenbankSchema.FühreAus(lVerbindung, lTransaktion,
+					"INSERT INTO " + DatenbankSchema.Tabelle(typeof(Systemeinstellung)) + " (" + DatenbankSchema.Bezeichner(nameof(Systemeinstellung.Schlüssel)) + ", "
+					+ DatenbankSchema.Bezeichner(nameof(Systemeinstellung.Wert)) + ") VALUES (@p0, @p1)",
+					("p0", Systemeinstellungsschlüssel.DbVersion), ("p1", BcDBUpdates.AktuelleDbVersion.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+				lTransaktion.Commit();
+			}
+			catch (PostgresException ex)
+			{
+				throw new DatenbankException(DatenbankException.ExDetail.UnbekannterFehler, ex);
+			}
+		}
+	}
+
+	private static NpgsqlConnectionStringBuilder LiefereBuilder(string pConnectionString)
+	{
+		try
+		{
+			return new NpgsqlConnectionStringBuilder(pConnectionString);
+		}
+		catch (ArgumentException ex)
+		{
+			throw new DatenbankException(DatenbankException.ExDetail.VerbindungZuServerFehlgeschlagen, ex);
+		}
+	}
+}

@@ -1,0 +1,44 @@
+using System;
+using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces;
+using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
+using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
+
+namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
+{
+	/// <summary>
+	/// Der Filter der Aufgaben, an die erinnert werden muss: offene Aufgaben des angemeldeten Benutzers,
+	/// deren Erinnerungszeit gekommen ist.
+	/// </summary>
+	public class ErinnerungenAufgabenFilter : IDisposable
+	{
+		private IKontext mKontext;
+		private IView mElternView;
+
+		/// <summary>
+		/// Verbindet den Filter mit dem Kontext (dessen angemeldeter Benutzer gilt).
+		/// </summary>
+		public void Aktivieren(IKontext pKontext, IView pElternView)
+		{
+			mKontext = pKontext;
+			mElternView = pElternView;
+		}
+
+		/// <summary>
+		/// Liefert die Filterkriterien der fälligen Aufgaben.
+		/// </summary>
+		public Filterkriterien LiefereFilterKriterien()
+		{
+			// Folgt mit den Erinnerungen (issue 8).
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Löst den Filter vom Kontext (der Kontext gehört dem Aufrufer).
+		/// </summary>
+		public void Dispose()
+		{
+			mKontext = null;
+			mElternView = null;
+		}
+	}
+}

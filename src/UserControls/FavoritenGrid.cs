@@ -1,0 +1,131 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces;
+using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
+using Cytanex.TimeSafeLeistungserfassung.Daten;
+using Infragistics.Win.UltraWinGrid;
+
+namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
+{
+	/// <summary>
+	/// Die Liste der Favoriten (Tätigkeiten) des angemeldeten Benutzers im Favoriten-Menü des Hauptfensters.
+	/// Ihr Kontextmenü (<see cref="MenuZuView"/>) fordert "Favorit entfernen" und "Umbenennen" an; eine
+	/// geänderte Zeile wird über <see cref="ListeViewZeileModifiziert"/> gespeichert.
+	/// </summary>
+	public class FavoritenGrid : UserControl, IView
+	{
+		private readonly UltraGrid mGrid;
+		private readonly KontextMenüView mMenuZuView;
+		private IView mContainer;
+
+		/// <summary>
+		/// Erzeugt die Liste (leer bis <see cref="LadeDaten"/>).
+		/// </summary>
+		public FavoritenGrid()
+		{
+			mGrid = new UltraGrid
+			{
+				Dock = DockStyle.Fill,
+				Name = "mGrid",
+			};
+
+			mMenuZuView = new KontextMenüView(this);
+			mMenuZuView.FügeEintragHinzu("Favorit entfernen", ViewAktionAngefordertEventArgs.AktionWert.FavoritEntfernen);
+			mMenuZuView.FügeEintragHinzu("Umbenennen", ViewAktionAngefordertEventArgs.AktionWert.LeistungenAbJetzt);
+			mGrid.ContextMenuStrip = mMenuZuView.Menü;
+
+			Controls.Add(mGrid);
+			Name = "FavoritenGrid";
+		}
+
+		/// <summary>
+		/// Wird ausgelöst, wenn der Benutzer eine Zeile geändert hat (Bezeichnung, Reihenfolge).
+		/// </summary>
+		public event ListViewZeileSpeichernEventHandler ListeViewZeileModifiziert;
+
+		public event AktionAngefordertEventHandler FordertAktionAn;
+
+		/// <summary>
+		/// Das Kontextmenü der Liste als Ansicht; der Dialog meldet es mit FügeObservableHinzu an.
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public IView MenuZuView => mMenuZuView;
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public IKontext Kontext => mContainer?.Kontext;
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Cursor Mauszeiger
+		{
+			get => Cursor;
+			set => Cursor = value;
+		}
+
+		/// <summary>
+		/// Verbindet die Liste mit dem Container, dessen Kontext sie verwendet.
+		/// </summary>
+		public void Aktivieren(IView pContainer)
+		{
+			mContainer = pContainer;
+		}
+
+		/// <summary>
+		/// Lädt die Favoriten des angemeldeten Benutzers, sortiert nach ihrer Reihenfolge.
+		/// </summary>
+		public void LadeDaten()
+		{
+			IKontext lKontext = Kontext;
+			if (lKontext?.AngemeldeterBenutzer == null)
+			{
+				return;
+			}
+
+			int lMitarbeiterID = lKontext.AngemeldeterBenutzer.ID;
+			mGrid.DataSource = lKontext.Speicher.LiefereAlle<TFavorite>()
+				.Where(lFavorit => lFavorit.MitarbeiterID == lMitarbeiterID)
+				.OrderBy(lFavorit => lFavorit.LSortOrder)
+				.ToList();
+		}
+
+		/// <summary>
+		/// Lädt die Favoriten neu.
+		/// </summary>
+		public void Aktualisiere()
+		{
+			LadeDaten();
+		}
+
+		/// <summary>
+		/// Das Grid der Liste (für das Bearbeiten einer Zeile durch den Dialog).
+		/// </summary>
+		public UltraGrid LiefereGrid()
+		{
+			return mGrid;
+		}
+
+		public T LiefereSelektiertenEintrag<T>()
+		{
+			return mGrid.ActiveRow?.ListObject is T lEintrag ? lEintrag : default(T);
+		}
+
+		/// <summary>
+		/// Meldet die geänderte Zeile <paramref name="pEintrag"/> zum Speichern; misslingt es, werden die
+		/// Favoriten neu geladen, damit die Liste wieder die gespeicherten Werte zeigt.
+		/// </summary>
+		protected void OnListeViewZeileModifiziert(object pEintrag)
+		{
+			// Das Auslösen beim Verlassen einer bearbeiteten Zeile des Grids folgt mit den Favoriten (issue 7).
+			var lArgumente = new ListViewZeileSpeichernEventArgs(pEintrag);
+			ListeViewZeileModifiziert?.Invoke(this, lArgumente);
+			if (!lArgumente.DatenSindOK)
+			{
+				LadeDaten();
+			}
+		}
+	}
+}

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
+using Infragistics.Win.UltraWinToolbars;
+
+namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
+{
+	/// <summary>
+	/// Kleine Hilfsfunktionen der Benutzeroberfläche.
+	/// </summary>
+	public static class UIHilfsfunktionen
+	{
+		/// <summary>
+		/// Mindestgrösse (in Pixeln) des Teils eines Fensters, der auf einem Bildschirm liegen muss, damit es
+		/// als sichtbar gilt.
+		/// </summary>
+		private const int mMinimalSichtbar = 50;
+
+		/// <summary>
+		/// Zeigt oder versteckt die Gruppe <paramref name="pGruppenKey"/> eines Ribbon-Tabs. Eine Gruppe, die
+		/// der Tab nicht hat, wird übergangen.
+		/// </summary>
+		public static void SetzeRibbonGruppeSichtbarkeit(RibbonTab pRibbonTab, string pGruppenKey, bool pSichtbar)
+		{
+			if (pRibbonTab == null || string.IsNullOrEmpty(pGruppenKey))
+			{
+				return;
+			}
+
+			try
+			{
+				var lGruppe = pRibbonTab.Groups[pGruppenKey];
+				if (lGruppe != null)
+				{
+					lGruppe.Visible = pSichtbar;
+				}
+			}
+			catch (Exception ex) when (ex is KeyNotFoundException || ex is ArgumentException || ex is IndexOutOfRangeException)
+			{
+				// Der Tab hat diese Gruppe nicht.
+			}
+		}
+
+		/// <summary>
+		/// True, wenn ein genügend grosser Teil des Fensters im Arbeitsbereich eines Bildschirms liegt.
+		/// </summary>
+		public static bool IstAufEinemMonitorSichtbar(Form pForm)
+		{
+			if (pForm == null)
+			{
+				return false;
+			}
+
+			Rectangle lGrenzen = pForm.WindowState == FormWindowState.Normal ? pForm.Bounds : pForm.RestoreBounds;
+			foreach (Screen lScreen in Screen.AllScreens)
+			{
+				Rectangle lSchnitt = Rectangle.Intersect(lScreen.WorkingArea, lGrenzen);
+				if (lSchnitt.Width >= Math.Min(mMinimalSichtbar, lGrenzen.Width)
+					&& lSchnitt.Height >= Math.Min(mMinimalSichtbar, lGrenzen.Height)
+					&& !lSchnitt.IsEmpty)
+				{
+					return true;
+				}
+			}
+
+			return false;
+		}
+
+		/// <summary>
+		/// Sichert die Datenbank des Kontextes (Dialog für Ziel und Fortschritt).
+		/// </summary>
+		public static void SichereDatenbank(IKontext pKontext, IWin32Window pBesitzer)
+		{
+			// Die Datenbanksicherung ist Gegenstand eines eigenen Issues (Erinnerungen/Outlook/Sicherung).
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Setzt den Fokus auf das Control.
+		/// </summary>
+		public static void FokussiereControl(Control pControl)
+		{
+			if (pControl == null || pControl.IsDisposed)
+			{
+				return;
+			}
+
+			pControl.Select();
+			if (pControl.CanFocus)
+			{
+				pControl.Focus();
+			}
+		}
+
+		/// <summary>
+		/// Selektiert den ganzen Text eines Eingabefeldes (auch wenn das Textfeld in einem Control liegt).
+		/// </summary>
+		public static void SelektiereText(Control pControl)
+		{
+			TextBoxBase lTextBox = FindeTextBox(pControl);
+			if (lTextBox != null)
+			{
+				lTextBox.SelectAll();
+			}
+		}
+
+		/// <summary>
+		/// Liefert das Control selbst, wenn es ein Textfeld ist, sonst das erste enthaltene Textfeld.
+		/// </summary>
+		private static TextBoxBase FindeTextBox(Control pControl)
+		{
+			if (pControl == null)
+			{
+				return null;
+			}
+
+			if (pControl is TextBoxBase lTextBox)
+			{
+				return lTextBox;
+			}
+
+			foreach (Control lKind in pControl.Controls)
+			{
+				TextBoxBase lGefunden = FindeTextBox(lKind);
+				if (lGefunden != null)
+				{
+					return lGefunden;
+				}
+			}
+
+			return null;
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows;
+using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge;
+using Xunit;
+
+namespace Cytanex.TimeSafeLeistungserfassung.Tests
+{
+	/// <summary>
+	/// Der Start des Programms, wie Programm.Starte ihn durchläuft.
+	/// </summary>
+	public class StartTests
+	{
+		[Fact]
+		public void ErsterStartFragtNachBestehenderOderNeuerDatenbank()
+		{
+			// Ein erster Start hat keine gemerkte Verbindungsdatei.
+			string lEinstellungen = Path.Combine(Path.GetTempPath(), "tsl-start-" + Path.GetRandomFileName());
+			System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", lEinstellungen);
+
+			string[] lTexte = null;
+			Oberfläche.Führe(() => Programm.Starte(new string[0]), pFenster =>
+			{
+				var lAuswahl = pFenster.OfType<BestehendeOderNeueDBAuswählen>().FirstOrDefault();
+				if (lAuswahl == null || lTexte != null)
+					return;
+				lTexte = lAuswahl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>()))
+					.Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t)).ToArray();
+				lAuswahl.CancelButton.PerformClick();
+			});
+
+			Assert.NotNull(lTexte);
+			Assert.Contains("OK", lTexte);
+			Assert.Contains(lTexte, t => t.Contains("Neue Datenbank"));
+			Assert.Equal(0, Programm.RückgabeWert);
+		}
+	}
+}
