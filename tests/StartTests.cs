@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows;
@@ -16,8 +15,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		public void ErsterStartFragtNachBestehenderOderNeuerDatenbank()
 		{
 			// Ein erster Start hat keine gemerkte Verbindungsdatei.
-			string lEinstellungen = Path.Combine(Path.GetTempPath(), "tsl-start-" + Path.GetRandomFileName());
-			System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", lEinstellungen);
+			Testumgebung.NeueEinstellungen();
 
 			string[] lTexte = null;
 			Oberfläche.Führe(() => Programm.Starte(new string[0]), pFenster =>
@@ -34,6 +32,21 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Assert.Contains("OK", lTexte);
 			Assert.Contains(lTexte, t => t.Contains("Neue Datenbank"));
 			Assert.Equal(0, Programm.RückgabeWert);
+		}
+
+		[Fact]
+		public void DatenbankDesProgrammsHatAdministrator()
+		{
+			string lVerbindung = Testumgebung.ErzeugeDatenbank("tsl_test_start");
+			try
+			{
+				using (var lKontext = Server.DomainLayer.Geschäftslogik.KontextFactory.Neu(lVerbindung, false))
+					Assert.True(Server.DomainLayer.Geschäftslogik.BcMitarbeiter.Liefere(lKontext, "Administrator", true).PrüfePasswort("pass"));
+			}
+			finally
+			{
+				Testumgebung.LöscheDatenbank("tsl_test_start");
+			}
 		}
 	}
 }

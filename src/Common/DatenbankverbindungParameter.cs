@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
@@ -20,6 +21,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		/// Standard-Port von PostgreSQL.
 		/// </summary>
 		private const int StandardPort = 5432;
+
+		/// <summary>
+		/// Verzeichnis des Unix-Sockets des lokalen PostgreSQL-Servers.
+		/// </summary>
+		private const string SocketVerzeichnis = "/var/run/postgresql";
 
 		private string mHost = string.Empty;
 		private int? mPort;
@@ -199,7 +205,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 
 				if (!string.IsNullOrEmpty(mHost))
 				{
-					lBuilder.Host = mHost;
+					// Die vertraute Verbindung zum eigenen Rechner meldet sich über den Unix-Socket des Servers
+					// als Benutzer des Betriebssystems an (peer); über TCP verlangt der Server ein Passwort.
+					lBuilder.Host = VertrauteVerbindung && mHost == "localhost" && Directory.Exists(SocketVerzeichnis) ? SocketVerzeichnis : mHost;
 				}
 
 				if (mPort.HasValue)
@@ -270,7 +278,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 				lServer = lServer.Substring(0, lInstanzTrenner).Trim();
 			}
 
-			if (lServer == "." || lServer.Equals("(local)", StringComparison.OrdinalIgnoreCase) ||
+			if (lServer == "." || lServer == SocketVerzeichnis || lServer.Equals("(local)", StringComparison.OrdinalIgnoreCase) ||
 				lServer.Equals(Environment.MachineName, StringComparison.OrdinalIgnoreCase))
 			{
 				lServer = "localhost";
