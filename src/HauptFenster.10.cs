@@ -72,8 +72,6 @@ public partial class HauptFenster : BasisDialog {
             SetzeStatusZeilenUhr();
             Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge.Splash.Instanz.SetzeStatusmeldung(Cytanex.TimeSafeLeistungserfassung.Properties.Strings.SplashStatusTimeSafeInitialisierung);
 
-            TSLLink myEigenerLink = null;
-
             InitialisiereRechtschreibungsprüfung();
 
             mKontext = KontextFactory.Neu(KontextDaten);
@@ -166,12 +164,9 @@ public partial class HauptFenster : BasisDialog {
             StarteAutoStartBerichtePlugins();
 
 
-            // Only the first start parameter is read; with no parameters, ErzeugeAusURI gets null.
-            myEigenerLink = TSLLink.ErzeugeAusURI(GlobaleDaten.Startparameter.FirstOrDefault());
-
-            // The null-conditional calls pass null server and database names when no start link
-            // was given.
-            AufstartLogik.Initialisiere(myEigenerLink?.DbServerName, myEigenerLink?.DbName);
+            // The channel is keyed by this window's own database, so links to it reach this window.
+            var lVerbindung = new DatenbankverbindungParameter(KontextDaten.ConnectionString);
+            AufstartLogik.Initialisiere(lVerbindung.ServerName, lVerbindung.DatenbankName);
 
 
             // Only the first instance opens the IPC channel, so later instances do not create a

@@ -95,6 +95,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                     if (pQuelle is FavoritenGrid)
                     {
                         var lGrid = ((FavoritenGrid)pQuelle).LiefereGrid();
+                        if (lGrid.ActiveRow == null) break;
                         // Only the designation cell of the active row is made editable. The row's
                         // band switches to edit-on-click and enters edit mode right away, so the
                         // favourite can be renamed inline. This requires an active row.

@@ -78,7 +78,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                     return mUltraToolbarsManagerMenu.Ribbon.Tabs["ribbonStartProjekte"];
                 case UserControls.Navigation.Eintrag.Adresse:
                 case UserControls.Navigation.Eintrag.Kunde:
-                case UserControls.Navigation.Eintrag.Kostenträger:
+                case UserControls.Navigation.Eintrag.Kontakte:
+                case UserControls.Navigation.Eintrag.Organisationen:
                     return mUltraToolbarsManagerMenu.Ribbon.Tabs["ribbonStartAdressen"];
                 case UserControls.Navigation.Eintrag.Verbindung:
                     return mUltraToolbarsManagerMenu.Ribbon.Tabs["ribbonStartVerbindungen"];
@@ -86,8 +87,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 case UserControls.Navigation.Eintrag.Pensum:
                 case UserControls.Navigation.Eintrag.Funktion:
                 case UserControls.Navigation.Eintrag.Abteilung:
+                case UserControls.Navigation.Eintrag.Berechtigungsgruppen:
                     return mUltraToolbarsManagerMenu.Ribbon.Tabs["ribbonStartPersonal"];
                 case UserControls.Navigation.Eintrag.Aufgabe:
+                case UserControls.Navigation.Eintrag.Aktivitäten:
                     return mUltraToolbarsManagerMenu.Ribbon.Tabs["ribbonStartAufgabe"];
                 case UserControls.Navigation.Eintrag.Rechnungserstellung:
                 case UserControls.Navigation.Eintrag.Rechnungsentwurf:
@@ -259,7 +262,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                     return;
                 }
 
-                if (busEx.Detail == DatenbankException.ExDetail.UnbekannterFehler)
+                if (busEx.Detail == DatenbankException.ExDetail.VerbindungZuServerFehlgeschlagen)
                 {
                     // Verbindungsverlust => Infomessage
                     mDbVerbindungFehlerWirdAngezeigt = true;

@@ -146,7 +146,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 			("ribbonStartAdressen", "Adressen", false, new[]
 			{
 				new[] { "ribbonGroupNeu", "Neu", "NeueOrganisation", "NeuerKontakt", "PopupMenuNeueVerbindung" },
-				new[] { "ribbonGroupAdresse", "Adresse", "AdresseAnzeigen", "KundeAnzeigen", "Homepage" },
+				new[] { "ribbonGroupAdresse", "Adresse", "AdresseAnzeigen", "KundeAnzeigen" },
 				new[] { "ribbonGroupKommunikation", "Kommunikation", mTOOL_KEY_EMAILZUOBJEKT, "EMailNachrichtGeschäft", "EMailNachrichtPrivat" },
 				new[] { "ribbonGroupAktivitäten", "Aktivitäten", "PopupMenuNeueAktivität", "AktivitätenZuAdresse" },
 				mGruppeBearbeiten, GruppeSuche("ControlContainerSucheAdressen"), mGruppeAusgabe,
@@ -159,7 +159,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 			}),
 			("ribbonStartPersonal", "Personal", false, new[]
 			{
-				new[] { "ribbonGroupMitarbeiter", "Mitarbeiter", "NeuerMitarbeiter", "NeueOrganisationseinheit", "NeueBerechtigungsgruppe" },
+				new[] { "ribbonGroupMitarbeiter", "Mitarbeiter", "NeuerMitarbeiter" },
+				new[] { "ribbonGroupNeu", "Neu", "NeueOrganisationseinheit", "NeueBerechtigungsgruppe" },
 				new[] { "ribbonGroupKommunikation", "Kommunikation", mTOOL_KEY_EMAILZUOBJEKT },
 				mGruppeBearbeiten, GruppeSuche("ControlContainerSuchePersonal"), mGruppeAusgabe,
 			}),
@@ -209,7 +210,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 			("ribbonHilfe", "Hilfe", true, new[]
 			{
 				new[] { "ribbonGroupHilfe", "Hilfe", "OnlineDokumentation", "Knowledge-Base", "Fernwartung", "Online Supportanfrage" },
-				new[] { "ribbonGroupInfo", "Info", "DownloadLinkTSL", "Über TimeSafe Leistungserfassung" },
+				new[] { "ribbonGroupInfo", "Info", "Homepage", "DownloadLinkTSL", "Über TimeSafe Leistungserfassung" },
 			}),
 		};
 
@@ -230,6 +231,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 				this.mUltraToolbarsManagerMenu.Tools.Add(lTool);
 			}
 			((PopupControlContainerTool)this.mUltraToolbarsManagerMenu.Tools["LetzteTätigkeiten"]).Control = this.mLetzteTätigkeitenGrid;
+			_ = global::Cytanex.TimeSafeLeistungserfassung.Daten.DatenObjektBilder.Instanz; // setzt die Bilder der Aktivitätstypen (Menü "Neue Aktivität")
 			((PopupControlContainerTool)this.mUltraToolbarsManagerMenu.Tools["FavoritenPopup"]).Control = this.mFavoritenGrid;
 
 			foreach (var (lKey, lBeschriftung, lSichtbar, lGruppen) in mRibbonTabs)

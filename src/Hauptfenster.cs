@@ -215,7 +215,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 			var lTyp = ErmittleType(pTSLLink);
             if (lTyp == null)
             {
-                Meldungen.ZeigeInfoMeldung(this, "Der via Link angeforderte Datensatz mit der ID '" + pTSLLink.IDalsText + " ¨kann nicht angezeigt werden. Der Typ '" + pTSLLink.Typ + "' ist in der TimeSafe Leistungserfassung nicht bekannt!");
+                Meldungen.ZeigeInfoMeldung(this, "Der via Link angeforderte Datensatz mit der ID '" + pTSLLink.IDalsText + "' kann nicht angezeigt werden. Der Typ '" + pTSLLink.Typ + "' ist in der TimeSafe Leistungserfassung nicht bekannt!");
                 return;
             }
 
@@ -244,7 +244,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 
                 if (lDatenObjekt == null)
                 {
-                    Meldungen.ZeigeInfoMeldung(this, "Der via Link angeforderte Datensatz mit der ID '" + pTSLLink.IDalsText + " des Typs '" + pTSLLink.Typ + "' wurde in der Datenbank nicht gefunden!");
+                    Meldungen.ZeigeInfoMeldung(this, "Der via Link angeforderte Datensatz mit der ID '" + pTSLLink.IDalsText + "' des Typs '" + pTSLLink.Typ + "' wurde in der Datenbank nicht gefunden!");
 
 
                     // A record that is not found may belong to another database, so the server and

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -19,6 +20,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Exception lFehler = null;
 			var lThread = new Thread(() =>
 			{
+				// Mono schickt await-Fortsetzungen an ein Control des ersten Oberflächen-Threads im Prozess; hier an diesen.
+				var lSteuerung = new Control();
+				lSteuerung.CreateControl();
+				typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, lSteuerung);
 				var lTimer = new System.Windows.Forms.Timer { Interval = 100 };
 				lTimer.Tick += (s, e) => pAntwort(Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray());
 				lTimer.Start();

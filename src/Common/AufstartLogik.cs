@@ -1,11 +1,19 @@
 using System;
+using System.IO;
+using System.IO.Pipes;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Common
 {
 	/// <summary>
 	/// Logik beim Start: Instanzen des Programms auf derselben Datenbank finden sich und reichen
-	/// einander Links (<see cref="TSLLink"/>) über einen lokalen Kanal weiter.
+	/// einander Links (<see cref="TSLLink"/>) über einen lokalen Kanal weiter: eine Named Pipe
+	/// (unter Mono ein Unix-Socket), benannt nach Server und Datenbank.
 	/// </summary>
 	public static class AufstartLogik
 	{
@@ -26,8 +34,18 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		/// </summary>
 		public static bool IstEineAndereInstanzVorhanden()
 		{
-			// Issue 9 (Links und Verständigung der Instanzen).
-			throw new NotImplementedException();
+			using (NamedPipeClientStream lKanal = new NamedPipeClientStream(".", LiefereKanalName(), PipeDirection.InOut))
+			{
+				try
+				{
+					lKanal.Connect(500);
+					return true;
+				}
+				catch (TimeoutException)
+				{
+					return false;
+				}
+			}
 		}
 
 		/// <summary>
@@ -35,8 +53,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		/// </summary>
 		public static bool BenachrichtigeAndereInstanz(string pURI)
 		{
-			// Issue 9 (Links und Verständigung der Instanzen).
-			throw new NotImplementedException();
+			using (NamedPipeClientStream lKanal = new NamedPipeClientStream(".", LiefereKanalName(), PipeDirection.InOut))
+			{
+				lKanal.Connect(2000);
+				StreamWriter lSchreiber = new StreamWriter(lKanal);
+				lSchreiber.WriteLine(pURI);
+				lSchreiber.Flush();
+				return lKanal.ReadByte() == 1;
+			}
 		}
 
 		/// <summary>
@@ -44,8 +68,51 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		/// </summary>
 		public static void ErzeugeIpcChannel()
 		{
-			// Issue 9 (Links und Verständigung der Instanzen).
-			throw new NotImplementedException();
+			// Der Kanal gehört dem Hauptfenster und schliesst mit ihm.
+			HauptFenster lFenster = Application.OpenForms.OfType<HauptFenster>().First();
+			NamedPipeServerStream lKanal = new NamedPipeServerStream(LiefereKanalName(), PipeDirection.InOut, 1);
+			lFenster.FormClosed += (s, e) => lKanal.Dispose();
+			new Thread(() =>
+			{
+				try
+				{
+					while (true)
+					{
+						lKanal.WaitForConnection();
+						try
+						{
+							// Der Test von IstEineAndereInstanzVorhanden schickt nichts.
+							string lURI = new StreamReader(lKanal).ReadLine();
+							if (lURI != null)
+							{
+								lKanal.WriteByte(1);
+								lFenster.BeginInvoke(new Action(() =>
+								{
+									lFenster.Activate();
+									lFenster.ZeigeDetailDialogAn(TSLLink.ErzeugeAusURI(lURI));
+								}));
+							}
+						}
+						catch (IOException)
+						{
+							// Die andere Instanz hat die Verbindung abgebrochen.
+						}
+
+						lKanal.Disconnect();
+					}
+				}
+				catch (ObjectDisposedException)
+				{
+				}
+			}) { IsBackground = true }.Start();
+		}
+
+		private static string LiefereKanalName()
+		{
+			using (SHA256 lHash = SHA256.Create())
+			{
+				return "TimeSafe-" + BitConverter.ToString(lHash.ComputeHash(Encoding.UTF8.GetBytes(mDbServerName.ToLowerInvariant() + "\n" + mDbName)), 0, 12).Replace("-", "");
+			}
 		}
 
 		/// <summary>

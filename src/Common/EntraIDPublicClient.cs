@@ -1,13 +1,9 @@
-using System;
-using System.Threading.Tasks;
-using Microsoft.Identity.Client;
-
 namespace Cytanex.TimeSafeLeistungserfassung.Common
 {
 	/// <summary>
-	/// Meldet einen Benutzer mit Microsoft Entra ID an.
+	/// Meldet einen Benutzer mit Microsoft Entra ID an (AnmeldenAsync: Stand-in in stubs/EntraID).
 	/// </summary>
-	public class EntraIDPublicClient
+	public partial class EntraIDPublicClient
 	{
 		private EntraIDPublicClient(EntraIDAppRegistrierungDaten pAppRegistrierungDaten, bool pMitTokenCache, string pTokenCacheDatei)
 		{
@@ -37,18 +33,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		public static EntraIDPublicClient Neu(EntraIDAppRegistrierungDaten pAppRegistrierungDaten, bool pMitTokenCache, string pTokenCacheDatei)
 		{
 			return new EntraIDPublicClient(pAppRegistrierungDaten, pMitTokenCache, pTokenCacheDatei);
-		}
-
-		/// <summary>
-		/// Meldet den Benutzer an und liefert sein Konto. Abbruch durch den Benutzer ergibt eine
-		/// <see cref="MsalClientException"/>.
-		/// </summary>
-		/// <param name="pInteraktivErlaubt">darf der Benutzer gefragt werden?</param>
-		/// <param name="pBesitzer">Fenster, über dem gefragt wird (null = keines)</param>
-		public Task<IAccount> AnmeldenAsync(bool pInteraktivErlaubt, object pBesitzer)
-		{
-			// Issue 4 (Anmeldung).
-			throw new NotImplementedException();
 		}
 	}
 }

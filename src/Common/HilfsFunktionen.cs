@@ -31,7 +31,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		/// <param name="pArgumente">Argumente für das Programm (null = keine)</param>
 		public static void StarteProgrammZuDatei(string pDatei, string pArgumente = null)
 		{
-			ProcessStartInfo lStartInfo = new ProcessStartInfo(pDatei)
+			// Unter Mono (Linux) findet ShellExecute den Handler nicht; xdg-open öffnet wie der Desktop.
+			bool lXdg = Environment.OSVersion.Platform == PlatformID.Unix && string.IsNullOrEmpty(pArgumente);
+			ProcessStartInfo lStartInfo = lXdg ? new ProcessStartInfo("xdg-open", "\"" + pDatei + "\"") { UseShellExecute = false } : new ProcessStartInfo(pDatei)
 			{
 				UseShellExecute = true,
 			};

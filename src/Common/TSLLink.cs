@@ -56,7 +56,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 			lText = lText.Substring(lPräfix.Length);
 			int lAbfrageBeginn = lText.IndexOf('?');
 			string lAbfrageText = lAbfrageBeginn < 0 ? string.Empty : lText.Substring(lAbfrageBeginn + 1);
-			string[] lPfad = (lAbfrageBeginn < 0 ? lText : lText.Substring(0, lAbfrageBeginn)).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] lPfad = (lAbfrageBeginn < 0 ? lText : lText.Substring(0, lAbfrageBeginn)).Split('/');
 
 			string lID = lPfad.Length > 1 ? Uri.UnescapeDataString(lPfad[1]) : string.Empty;
 			Dictionary<string, string> lAbfrage = LeseAbfrage(lAbfrageText);

@@ -41,4 +41,7 @@ public class Aktivität : IDatenObjekt
 	/// Ist die Aktivität erledigt?
 	/// </summary>
 	public bool Erledigt { get; set; }
+
+	/// <summary>Zeitpunkt der Erinnerung (null = keine).</summary>
+	public System.DateTime? Erinnerung { get; set; }
 }

@@ -16,4 +16,13 @@ public class Plugin : IDatenObjekt
 	/// Die Bezeichnung.
 	/// </summary>
 	public string Bezeichnung { get; set; }
+
+	/// <summary>Die Assembly-Datei (absolut oder relativ zum Programmverzeichnis).</summary>
+	public string Assemblydatei { get; set; }
+
+	/// <summary>Die Art (BerichtTyp.Konstanten: 0 = eingebauter Bericht, 1 = Arbeitsrapport).</summary>
+	public int BerichtTyp { get; set; }
+
+	/// <summary>Wird beim Öffnen des Hauptfensters gestartet.</summary>
+	public bool AutoStart { get; set; }
 }

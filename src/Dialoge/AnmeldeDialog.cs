@@ -300,8 +300,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                 }
             }
 
-            // Hole via ORM:
-            AuthentifizierterBenutzer = LiefereTimeSafeBenutzer(lKontext, pBenutzername, true, lIstNotfallSzenario);
+            // Hole via ORM (auch Ausgetretene, damit sie die Meldung AuthentifizierungAusgetreten erhalten):
+            AuthentifizierterBenutzer = LiefereTimeSafeBenutzer(lKontext, pBenutzername, false, lIstNotfallSzenario);
 
             var lWurdeBenutzerGefunden = AuthentifizierterBenutzer != null;
             if (lWurdeBenutzerGefunden)

@@ -688,7 +688,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                     else
                     {
                         // Prüfung auf Erreichbarkeit der Datenbank
-                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(mDBVerbindung.ConnectionString, true);
+                        Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(mDBVerbindung.ConnectionString, false);
                         dbVerbindungGetestet = true;
                         Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcLizenzKey.LiefereLizenzInformation(mDBVerbindung.ConnectionString, true);
                         
@@ -738,7 +738,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             try
             {
                 mComboDatenbanken.Items.Clear();
-                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(this.mDBVerbindung.ConnectionString, true);
+                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(this.mDBVerbindung.ConnectionString, false);
                 using (Npgsql.NpgsqlConnection lSqlConnection = new Npgsql.NpgsqlConnection(this.mDBVerbindung.ConnectionString))
                 {
                     lSqlConnection.Open();
@@ -803,7 +803,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             {
                 this.Cursor = Cursors.WaitCursor;
                 ÜbernehmeVerbindungsoptionen();
-                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(mDBVerbindung.ConnectionString, true);
+                Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcSpeicher.TesteVerbindung(mDBVerbindung.ConnectionString, false);
                 
                 dbVerbindungGetestet = true;
                 var lLizenzinformation = Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.BcLizenzKey.LiefereLizenzInformation(mDBVerbindung.ConnectionString, true);

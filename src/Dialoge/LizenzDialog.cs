@@ -1,7 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
 using Cytanex.TimeSafeLeistungserfassung.Common;
+using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
+using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 {
@@ -110,7 +113,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				AktiviereLizenz(mTextSchlüssel.Text.Trim());
+				if (!AktiviereLizenz(mTextSchlüssel.Text.Trim()))
+					return;
 				DialogResult = DialogResult.OK;
 				Close();
 			}
@@ -126,12 +130,17 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 		}
 
 		/// <summary>
-		/// Prüft den Schlüssel beim Lizenzserver und speichert ihn in der Datenbank.
+		/// Prüft den Schlüssel beim Lizenzserver und speichert ihn in der Datenbank; meldet eine Ablehnung.
 		/// </summary>
-		private void AktiviereLizenz(string pSchlüssel)
+		private bool AktiviereLizenz(string pSchlüssel)
 		{
-			// Issue 4 (Lizenz): Aktivierung über BcLizenzKey.
-			throw new NotImplementedException();
+			using (IKontext lKontext = KontextFactory.Neu(WinUI.KontextDaten))
+			{
+				var lAntwort = BcLizenzKey.Aktiviere(lKontext, pSchlüssel);
+				if (!lAntwort.Gültig)
+					Meldungen.ZeigeInfoMeldung(this, lAntwort.Meldung);
+				return lAntwort.Gültig;
+			}
 		}
 	}
 }

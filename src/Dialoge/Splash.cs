@@ -45,7 +45,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 		{
 			get
 			{
-				if (mSplash == null)
+				// Ein beendeter (freigegebener) Splash wird durch einen neuen ersetzt.
+				if (mSplash == null || mSplash.IsDisposed)
 				{
 					mSplash = new Splash();
 				}	// if (mSplash == null)

@@ -1,7 +1,9 @@
-using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces;
+using Cytanex.TimeSafeLeistungserfassung.Daten;
+using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 {
@@ -51,8 +53,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		/// </summary>
 		public void LadeDaten()
 		{
-			// Die Aufgaben (Aktivitäten mit Erinnerung) folgen mit den Erinnerungen (issue 8).
-			throw new NotImplementedException();
+			using (var lFilter = new ErinnerungenAufgabenFilter())
+			{
+				lFilter.Aktivieren(mElternView.Kontext, mElternView);
+				mGrid.DataSource = BcAktivität.Liefere(mElternView.Kontext, lFilter.LiefereFilterKriterien(), default(IncludeTabelle))
+					.Cast<Aktivität>().Select(a => new { Aufgabe = a.Bezeichnung, Fällig = a.Beginn, a.Erinnerung }).ToList();
+			}
 		}
 
 		/// <summary>

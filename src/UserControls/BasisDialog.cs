@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces;
 using Cytanex.TimeSafeLeistungserfassung.Common;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
+using AktionWert = Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 {
@@ -47,6 +48,15 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		/// </summary>
 		private readonly HashSet<ViewAktionAngefordertEventArgs.AktionWert> mAktionenInWeiterleitung =
 			new HashSet<ViewAktionAngefordertEventArgs.AktionWert>();
+
+		/// <summary>
+		/// Aktionen, die der Dialog selbst behandelt (<see cref="ViewHatAktionAngefordert"/>); das Menü aktiviert sie ohne Ansicht.
+		/// </summary>
+		internal static readonly AktionWert[] DialogAktionen =
+		{
+			AktionWert.DatenbankSichern, AktionWert.DatenbankLizenzierung, AktionWert.AufHomepageVerweisen, AktionWert.HilfeInternet, AktionWert.HilfeFernwartung,
+			AktionWert.HilfeOnlineSupport, AktionWert.DownloadLinkTSL, AktionWert.HilfeÜberTimeSafe, AktionWert.PersönlicheEinstellungen, AktionWert.SystemEinstellungen,
+		};
 		#endregion Member
 
 		#region Ereignisse
@@ -174,7 +184,37 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 				return;
 			}
 
-			FühreAktionAus(pQuelle, pParameter.Aktion);
+			string lAdresse = null;
+			switch (pParameter.Aktion)
+			{
+				case AktionWert.DatenbankSichern: UIHilfsfunktionen.SichereDatenbank(mKontext, this); return;
+				case AktionWert.DatenbankLizenzierung: Windows.Dialoge.LizenzDialog._Anzeigen(string.Empty, false, this); return;
+				case AktionWert.AufHomepageVerweisen: lAdresse = Konstanten.URLHersteller; break;
+				case AktionWert.HilfeInternet: lAdresse = Konstanten.URLHersteller + "/timesafe/knowledgebase"; break;
+				case AktionWert.HilfeFernwartung: lAdresse = Konstanten.URLHersteller + "/fernwartung"; break;
+				case AktionWert.HilfeOnlineSupport: lAdresse = Konstanten.URLHersteller + "/support"; break;
+				case AktionWert.DownloadLinkTSL: lAdresse = Konstanten.URLHersteller + "/timesafe/download"; break;
+				case AktionWert.HilfeÜberTimeSafe:
+					Meldungen.ZeigeInfoMeldung(this, string.Format(Properties.Strings.About, Konstanten.ProduktName) + Environment.NewLine + Properties.Strings.VersionLabel
+						+ " " + HilfsFunktionen.LiefereFormatierteVersionsnummer(Cytanex4.Common.Utilities.AssemblyHilfsKlasse.SoftwareVersion));
+					return;
+				case AktionWert.PersönlicheEinstellungen:
+					new GuiController(mKontext, typeof(Daten.Mitarbeiter)).ZeigeDetail(mKontext.Speicher.Liefere<Daten.Mitarbeiter>(mKontext.AngemeldeterBenutzer.ID), null, false, false);
+					return;
+				case AktionWert.SystemEinstellungen:
+					using (var lDialog = new DetailDialog(mKontext.SystemEinstellungen, "Systemeinstellungen"))
+						if (lDialog.ShowDialog(this) == DialogResult.OK)
+							Server.DomainLayer.Geschäftslogik.BcSystemeinstellungen.Speichere(mKontext, mKontext.SystemEinstellungen);
+					mKontext.Aktualisiere();
+					return;
+			}
+
+			if (lAdresse != null)
+				HilfsFunktionen.StarteProgrammZuDatei(lAdresse);
+			else if (pParameter.Parameter != null)
+				OnAktionAngefordert(pQuelle, pParameter); // mit dem Wert zur Aktion weiterreichen
+			else
+				FühreAktionAus(pQuelle, pParameter.Aktion);
 		}
 
 		/// <summary>

@@ -223,11 +223,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 
 		#region Private Methoden
 		/// <summary>
-		/// True, wenn die Aktive Ansicht die Aktion unterstützt und die Lizenz sie erlaubt.
+		/// True, wenn die aktive Ansicht oder der Dialog die Aktion unterstützt und die Lizenz sie erlaubt.
 		/// </summary>
 		private bool IstAktionAktiv(AktionWert pAktion)
 		{
-			return mGültigeAktionen.Contains(pAktion) && !mUngültigeAktionen.Contains(pAktion);
+			return (mGültigeAktionen.Contains(pAktion) || Array.IndexOf(BasisDialog.DialogAktionen, pAktion) >= 0) && !mUngültigeAktionen.Contains(pAktion);
 		}
 
 		/// <summary>
@@ -276,7 +276,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 				return;
 			}
 
-			FordertAktionAn?.Invoke(QuelleFürAktionen ?? this, new ViewAktionAngefordertEventArgs(lAktion));
+			FordertAktionAn?.Invoke(QuelleFürAktionen ?? this, new ViewAktionAngefordertEventArgs(lAktion) { Parameter = e.Tool.SharedProps.Tag });
 		}
 		#endregion Private Methoden
 

@@ -28,8 +28,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		/// </summary>
 		public Filterkriterien LiefereFilterKriterien()
 		{
-			// Folgt mit den Erinnerungen (issue 8).
-			throw new NotImplementedException();
+			return new Filterkriterien { MitarbeiterID = mKontext.AngemeldeterBenutzer.ID, NurUnerledigte = true, Klassifizierung = 1, ErinnerungBis = DateTime.Now };
 		}
 
 		/// <summary>

@@ -19,6 +19,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		private readonly UltraGrid mGrid;
 		private readonly KontextMenüView mMenuZuView;
 		private IView mContainer;
+		private object mGeänderterEintrag;
 
 		/// <summary>
 		/// Erzeugt die Liste (leer bis <see cref="LadeDaten"/>).
@@ -35,6 +36,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			mMenuZuView.FügeEintragHinzu("Favorit entfernen", ViewAktionAngefordertEventArgs.AktionWert.FavoritEntfernen);
 			mMenuZuView.FügeEintragHinzu("Umbenennen", ViewAktionAngefordertEventArgs.AktionWert.LeistungenAbJetzt);
 			mGrid.ContextMenuStrip = mMenuZuView.Menü;
+			mGrid.CellEndEdit += (sender, e) => mGeänderterEintrag ??= mGrid.Rows[e.RowIndex].DataBoundItem;
+			mGrid.RowLeave += (sender, e) => { if (mGeänderterEintrag != null) OnListeViewZeileModifiziert(mGeänderterEintrag); };
 
 			Controls.Add(mGrid);
 			Name = "FavoritenGrid";
@@ -86,10 +89,13 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			}
 
 			int lMitarbeiterID = lKontext.AngemeldeterBenutzer.ID;
-			mGrid.DataSource = lKontext.Speicher.LiefereAlle<TFavorite>()
+			mGrid.DataSource = new BindingList<TFavorite>(lKontext.Speicher.LiefereAlle<TFavorite>()
 				.Where(lFavorit => lFavorit.MitarbeiterID == lMitarbeiterID)
 				.OrderBy(lFavorit => lFavorit.LSortOrder)
-				.ToList();
+				.ToList());
+			// Bearbeitbar wird nur die Zelle, die der Dialog freigibt (Activation).
+			foreach (DataGridViewRow lZeile in mGrid.Rows)
+				foreach (DataGridViewCell lZelle in lZeile.Cells) lZelle.ReadOnly = true;
 		}
 
 		/// <summary>
@@ -114,17 +120,17 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		}
 
 		/// <summary>
-		/// Meldet die geänderte Zeile <paramref name="pEintrag"/> zum Speichern; misslingt es, werden die
-		/// Favoriten neu geladen, damit die Liste wieder die gespeicherten Werte zeigt.
+		/// Meldet die geänderte Zeile <paramref name="pEintrag"/> beim Verlassen zum Speichern; misslingt es, behält
+		/// sie ihre Werte (erneut gemeldet beim nächsten Verlassen), sonst ist sie nicht mehr bearbeitbar.
 		/// </summary>
 		protected void OnListeViewZeileModifiziert(object pEintrag)
 		{
-			// Das Auslösen beim Verlassen einer bearbeiteten Zeile des Grids folgt mit den Favoriten (issue 7).
 			var lArgumente = new ListViewZeileSpeichernEventArgs(pEintrag);
 			ListeViewZeileModifiziert?.Invoke(this, lArgumente);
-			if (!lArgumente.DatenSindOK)
+			if (lArgumente.DatenSindOK)
 			{
-				LadeDaten();
+				mGeänderterEintrag = null;
+				mGrid.DisplayLayout.Override.CellClickAction = CellClickAction.Default;
 			}
 		}
 	}

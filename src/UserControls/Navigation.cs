@@ -56,7 +56,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			/// <summary>Kein Eintrag (keine Auswahl).</summary>
 			Keiner = 0,
 
-			Abteilung = 1,
+			Abteilung = Organisationseinheiten,
 			Adressen = 2,
 			Aktivitäten = 3,
 			Aktivitätstypen = 4,
@@ -84,7 +84,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			Funktionsstufen = 26,
 			Funktionstypen = 27,
 			Kantone = 28,
-			Kommunikationen = 29,
+			Kommunikationen = Verbindungen,
 			Kontakte = 30,
 			Konten = 31,
 			Kostenstellen = 32,
@@ -117,22 +117,23 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			Stellvertretungen = 59,
 			Tagesregeln = 60,
 			Textvorlagen = 61,
+			// Die Plätze des Suchfelds (HauptFenster.6.cs) heissen nach den Bereichen einer anderen Version.
 			TimeSafeChangeCenter2 = 62,
-			TimeSafeChangeCenter2Adressbeziehungen = 63,
-			TimeSafeChangeCenter2Adressen = 64,
+			TimeSafeChangeCenter2Adressbeziehungen = Organisationen,
+			TimeSafeChangeCenter2Adressen = Adressen,
 			TimeSafeChangeCenter2Adressenfilter = 65,
-			TimeSafeChangeCenter2Ansprechpartner = 66,
-			TimeSafeChangeCenter2Berechtigungen = 67,
-			TimeSafeChangeCenter2LeistungserbringerUndOrgEinheiten = 68,
+			TimeSafeChangeCenter2Ansprechpartner = Kontakte,
+			TimeSafeChangeCenter2Berechtigungen = Berechtigungsgruppen,
+			TimeSafeChangeCenter2LeistungserbringerUndOrgEinheiten = Kommunikationen,
 			TimeSafeChangeCenter2Mitarbeiterfilter = 69,
-			TimeSafeChangeCenter2Personal = 70,
-			TimeSafeChangeCenter2Projekte = 71,
-			TimeSafeChangeCenter2Rollen = 72,
-			TimeSafeChangeCenter3 = 73,
-			TimeSafeChangeCenter6Erfassungsrelevanz = 74,
-			TimeSafeChangeCenter6Exportdispatcher = 75,
-			TimeSafeChangeCenter6Lohnelemente = 76,
-			TimeSafeChangeCenter6Lohnkomponenten = 77,
+			TimeSafeChangeCenter2Personal = Mitarbeiter,
+			TimeSafeChangeCenter2Projekte = Projekte,
+			TimeSafeChangeCenter2Rollen = Organisationseinheiten,
+			TimeSafeChangeCenter3 = Aktivitäten,
+			TimeSafeChangeCenter6Erfassungsrelevanz = Spesenabrechnung,
+			TimeSafeChangeCenter6Exportdispatcher = Fakturierungsvorbereitung,
+			TimeSafeChangeCenter6Lohnelemente = Rechnungen,
+			TimeSafeChangeCenter6Lohnkomponenten = Rechnungserstellung,
 			TimeSafeChangeCenter7BerechneteLL = 78,
 			TimeSafeChangeCenter7Leistungsarten = 79,
 			TimeSafeChangeCenter7Mitarbeiterkennzahlen = 80,
@@ -495,13 +496,15 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		}
 
 		/// <summary>
-		/// Löst die Navigation vom Dialog und vom Kontext. Die Auswahl bleibt erhalten.
+		/// Löst die Navigation vom Dialog und vom Kontext und vergisst den aktuellen Eintrag (seine Ansicht wird mit
+		/// abgebaut), so dass die nächste Auswahl ihn wieder zeigt.
 		/// </summary>
 		public void DeAktivieren()
 		{
 			mObservables.Clear();
 			mKontext = null;
 			mDialog = null;
+			mAktuellerEintrag = null;
 		}
 
 		/// <summary>

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
+using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
+using Cytanex4.Common.Exceptions;
 using Infragistics.Win.UltraWinToolbars;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
@@ -69,12 +71,30 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		}
 
 		/// <summary>
-		/// Sichert die Datenbank des Kontextes (Dialog für Ziel und Fortschritt).
+		/// Sichert die Datenbank des Kontextes in eine Datei, die der Benutzer wählt.
 		/// </summary>
 		public static void SichereDatenbank(IKontext pKontext, IWin32Window pBesitzer)
 		{
-			// Die Datenbanksicherung ist Gegenstand eines eigenen Issues (Erinnerungen/Outlook/Sicherung).
-			throw new NotImplementedException();
+			using (var lDialog = new SaveFileDialog { Title = "Datenbank sichern", Filter = "SQL-Sicherung (*.sql)|*.sql|Alle Dateien (*.*)|*.*",
+				FileName = "TimeSafe-" + DateTime.Today.ToString("yyyy-MM-dd") + ".sql" })
+			{
+				if (lDialog.ShowDialog(pBesitzer) != DialogResult.OK) return;
+				try
+				{
+					Cursor.Current = Cursors.WaitCursor;
+					BcSpeicher.SichereDatenbank(pKontext, lDialog.FileName);
+				}
+				catch (ExceptionBasis ex)
+				{
+					Meldungen.ZeigeBusExceptionMeldung(pBesitzer, ex);
+					return;
+				}
+				finally
+				{
+					Cursor.Current = Cursors.Default;
+				}
+				Meldungen.ZeigeInfoMeldung(pBesitzer, "Die Datenbank wurde in die Datei \"" + lDialog.FileName + "\" gesichert.");
+			}
 		}
 
 		/// <summary>

@@ -297,6 +297,8 @@ namespace Infragistics.Win.UltraWinToolbars
 					if (lFenster.Value.IsDisposed) continue;
 					var lHost = (ToolStripControlHost)lFenster.Value.Items[0];
 					lHost.Control.Parent?.Controls.Remove(lHost.Control);
+					// Sonst gibt der Finalizer das Fenster samt Steuerelement im falschen Thread frei (Mono: NullReferenceException).
+					lFenster.Value.Dispose();
 				}
 				mTooltip.Dispose();
 			}

@@ -154,5 +154,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces
 		/// (z.B. weil eine Ansicht ungespeicherte Daten hat).
 		/// </summary>
 		public bool AktionAbbrechen { get; set; }
+
+		/// <summary>
+		/// Wert zur Aktion, z.B. der gewählte Typ eines Menüeintrags (dessen SharedProps.Tag), sonst null.
+		/// </summary>
+		public object Parameter { get; set; }
 	}
 }

@@ -22,7 +22,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	public class OrganisationenGridMitFilter : ListenView<Daten.Organisation> { public OrganisationenGridMitFilter() : base(AktionWert.NeueOrganisation) { } }
 
 	/// <summary>Liste: Kommunikationen (Verbindungen).</summary>
-	public class VerbindungenGridMitFilter : ListenView<Daten.Verbindung> { public VerbindungenGridMitFilter() : base(AktionWert.NeueVerbindung) { } }
+	public class VerbindungenGridMitFilter : ListenView<Daten.Verbindung> { public VerbindungenGridMitFilter() : base(AktionWert.NeueVerbindung, AktionWert.NeueVerbindungMitTyp, (v, t) => v.VerbindungstypGuidID = ((Daten.Verbindungstyp)t).GuidID) { } }
 
 	/// <summary>Liste: Mitarbeiter.</summary>
 	public class MitarbeiterGridMitHeader : ListenView<Daten.Mitarbeiter> { public MitarbeiterGridMitHeader() : base(AktionWert.NeuerMitarbeiter) { } }
@@ -34,7 +34,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	public class BerechtigungsgruppenGridMitHeader : ListenView<Daten.Berechtigungsgruppe> { public BerechtigungsgruppenGridMitHeader() : base(AktionWert.NeueBerechtigungsgruppe) { } }
 
 	/// <summary>Liste: Aktivitäten.</summary>
-	public class AktivitätenGridMitFilter : ListenView<Daten.Aktivität> { public AktivitätenGridMitFilter() : base(AktionWert.NeueAktivität) { } }
+	public class AktivitätenGridMitFilter : ListenView<Daten.Aktivität> { public AktivitätenGridMitFilter() : base(AktionWert.NeueAktivität, AktionWert.NeueAktivitätMitTyp, (a, t) => a.AktivitaetstypID = ((Daten.Aktivitaetstyp)t).AktivitaetstypID) { } }
 
 	/// <summary>Liste: Rechnungserstellung und Fakturierungsvorbereitung (verrechenbare Leistungen).</summary>
 	public class RechnungserstellungGridMitFilter : ListenView<Daten.Leistung> { public RechnungserstellungGridMitFilter() : base(null) { } }

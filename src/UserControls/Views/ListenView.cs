@@ -22,6 +22,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	{
 		private readonly DataGridView mGrid;
 		private readonly AktionWert? mNeuAktion;
+		private readonly AktionWert? mNeuMitTypAktion;
+		private readonly Action<TEntität, object> mSetzeTyp;
 		private readonly List<IView> mObservables = new List<IView>();
 
 		private IKontext mKontext;
@@ -33,11 +35,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 
 		/// <summary>
 		/// Erzeugt die Liste; <paramref name="pNeuAktion"/> ist die Aktion, die einen neuen Datensatz der
-		/// Entität erfasst (null: keine).
+		/// Entität erfasst (null: keine); <paramref name="pNeuMitTypAktion"/> erfasst einen mit dem gewählten Typ
+		/// (dem Wert der Aktion), den <paramref name="pSetzeTyp"/> in den neuen Datensatz überträgt.
 		/// </summary>
-		protected ListenView(AktionWert? pNeuAktion)
+		protected ListenView(AktionWert? pNeuAktion, AktionWert? pNeuMitTypAktion = null, Action<TEntität, object> pSetzeTyp = null)
 		{
 			mNeuAktion = pNeuAktion;
+			mNeuMitTypAktion = pNeuMitTypAktion;
+			mSetzeTyp = pSetzeTyp;
 
 			mGrid = new DataGridView
 			{
@@ -54,6 +59,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			};
 			mGrid.CellDoubleClick += mGrid_CellDoubleClick;
 			mGrid.DataError += (sender, e) => e.ThrowException = false;
+			// Nur die gespeicherten Werte (keine Bilder oder Objekte) erhalten eine sichtbare Spalte.
+			mGrid.ColumnAdded += (sender, e) => e.Column.Visible = Daten.EntitätsInfo.LiefereSpalten(typeof(TEntität)).Any(p => p.Name == e.Column.DataPropertyName);
 			Controls.Add(mGrid);
 			Name = GetType().Name;
 		}
@@ -181,6 +188,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			{
 				lAktionen.Add(mNeuAktion.Value);
 			}
+			if (mNeuMitTypAktion.HasValue)
+			{
+				lAktionen.Add(mNeuMitTypAktion.Value);
+			}
 
 			return lAktionen;
 		}
@@ -219,9 +230,15 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 					mGrid.SelectAll();
 					break;
 				default:
-					if (mNeuAktion.HasValue && pParameter.Aktion == mNeuAktion.Value)
+					bool lMitTyp = pParameter.Aktion == mNeuMitTypAktion && pParameter.Parameter != null;
+					if (lMitTyp || pParameter.Aktion == mNeuAktion)
 					{
-						GuiController?.ZeigeDetail(new TEntität(), this, true, true);
+						var lNeu = new TEntität();
+						if (lMitTyp)
+						{
+							mSetzeTyp(lNeu, pParameter.Parameter);
+						}
+						GuiController?.ZeigeDetail(lNeu, this, true, true);
 					}
 
 					break;

@@ -131,20 +131,20 @@ public static class BcDBUpdates
 	}
 
 	/// <summary>
-	/// Kann eine Datenbank dieser Version aktualisiert werden (ab 3.80)?
+	/// Kann eine Datenbank dieser Version aktualisiert werden (ab 3.00, direkt oder über 3.80)?
 	/// </summary>
 	public static bool IstUpdateVonDieserVersionMöglich(DbVersionv38Kompatibel pVersion)
 	{
-		return (int)pVersion >= AktuelleDbVersion;
+		return (int)pVersion >= 300;
 	}
 
 	/// <summary>
 	/// Kann eine Datenbank dieser Version direkt (ohne Zwischenversion) aktualisiert werden?
-	/// Das Update legt nur Fehlendes an, also ja ab 3.80.
+	/// Das Update legt nur Fehlendes an, also ja ab dem Schema 3.80.
 	/// </summary>
 	public static bool IstDirektesUpdateVonDieserVersionMöglich(DbVersionv38Kompatibel pVersion)
 	{
-		return IstUpdateVonDieserVersionMöglich(pVersion);
+		return (int)pVersion >= AktuelleDbVersion;
 	}
 
 	/// <summary>

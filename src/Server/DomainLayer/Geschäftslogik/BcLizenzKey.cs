@@ -50,4 +50,19 @@ public static class BcLizenzKey
 			lLizenz.LizenzStatus = TLizenzStatus.Gültig;
 		return lLizenz;
 	}
+
+	/// <summary>
+	/// Aktiviert einen Schlüssel beim Lizenzserver und speichert ihn, wenn der Server ihn annimmt.
+	/// </summary>
+	public static LizenzserverAntwort Aktiviere(IKontext pKontext, string pKey)
+	{
+		var lKontext = (Kontext)pKontext;
+		var lAntwort = LizenzserverDienst.Aktiviere(pKey, pKontext.Lizenz.KundenName);
+		if (lAntwort.Gültig)
+		{
+			lKontext.SetzeEinstellung(Systemeinstellungsschlüssel.Lizenzschlüssel, pKey);
+			lKontext.GenerischerSpeicher.Speichere(true);
+		}
+		return lAntwort;
+	}
 }

@@ -57,11 +57,13 @@ public static class BcMitarbeiter
 	}
 
 	/// <summary>
-	/// Liefert den Benutzer für eine Notfallanmeldung (Issue 4: Anmeldung).
+	/// Liefert den Benutzer einer Notfallanmeldung (Lizenzschlüssel als Passwort): den mit dem Anmeldenamen,
+	/// sonst den ersten aktiven Administrator, sonst den ersten aktiven Mitarbeiter.
 	/// </summary>
 	public static IBenutzer LiefereNotfallBenutzer(IKontext pKontext, string pLoginName)
 	{
-		throw new NotImplementedException();
+		var lAktive = Liefere(pKontext, MitarbeiterStatus.Konstanten.Aktiv);
+		return Liefere(pKontext, pLoginName, true) ?? lAktive.FirstOrDefault(b => b.Berechtigungen.Administrator) ?? lAktive.FirstOrDefault();
 	}
 
 	/// <summary>

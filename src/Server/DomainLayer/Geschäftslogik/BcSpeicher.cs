@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using Cytanex.TimeSafeLeistungserfassung.Common;
 using Cytanex.TimeSafeLeistungserfassung.Common.Exceptions;
+using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
 using Cytanex.TimeSafeLeistungserfassung.Daten;
 using Npgsql;
 
@@ -94,6 +96,27 @@ public static class BcSpeicher
 				throw new DatenbankException(DatenbankException.ExDetail.UnbekannterFehler, ex);
 			}
 		}
+	}
+
+	/// <summary>
+	/// Sichert die Datenbank des Kontexts mit pg_dump (SQL-Text) in die Datei und merkt sich das Datum der Sicherung.
+	/// </summary>
+	public static void SichereDatenbank(IKontext pKontext, string pDatei)
+	{
+		var lKontext = (Kontext)pKontext;
+		var lBuilder = LiefereBuilder(lKontext.ConnectionString);
+		var lStart = new ProcessStartInfo("pg_dump", string.Format("-w -f \"{0}\" -h \"{1}\" -p {2} -U \"{3}\" \"{4}\"", pDatei, lBuilder.Host, lBuilder.Port, lBuilder.Username, lBuilder.Database))
+			{ UseShellExecute = false, RedirectStandardError = true };
+		if (!string.IsNullOrEmpty(lBuilder.Password)) lStart.EnvironmentVariables["PGPASSWORD"] = lBuilder.Password;
+		using (var lProzess = Process.Start(lStart))
+		{
+			string lFehler = lProzess.StandardError.ReadToEnd();
+			lProzess.WaitForExit();
+			if (lProzess.ExitCode != 0)
+				throw new DatenbankException(DatenbankException.ExDetail.UnbekannterFehler, new InvalidOperationException(lFehler));
+		}
+		lKontext.SetzeEinstellung(Systemeinstellungsschlüssel.DatumLetzteSicherung, pKontext.Speicher.LiefereUhrzeit().ToString("s", System.Globalization.CultureInfo.InvariantCulture));
+		pKontext.Speicher.Speichere(true);
 	}
 
 	private static NpgsqlConnectionStringBuilder LiefereBuilder(string pConnectionString)

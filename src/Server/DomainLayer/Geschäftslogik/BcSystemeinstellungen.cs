@@ -40,4 +40,19 @@ public static class BcSystemeinstellungen
 		if (string.IsNullOrWhiteSpace(lArten)) lArten = "TimeSafe";
 		return lArten.Split(',').Any(a => string.Equals(a.Trim(), pArt, StringComparison.OrdinalIgnoreCase));
 	}
+
+	/// <summary>
+	/// Speichert die änderbaren Systemeinstellungen (nicht die Datenbankversion) in der Datenbank des Kontexts.
+	/// </summary>
+	public static void Speichere(Common.Interfaces.IKontext pKontext, SystemEinstellungen pWerte)
+	{
+		var lKontext = (Kontext)pKontext;
+		var lKultur = System.Globalization.CultureInfo.InvariantCulture;
+		lKontext.SetzeEinstellung(Systemeinstellungsschlüssel.PendenzenprüfungIntervallInMinuten, pWerte.PendenzenprüfungIntervallInMinuten.ToString(lKultur));
+		lKontext.SetzeEinstellung(Systemeinstellungsschlüssel.ErinnereAnDatenbankSicherung, pWerte.ErinnereAnDatenbankSicherung.ToString());
+		lKontext.SetzeEinstellung(Systemeinstellungsschlüssel.AnzahlTageFürDatenbanksicherungsIntervall, pWerte.AnzahlTageFürDatenbanksicherungsIntervall?.ToString(lKultur));
+		lKontext.SetzeEinstellung(Systemeinstellungsschlüssel.Authentifizierung, pWerte.AuthProvider);
+		lKontext.SetzeEinstellung(Systemeinstellungsschlüssel.AuthProviderMicrosoftEntraAnwendungsID, pWerte.AuthProviderMicrosoftEntraAnwendungsID);
+		lKontext.Speicher.Speichere(true);
+	}
 }

@@ -26,4 +26,10 @@ public class Filterkriterien
 	/// Nur Aktivitäten, die spätestens zu diesem Zeitpunkt beginnen bzw. fällig sind.
 	/// </summary>
 	public DateTime? BeginnBis { get; set; }
+
+	/// <summary>Nur Aktivitäten mit einer Erinnerung spätestens zu diesem Zeitpunkt.</summary>
+	public DateTime? ErinnerungBis { get; set; }
+
+	/// <summary>Nur Aktivitäten, deren Typ diese Klassifizierung hat (1 = Aufgabe, 2 = Termin).</summary>
+	public int? Klassifizierung { get; set; }
 }

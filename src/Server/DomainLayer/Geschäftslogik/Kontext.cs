@@ -49,7 +49,10 @@ internal class Kontext : IKontext
 	public ISpeicher Speicher => mSpeicher;
 
 	/// <inheritdoc/>
-	public ILizenzInformation Lizenz => mLizenz ??= BcLizenzKey.LiefereLizenzInformation(this, false);
+	public ILizenzInformation Lizenz => mLizenz ??= LizenzDerTests ?? BcLizenzKey.LiefereLizenzInformation(this, true);
+
+	/// <summary>Nur für Tests (InternalsVisibleTo "Tests"): die Lizenz aller Kontexte, solange gesetzt.</summary>
+	internal static ILizenzInformation LizenzDerTests { get; set; }
 
 	/// <inheritdoc/>
 	public IBenutzer AngemeldeterBenutzer

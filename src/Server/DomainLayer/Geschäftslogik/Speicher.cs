@@ -273,9 +273,16 @@ internal class Speicher : ISpeicher, IDisposable
 						var lWerte = new object[lSpalten.Count];
 						for (int i = 0; i < lSpalten.Count; i++)
 							lWerte[i] = DatenbankSchema.ZuEigenschaftswert(lLeser.GetValue(i), lSpalten[i].PropertyType);
-						// Eine bereits gemerkte Instanz wird wiederverwendet (mit ihren ungespeicherten Änderungen).
+						// Eine bereits gemerkte Instanz wird wiederverwendet (mit ihren ungespeicherten Änderungen);
+						// ohne solche übernimmt sie den Stand der Datenbank.
 						if (mGemerkte.TryGetValue((pTyp, lWerte[0]), out var lEintrag))
 						{
+							if (lEintrag.Stand != null && LiefereWerte(lEintrag.Objekt).SequenceEqual(lEintrag.Stand))
+							{
+								for (int i = 0; i < lSpalten.Count; i++)
+									lSpalten[i].SetValue(lEintrag.Objekt, lWerte[i]);
+								lEintrag.Stand = lWerte;
+							}
 							lErgebnis.Add(lEintrag.Objekt);
 							continue;
 						}
