@@ -8,6 +8,7 @@ command -v mono >/dev/null 2>&1 || lFehlend+=(mono-devel)
 command -v Xvfb >/dev/null 2>&1 || lFehlend+=(xvfb)
 [ -e /usr/lib/libgdiplus.so ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || lFehlend+=(libgdiplus)
 command -v pg_ctlcluster >/dev/null 2>&1 || lFehlend+=(postgresql)
+command -v xdg-open >/dev/null 2>&1 || lFehlend+=(xdg-utils)
 if [ ${#lFehlend[@]} -gt 0 ]; then
 	apt-get update -qq
 	DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${lFehlend[@]}" >/dev/null

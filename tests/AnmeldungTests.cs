@@ -23,8 +23,7 @@ using S = Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.
 namespace Cytanex.TimeSafeLeistungserfassung.Tests
 {
 	/// <summary>
-	/// Anmeldung, Versionsprüfung der Datenbank, Lizenzprüfung, Fehleranzeige und Kultur (issue 4), auf einer
-	/// Datenbank, die das Programm erzeugt hat.
+	/// Anmeldung, Versionsprüfung, Lizenzprüfung, Fehleranzeige und Kultur (issue 4) auf einer Datenbank des Programms.
 	/// </summary>
 	public class AnmeldungTests : IClassFixture<AnmeldungTests.Datenbank>, IDisposable
 	{
@@ -105,14 +104,21 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		}
 
 		/// <summary>
-		/// Führt pAktion auf dem Oberflächen-Thread aus: Meldungsfenster werden gesammelt und bestätigt, jedes andere
-		/// neue Fenster wird einmal pAntwort übergeben.
+		/// Führt pAktion auf dem Oberflächen-Thread aus; sammelt und bestätigt Meldungen, gibt jedes andere neue Fenster pAntwort.
 		/// </summary>
 		private static List<string> Führe(Action pAktion, Action<Form> pAntwort)
 		{
 			var lMeldungen = new List<string>();
 			var lGesehen = new HashSet<Form>();
-			Oberfläche.Führe(pAktion, pFenster =>
+			// Mono schickt jede Fortsetzung nach await an ein statisches Control des ersten Oberflächen-Threads: hier an diesen.
+			Action lAktion = () =>
+			{
+				var lControl = new Control();
+				lControl.CreateControl();
+				typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", Privat).SetValue(null, lControl);
+				pAktion();
+			};
+			Oberfläche.Führe(lAktion, pFenster =>
 			{
 				foreach (Form lFenster in pFenster.Where(lGesehen.Add))
 				{
@@ -402,19 +408,21 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 					typeof(Control).GetMethod("OnClick", Privat).Invoke(C<PictureBox>(f, "mFehlerIcon"), new object[] { EventArgs.Empty });
 					Klicke(f, "mButtonOK");
 				});
+				for (int i = 0; i < 50 && !File.Exists(lXdg + ".url"); i++) Thread.Sleep(100);
+				lTexte.Add(File.ReadAllText(lXdg + ".url").Trim());
 			}
 			finally
 			{
 				Environment.SetEnvironmentVariable("PATH", lPfad);
+				Directory.Delete(lOrdner, true);
 			}
-			for (int i = 0; i < 50 && !File.Exists(lXdg + ".url"); i++) Thread.Sleep(100);
 
 			Assert.Equal("Unerwarteter Fehler", lTexte[0]);
 			Assert.EndsWith("Kaputt", lTexte[1]);
 			Assert.Equal("Version: " + ((DbVersionv38Kompatibel)BcDBUpdates.AktuelleDbVersionAb2012).LiefereFormatierteVersionsnummer(), lTexte[2]);
 			Assert.Contains("Typ: System.InvalidOperationException" + Environment.NewLine + "Meldung: Kaputt", lTexte[3].Replace("\r\n", Environment.NewLine));
 			Assert.Contains(nameof(FehleranzeigeMitHilfeUndDetails), lTexte[3]);
-			Assert.Equal("http://www.kb-portal.example/hilfe/kb.asp?search=AllgemeineException.Unbekannt", File.ReadAllText(lXdg + ".url").Trim());
+			Assert.Equal("http://www.kb-portal.example/hilfe/kb.asp?search=AllgemeineException.Unbekannt", lTexte[4]);
 		}
 
 		[Fact]

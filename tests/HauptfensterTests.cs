@@ -158,13 +158,19 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 	}
 
 	/// <summary>
-	/// Eine Datenbank des Programms für die Tests einer Klasse.
+	/// Eine Datenbank des Programms für die Tests einer Klasse (je Klasse ein eigener Name, da der Verbindungspool
+	/// Verbindungen einer gelöschten Datenbank gleichen Namens wieder ausgeben könnte).
 	/// </summary>
 	public class TestDatenbank : IDisposable
 	{
-		public readonly string Verbindung = Testumgebung.ErzeugeDatenbank("tsl_main_test");
+		private static int mAnzahl;
+		private readonly string mName = "tsl_main_test" + ++mAnzahl;
 
-		public void Dispose() => Testumgebung.LöscheDatenbank("tsl_main_test");
+		public TestDatenbank() => Verbindung = Testumgebung.ErzeugeDatenbank(mName);
+
+		public string Verbindung { get; }
+
+		public void Dispose() => Testumgebung.LöscheDatenbank(mName);
 	}
 
 	/// <summary>

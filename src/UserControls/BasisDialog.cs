@@ -174,8 +174,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 
 		#region Aktionen
 		/// <summary>
-		/// Behandelt die von einer angemeldeten Ansicht angeforderte Aktion. Die Basis behandelt keine Aktion
-		/// selbst und reicht sie mit <see cref="FühreAktionAus"/> weiter.
+		/// Behandelt die von einer angemeldeten Ansicht angeforderte Aktion. Die Basis behandelt die
+		/// <see cref="DialogAktionen"/> selbst und reicht die übrigen mit <see cref="FühreAktionAus"/> weiter.
 		/// </summary>
 		protected virtual void ViewHatAktionAngefordert(IView pQuelle, ViewAktionAngefordertEventArgs pParameter)
 		{

@@ -57,8 +57,7 @@ public static class BcMitarbeiter
 	}
 
 	/// <summary>
-	/// Liefert den Benutzer einer Notfallanmeldung (Lizenzschlüssel als Passwort): den mit dem Anmeldenamen,
-	/// sonst den ersten aktiven Administrator, sonst den ersten aktiven Mitarbeiter.
+	/// Liefert den Benutzer einer Notfallanmeldung (Lizenzschlüssel als Passwort): zuerst einen aktiven Administrator.
 	/// </summary>
 	public static IBenutzer LiefereNotfallBenutzer(IKontext pKontext, string pLoginName)
 	{
