@@ -32,7 +32,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 	public delegate void BeforeToolDropdownEventHandler(object sender, BeforeToolDropdownEventArgs e);
 
-	/// <summary>Aussehen der kleinen Darstellung (16 Pixel) eines Werkzeugs.</summary>
+	/// <summary>Aussehen der kleinen Darstellung (16 Pixel) eines Werkzeugs; Basis der grossen.</summary>
 	public class AppearancesSmall
 	{
 		private Appearance mAppearance;
@@ -53,23 +53,9 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>Aussehen der grossen Darstellung (32 Pixel) eines Werkzeugs.</summary>
-	public class AppearancesLarge
+	public class AppearancesLarge : AppearancesSmall
 	{
-		private Appearance mAppearance;
-		internal event EventHandler Geändert;
-		internal AppearancesLarge() { Appearance = new Appearance(); }
-		public Appearance Appearance
-		{
-			get => mAppearance;
-			set
-			{
-				if (mAppearance != null) mAppearance.Geändert -= Melde;
-				mAppearance = value ?? new Appearance();
-				mAppearance.Geändert += Melde;
-				Melde(this, EventArgs.Empty);
-			}
-		}
-		private void Melde(object sender, EventArgs e) => Geändert?.Invoke(this, EventArgs.Empty);
+		internal AppearancesLarge() { }
 	}
 
 	/// <summary>Eigenschaften eines Werkzeugs, die überall gelten, wo es angezeigt wird.</summary>
