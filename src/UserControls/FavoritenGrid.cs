@@ -14,11 +14,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	/// Ihr Kontextmenü (<see cref="MenuZuView"/>) fordert "Favorit entfernen" und "Umbenennen" an; eine
 	/// geänderte Zeile wird über <see cref="ListeViewZeileModifiziert"/> gespeichert.
 	/// </summary>
-	public class FavoritenGrid : UserControl, IView
+	public class FavoritenGrid : MenüListe
 	{
 		private readonly UltraGrid mGrid;
-		private readonly KontextMenüView mMenuZuView;
-		private IView mContainer;
 		private object mGeänderterEintrag;
 
 		/// <summary>
@@ -32,7 +30,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 				Name = "mGrid",
 			};
 
-			mMenuZuView = new KontextMenüView(this);
 			mMenuZuView.FügeEintragHinzu("Favorit entfernen", ViewAktionAngefordertEventArgs.AktionWert.FavoritEntfernen);
 			mMenuZuView.FügeEintragHinzu("Umbenennen", ViewAktionAngefordertEventArgs.AktionWert.LeistungenAbJetzt);
 			mGrid.ContextMenuStrip = mMenuZuView.Menü;
@@ -47,35 +44,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		/// Wird ausgelöst, wenn der Benutzer eine Zeile geändert hat (Bezeichnung, Reihenfolge).
 		/// </summary>
 		public event ListViewZeileSpeichernEventHandler ListeViewZeileModifiziert;
-
-		public event AktionAngefordertEventHandler FordertAktionAn;
-
-		/// <summary>
-		/// Das Kontextmenü der Liste als Ansicht; der Dialog meldet es mit FügeObservableHinzu an.
-		/// </summary>
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public IView MenuZuView => mMenuZuView;
-
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public IKontext Kontext => mContainer?.Kontext;
-
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public Cursor Mauszeiger
-		{
-			get => Cursor;
-			set => Cursor = value;
-		}
-
-		/// <summary>
-		/// Verbindet die Liste mit dem Container, dessen Kontext sie verwendet.
-		/// </summary>
-		public void Aktivieren(IView pContainer)
-		{
-			mContainer = pContainer;
-		}
 
 		/// <summary>
 		/// Lädt die Favoriten des angemeldeten Benutzers, sortiert nach ihrer Reihenfolge.
@@ -114,7 +82,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			return mGrid;
 		}
 
-		public T LiefereSelektiertenEintrag<T>()
+		public override T LiefereSelektiertenEintrag<T>()
 		{
 			return mGrid.ActiveRow?.ListObject is T lEintrag ? lEintrag : default(T);
 		}

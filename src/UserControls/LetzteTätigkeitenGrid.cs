@@ -17,7 +17,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	/// neueste zuerst). Ihr Kontextmenü (<see cref="MenuZuView"/>) fordert "Als Favorit speichern" an.
 	/// Breite und Reihenfolge der Spalten werden in einer XML-Datei gespeichert.
 	/// </summary>
-	public class LetzteTätigkeitenGrid : UserControl, IView
+	public class LetzteTätigkeitenGrid : MenüListe
 	{
 		/// <summary>
 		/// Höchstzahl angezeigter Tätigkeiten.
@@ -25,8 +25,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		private const int mAnzahlTätigkeiten = 20;
 
 		private readonly DataGridView mGrid;
-		private readonly KontextMenüView mMenuZuView;
-		private IView mContainer;
 		private XElement mLayout;
 
 		/// <summary>
@@ -51,41 +49,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			mGrid.DataError += (sender, e) => e.ThrowException = false;
 			mGrid.CellMouseDown += mGrid_CellMouseDown;
 
-			mMenuZuView = new KontextMenüView(this);
 			mMenuZuView.FügeEintragHinzu("Als Favorit speichern", ViewAktionAngefordertEventArgs.AktionWert.CombiEintragAlsFavoritSpeichern);
 			mGrid.ContextMenuStrip = mMenuZuView.Menü;
 
 			Controls.Add(mGrid);
 			Name = "LetzteTätigkeitenGrid";
-		}
-
-		public event AktionAngefordertEventHandler FordertAktionAn;
-
-		/// <summary>
-		/// Das Kontextmenü der Liste als Ansicht; der Dialog meldet es mit FügeObservableHinzu an.
-		/// </summary>
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public IView MenuZuView => mMenuZuView;
-
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public IKontext Kontext => mContainer?.Kontext;
-
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public Cursor Mauszeiger
-		{
-			get => Cursor;
-			set => Cursor = value;
-		}
-
-		/// <summary>
-		/// Verbindet die Liste mit dem Container, dessen Kontext sie verwendet.
-		/// </summary>
-		public void Aktivieren(IView pContainer)
-		{
-			mContainer = pContainer;
 		}
 
 		/// <summary>
@@ -125,7 +93,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			LadeDaten();
 		}
 
-		public T LiefereSelektiertenEintrag<T>()
+		public override T LiefereSelektiertenEintrag<T>()
 		{
 			return mGrid.CurrentRow?.DataBoundItem is T lEintrag ? lEintrag : default(T);
 		}
