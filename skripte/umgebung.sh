@@ -28,12 +28,11 @@ if [ -z "$(su postgres -c "psql -tAc \"select 1 from pg_roles where rolname='$lB
 	su postgres -c "psql -qc 'create role \"$lBenutzer\" superuser login'"
 fi
 
-# Anzeige
+# Anzeige: eigene Xvfb-Anzeige auf der ersten freien Nummer, die Xvfb selbst meldet
 if [ -z "${DISPLAY:-}" ]; then
-	export DISPLAY=:99
-	if ! xdpyinfo >/dev/null 2>&1 && [ ! -e /tmp/.X11-unix/X99 ]; then
-		(Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &)
-		sleep 2
-	fi
+	lAnzeige=$(mktemp)
+	(Xvfb -displayfd 1 -screen 0 1280x1024x24 >"$lAnzeige" 2>/dev/null &)
+	for i in $(seq 100); do [ -s "$lAnzeige" ] && break; sleep 0.1; done
+	export DISPLAY=:$(head -n 1 "$lAnzeige")
 fi
 export MONO_IOMAP=all
