@@ -10,6 +10,7 @@ using Cytanex.TimeSafeLeistungserfassung.Common;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
 using Cytanex.TimeSafeLeistungserfassung.Properties;
 using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
+using Npgsql;
 using Xunit;
 using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
 
@@ -256,6 +257,40 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Assert.Equal(new[] { Strings.DbVerbindungVerfügbarkeitPrüfen, string.Format(Strings.DbVerbindungUngültigerDatenbankverbindungsdateiname, "Datenbankverbindung_", ".xml") }, lMeldungen);
 			Assert.True(Datenbankverbindung.IstGültigerKonfigurationsdateiname("/tmp/Datenbankverbindung_Firma AG.xml"));
 			Assert.All(new[] { "Datenbankverbindung_.xml", "Firma.xml", "Datenbankverbindung_Firma.txt", "" }, d => Assert.False(Datenbankverbindung.IstGültigerKonfigurationsdateiname(d)));
+		}
+
+		[Fact]
+		public void NeueDatenbankMitPasswortIstMitDerGespeichertenStandardanmeldungErreichbar()
+		{
+			// Ein Administrator mit Passwort meldet sich über TCP an (pg_hba: scram-sha-256).
+			using (var lVerbindung = new NpgsqlConnection(new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = "postgres", VertrauteVerbindung = true }.ConnectionString))
+			{
+				lVerbindung.Open();
+				new NpgsqlCommand("DROP ROLE IF EXISTS tsl_test_admin; CREATE ROLE tsl_test_admin SUPERUSER LOGIN PASSWORD 'geheim'", lVerbindung).ExecuteNonQuery();
+			}
+			var lParameter = new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = Neu, Benutzername = "tsl_test_admin", Passwort = "geheim" };
+			Testumgebung.LöscheDatenbank(Neu);
+			try
+			{
+				BcSpeicher.ErzeugeNeueDatenbank(lParameter);
+				using (IKontext lKontext = KontextFactory.Neu(lParameter.ConnectionString, false))
+					BcDBUpdates.PasseStammdatenAn(lKontext);
+				// Wie HauptFenster.ZeigeDatenbankAuswahlDialog: gespeichert wird die Standardanmeldung.
+				var lStandard = new DatenbankverbindungParameter(Datenbankverbindung.StandardConnectionString);
+				lParameter.Benutzername = lStandard.Benutzername;
+				lParameter.Passwort = lStandard.Passwort;
+				using (IKontext lKontext = KontextFactory.Neu(lParameter.ConnectionString, false))
+				{
+					BcDBUpdates.PasseMitarbeiterAn(lKontext);
+					lKontext.AngemeldeterBenutzer = BcMitarbeiter.Liefere(lKontext, "Administrator", true);
+					BcDBUpdates.FühreUpdateDurch(lKontext, true);
+					Assert.True(BcMitarbeiter.Liefere(lKontext, "Administrator", true).PrüfePasswort("pass"));
+				}
+			}
+			finally
+			{
+				Testumgebung.LöscheDatenbank(Neu);
+			}
 		}
 
 		[Fact]

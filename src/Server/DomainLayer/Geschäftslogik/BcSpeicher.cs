@@ -64,13 +64,20 @@ public static class BcSpeicher
 		if (string.IsNullOrWhiteSpace(lDatenbank))
 			throw new ArgumentException("Es ist kein Name für die neue Datenbank angegeben.", nameof(pParameter));
 
+		// Mit Benutzername und Passwort speichert das Programm die Standardanmeldung statt der eingegebenen
+		// (HauptFenster.ZeigeDatenbankAuswahlDialog); ihr gehören dann die Datenbank und ihre Tabellen.
+		var lStandard = pParameter.VertrauteVerbindung ? null : new DatenbankverbindungParameter(Datenbankverbindung.StandardConnectionString);
+		string lBesitzer = lStandard?.Benutzername;
 		lBuilder.Database = Verwaltungsdatenbank;
 		using (var lVerbindung = Speicher.ÖffneVerbindung(lBuilder.ConnectionString))
 		{
 			try
 			{
+				if (lBesitzer != null)
+					LegeAnmeldungAn(lVerbindung, lStandard);
 				// Ein Datenbankname kann kein Parameter sein; er wird als Bezeichner in Anführungszeichen gesetzt.
-				DatenbankSchema.FühreAus(lVerbindung, null, "CREATE DATABASE " + DatenbankSchema.Bezeichner(lDatenbank) + " ENCODING 'UTF8' TEMPLATE template0");
+				DatenbankSchema.FühreAus(lVerbindung, null, "CREATE DATABASE " + DatenbankSchema.Bezeichner(lDatenbank) + " ENCODING 'UTF8' TEMPLATE template0"
+					+ (lBesitzer != null ? " OWNER " + DatenbankSchema.Bezeichner(lBesitzer) : ""));
 			}
 			catch (PostgresException ex)
 			{
@@ -84,6 +91,8 @@ public static class BcSpeicher
 		{
 			try
 			{
+				if (lBesitzer != null)
+					DatenbankSchema.FühreAus(lVerbindung, lTransaktion, "SET LOCAL ROLE " + DatenbankSchema.Bezeichner(lBesitzer));
 				DatenbankSchema.ErzeugeTabellen(lVerbindung, lTransaktion);
 				DatenbankSchema.FühreAus(lVerbindung, lTransaktion,
 					"INSERT INTO " + DatenbankSchema.Tabelle(typeof(Systemeinstellung)) + " (" + DatenbankSchema.Bezeichner(nameof(Systemeinstellung.Schlüssel)) + ", "
@@ -96,6 +105,17 @@ public static class BcSpeicher
 				throw new DatenbankException(DatenbankException.ExDetail.UnbekannterFehler, ex);
 			}
 		}
+	}
+
+	/// <summary>
+	/// Legt die Anmeldung (Benutzername und Passwort) auf dem Server an, falls es sie noch nicht gibt.
+	/// </summary>
+	private static void LegeAnmeldungAn(NpgsqlConnection pVerbindung, DatenbankverbindungParameter pAnmeldung)
+	{
+		DatenbankSchema.FühreAus(pVerbindung, null, "SELECT set_config('tsl.benutzer', @p0, false), set_config('tsl.passwort', @p1, false)",
+			("p0", pAnmeldung.Benutzername), ("p1", pAnmeldung.Passwort));
+		DatenbankSchema.FühreAus(pVerbindung, null, "DO $$ BEGIN IF NOT EXISTS (SELECT 1 FROM pg_roles WHERE rolname = current_setting('tsl.benutzer')) THEN "
+			+ "EXECUTE format('CREATE ROLE %I LOGIN PASSWORD %L', current_setting('tsl.benutzer'), current_setting('tsl.passwort')); END IF; END $$");
 	}
 
 	/// <summary>
