@@ -28,8 +28,8 @@ if [ -z "$(su postgres -c "psql -tAc \"select 1 from pg_roles where rolname='$lB
 	su postgres -c "psql -qc 'create role \"$lBenutzer\" superuser login'"
 fi
 
-# Anzeige: eigene Xvfb-Anzeige auf der ersten freien Nummer, die Xvfb selbst meldet
-if [ -z "${DISPLAY:-}" ]; then
+# Anzeige: ohne erreichbare Anzeige eine eigene Xvfb-Anzeige auf der ersten freien Nummer, die Xvfb selbst meldet
+if [ -z "${DISPLAY:-}" ] || ! xdpyinfo >/dev/null 2>&1; then
 	lAnzeige=$(mktemp)
 	(Xvfb -displayfd 1 -screen 0 1280x1024x24 >"$lAnzeige" 2>/dev/null &)
 	for i in $(seq 100); do [ -s "$lAnzeige" ] && break; sleep 0.1; done
