@@ -129,9 +129,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 			get => mAppearance;
 			set
 			{
-				if (mAppearance != null) mAppearance.Geändert -= AppearanceGeändert;
-				mAppearance = value ?? new Appearance();
-				mAppearance.Geändert += AppearanceGeändert;
+				Appearance.Tausche(ref mAppearance, value ?? new Appearance(), AppearanceGeändert);
 				AppearanceGeändert(this, EventArgs.Empty);
 			}
 		}

@@ -62,9 +62,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			get => mAppearance ?? (Appearance = new Appearance());
 			set
 			{
-				if (mAppearance != null) mAppearance.Geändert -= AppearanceGeändert;
-				mAppearance = value;
-				if (mAppearance != null) mAppearance.Geändert += AppearanceGeändert;
+				Appearance.Tausche(ref mAppearance, value, AppearanceGeändert);
 				Register?.AktualisiereLeiste();
 			}
 		}

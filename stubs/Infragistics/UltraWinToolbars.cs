@@ -43,9 +43,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			get => mAppearance;
 			set
 			{
-				if (mAppearance != null) mAppearance.Geändert -= Melde;
-				mAppearance = value ?? new Appearance();
-				mAppearance.Geändert += Melde;
+				Appearance.Tausche(ref mAppearance, value ?? new Appearance(), Melde);
 				Melde(this, EventArgs.Empty);
 			}
 		}

@@ -55,6 +55,14 @@ namespace Infragistics.Win
 
 		private void Melde() => Geändert?.Invoke(this, EventArgs.Empty);
 
+		/// <summary>Setzt pFeld auf pNeu; pGeändert hört danach auf das neue statt auf das alte Aussehen.</summary>
+		internal static void Tausche(ref Appearance pFeld, Appearance pNeu, EventHandler pGeändert)
+		{
+			if (pFeld != null) pFeld.Geändert -= pGeändert;
+			pFeld = pNeu;
+			if (pFeld != null) pFeld.Geändert += pGeändert;
+		}
+
 		/// <summary>Setzt die gesetzten Farben und das Bild des Aussehens auf das Steuerelement.</summary>
 		internal static void WendeAn(Control pControl, Appearance pAppearance)
 		{
