@@ -2,7 +2,6 @@
 // geschrieben nach den Aufrufern im Programm. Grid und Kombinationsfeld arbeiten auf WinForms
 // (DataGridView, ComboBox); das Layout (Bänder, Spalten) wird auf deren Spalten angewendet.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -48,18 +47,12 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>Die Spalten eines Bandes.</summary>
-	public class ColumnsCollection : IEnumerable<UltraGridColumn>
+	public class ColumnsCollection : SchlüsselListe<UltraGridColumn>
 	{
-		private readonly List<UltraGridColumn> mSpalten = new List<UltraGridColumn>();
-		public int Count => mSpalten.Count;
-		public UltraGridColumn this[int pIndex] => mSpalten[pIndex];
-		public UltraGridColumn this[string pKey] => mSpalten.Find(s => s.Key == pKey) ?? throw new KeyNotFoundException(pKey);
-		public bool Exists(string pKey) => mSpalten.Exists(s => s.Key == pKey);
-		public UltraGridColumn Add(string pKey) { var lSpalte = new UltraGridColumn(pKey); mSpalten.Add(lSpalte); return lSpalte; }
+		internal ColumnsCollection() : base(s => s.Key) { }
+		public UltraGridColumn Add(string pKey) { var lSpalte = new UltraGridColumn(pKey); mEinträge.Add(lSpalte); return lSpalte; }
 		/// <summary>Fügt Spalten (<see cref="UltraGridColumn"/>) an, wie der Designer sie erzeugt.</summary>
-		public void AddRange(object[] pSpalten) { foreach (var lSpalte in pSpalten) if (lSpalte is UltraGridColumn lS) mSpalten.Add(lS); }
-		public IEnumerator<UltraGridColumn> GetEnumerator() => mSpalten.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+		public void AddRange(object[] pSpalten) { foreach (var lSpalte in pSpalten) if (lSpalte is UltraGridColumn lS) mEinträge.Add(lS); }
 	}
 
 	/// <summary>Ein Band (Ebene) mit seinen Spalten.</summary>

@@ -1,8 +1,6 @@
 // Stand-in für die kommerzielle Steuerelement-Bibliothek Infragistics (Namensraum Infragistics.Win.UltraWinStatusBar),
 // geschrieben nach den Aufrufern im Programm. Die Statusleiste arbeitet auf WinForms (StatusStrip).
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win.AppStyling;
@@ -41,16 +39,11 @@ namespace Infragistics.Win.UltraWinStatusBar
 	}
 
 	/// <summary>Die Felder einer Statusleiste.</summary>
-	public class PanelsCollection : IEnumerable<UltraStatusPanel>
+	public class PanelsCollection : SchlüsselListe<UltraStatusPanel>
 	{
 		private readonly UltraStatusBar mLeiste;
-		private readonly List<UltraStatusPanel> mFelder = new List<UltraStatusPanel>();
 
-		internal PanelsCollection(UltraStatusBar pLeiste) { mLeiste = pLeiste; }
-
-		public int Count => mFelder.Count;
-		public UltraStatusPanel this[int pIndex] => mFelder[pIndex];
-		public UltraStatusPanel this[string pKey] => mFelder.Find(p => p.Key == pKey) ?? throw new KeyNotFoundException(pKey);
+		internal PanelsCollection(UltraStatusBar pLeiste) : base(p => p.Key) { mLeiste = pLeiste; }
 
 		/// <summary>Fügt ein neues Feld am Ende an.</summary>
 		public UltraStatusPanel Add() => Add(new UltraStatusPanel());
@@ -61,7 +54,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 		/// <summary>Fügt das Feld am Ende an.</summary>
 		public UltraStatusPanel Add(UltraStatusPanel pFeld)
 		{
-			mFelder.Add(pFeld);
+			mEinträge.Add(pFeld);
 			mLeiste.Items.Add(pFeld.Element);
 			return pFeld;
 		}
@@ -73,18 +66,15 @@ namespace Infragistics.Win.UltraWinStatusBar
 
 		public void RemoveAt(int pIndex)
 		{
-			var lFeld = mFelder[pIndex];
-			mFelder.RemoveAt(pIndex);
+			var lFeld = mEinträge[pIndex];
+			mEinträge.RemoveAt(pIndex);
 			mLeiste.Items.Remove(lFeld.Element);
 		}
 
 		public void Clear()
 		{
-			while (mFelder.Count > 0) RemoveAt(mFelder.Count - 1);
+			while (mEinträge.Count > 0) RemoveAt(mEinträge.Count - 1);
 		}
-
-		public IEnumerator<UltraStatusPanel> GetEnumerator() => mFelder.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	/// <summary>Ein Feld der Statusleiste (angezeigt als <see cref="ToolStripStatusLabel"/>).</summary>

@@ -2,8 +2,6 @@
 // geschrieben nach den Aufrufern im Programm. Das Register arbeitet auf WinForms: eine Leiste mit einer
 // Schaltfläche je Tab (ToolStrip) und darunter die Seite des gewählten Tabs.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -82,18 +80,11 @@ namespace Infragistics.Win.UltraWinTabControl
 	}
 
 	/// <summary>Die Tabs eines Registers.</summary>
-	public class UltraTabsCollection : IEnumerable<UltraTab>
+	public class UltraTabsCollection : SchlüsselListe<UltraTab>
 	{
 		private readonly UltraTabControl mRegister;
-		private readonly List<UltraTab> mTabs = new List<UltraTab>();
 
-		internal UltraTabsCollection(UltraTabControl pRegister) { mRegister = pRegister; }
-
-		public int Count => mTabs.Count;
-		public UltraTab this[int pIndex] => mTabs[pIndex];
-		public UltraTab this[string pKey] => mTabs.Find(t => t.Key == pKey) ?? throw new KeyNotFoundException(pKey);
-		public bool Exists(string pKey) => mTabs.Exists(t => t.Key == pKey);
-		public int IndexOf(UltraTab pTab) => mTabs.IndexOf(pTab);
+		internal UltraTabsCollection(UltraTabControl pRegister) : base(t => t.Key) { mRegister = pRegister; }
 
 		public UltraTab Add(string pKey, string pText)
 		{
@@ -107,7 +98,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			foreach (var lTab in pTabs)
 			{
 				lTab.Register = mRegister;
-				mTabs.Add(lTab);
+				mEinträge.Add(lTab);
 				if (lTab.TabPage != null)
 				{
 					lTab.TabPage.Tab = lTab;
@@ -116,9 +107,6 @@ namespace Infragistics.Win.UltraWinTabControl
 			}
 			mRegister.AktualisiereLeiste();
 		}
-
-		public IEnumerator<UltraTab> GetEnumerator() => mTabs.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	/// <summary>Register mit Tabs; zeigt die Seite des gewählten Tabs.</summary>

@@ -2,8 +2,6 @@
 // geschrieben nach den Aufrufern im Programm. Der Toolbars-Manager zeigt ein Ribbon auf WinForms
 // (siehe RibbonAnsicht.cs): Tabs mit Gruppen von Werkzeugen, die als Schaltflächen erscheinen.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -146,27 +144,19 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>Die Werkzeuge einer Gruppe oder eines Menüs (Verweise auf Werkzeuge des Managers).</summary>
-	public class ToolsCollection : IEnumerable<ToolBase>
+	public class ToolsCollection : SchlüsselListe<ToolBase>
 	{
 		private readonly Func<UltraToolbarsManager> mManager;
 		private readonly bool mImRibbon;
-		private readonly List<ToolBase> mTools = new List<ToolBase>();
 
 		/// <param name="pImRibbon">True für die Werkzeuge einer Ribbon-Gruppe (Änderungen bauen die Anzeige neu auf);
 		/// ein Menü liest seine Werkzeuge erst beim Aufklappen.</param>
-		internal ToolsCollection(Func<UltraToolbarsManager> pManager, bool pImRibbon) { mManager = pManager; mImRibbon = pImRibbon; }
+		internal ToolsCollection(Func<UltraToolbarsManager> pManager, bool pImRibbon) : base(t => t.Key) { mManager = pManager; mImRibbon = pImRibbon; }
 
 		private void Melde() { if (mImRibbon) mManager()?.StrukturGeändert(); }
 
-		public int Count => mTools.Count;
-		public ToolBase this[int pIndex] => mTools[pIndex];
-		public ToolBase this[string pKey] => mTools.Find(t => t.Key == pKey) ?? throw new KeyNotFoundException(pKey);
-		public bool Exists(string pKey) => mTools.Exists(t => t.Key == pKey);
-		public bool Contains(ToolBase pTool) => mTools.Contains(pTool);
-		public int IndexOf(ToolBase pTool) => mTools.IndexOf(pTool);
-
 		/// <summary>Fügt das Werkzeug des Managers mit diesem Schlüssel am Ende an.</summary>
-		public ToolBase AddTool(string pKey) => InsertTool(mTools.Count, pKey);
+		public ToolBase AddTool(string pKey) => InsertTool(mEinträge.Count, pKey);
 
 		/// <summary>Fügt das Werkzeug des Managers mit diesem Schlüssel an der Stelle ein (begrenzt auf 0..Count).</summary>
 		public ToolBase InsertTool(int pIndex, string pKey)
@@ -176,7 +166,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>Fügt das Werkzeug am Ende an (und dem Manager, falls er es noch nicht hat).</summary>
-		public ToolBase Add(ToolBase pTool) => Insert(mTools.Count, pTool);
+		public ToolBase Add(ToolBase pTool) => Insert(mEinträge.Count, pTool);
 
 		/// <summary>Fügt das Werkzeug an der Stelle ein (begrenzt auf 0..Count) (und dem Manager, falls er es noch nicht hat).</summary>
 		public ToolBase Insert(int pIndex, ToolBase pTool)
@@ -184,7 +174,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (pTool == null) throw new ArgumentNullException(nameof(pTool));
 			UltraToolbarsManager lManager = mManager();
 			if (lManager != null && !lManager.Tools.Contains(pTool)) lManager.Tools.Add(pTool);
-			mTools.Insert(Math.Max(0, Math.Min(pIndex, mTools.Count)), pTool);
+			mEinträge.Insert(Math.Max(0, Math.Min(pIndex, mEinträge.Count)), pTool);
 			Melde();
 			return pTool;
 		}
@@ -193,36 +183,26 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public void Remove(ToolBase pTool)
 		{
-			if (mTools.Remove(pTool)) Melde();
+			if (mEinträge.Remove(pTool)) Melde();
 		}
 
-		public void RemoveAt(int pIndex) => Remove(mTools[pIndex]);
+		public void RemoveAt(int pIndex) => Remove(mEinträge[pIndex]);
 
 		public void Clear()
 		{
-			mTools.Clear();
+			mEinträge.Clear();
 			Melde();
 		}
 
-		internal bool EntferneAlle(ToolBase pTool) => mTools.RemoveAll(t => t == pTool) > 0;
-
-		public IEnumerator<ToolBase> GetEnumerator() => mTools.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+		internal bool EntferneAlle(ToolBase pTool) => mEinträge.RemoveAll(t => t == pTool) > 0;
 	}
 
 	/// <summary>Alle Werkzeuge eines Managers, nach eindeutigem Schlüssel.</summary>
-	public class RootToolsCollection : IEnumerable<ToolBase>
+	public class RootToolsCollection : SchlüsselListe<ToolBase>
 	{
 		private readonly UltraToolbarsManager mManager;
-		private readonly List<ToolBase> mTools = new List<ToolBase>();
 
-		internal RootToolsCollection(UltraToolbarsManager pManager) { mManager = pManager; }
-
-		public int Count => mTools.Count;
-		public ToolBase this[int pIndex] => mTools[pIndex];
-		public ToolBase this[string pKey] => mTools.Find(t => t.Key == pKey) ?? throw new KeyNotFoundException("Kein Werkzeug mit dem Schlüssel '" + pKey + "'.");
-		public bool Exists(string pKey) => mTools.Exists(t => t.Key == pKey);
-		public bool Contains(ToolBase pTool) => mTools.Contains(pTool);
+		internal RootToolsCollection(UltraToolbarsManager pManager) : base(t => t.Key) { mManager = pManager; }
 
 		/// <summary>Fügt das Werkzeug hinzu; sein Schlüssel muss neu sein.</summary>
 		public void Add(ToolBase pTool)
@@ -230,7 +210,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (pTool == null) throw new ArgumentNullException(nameof(pTool));
 			if (Exists(pTool.Key)) throw new ArgumentException("Ein Werkzeug mit dem Schlüssel '" + pTool.Key + "' besteht bereits.", nameof(pTool));
 			pTool.ToolbarsManager = mManager;
-			mTools.Add(pTool);
+			mEinträge.Add(pTool);
 		}
 
 		public void AddRange(ToolBase[] pTools) { foreach (var lTool in pTools) Add(lTool); }
@@ -238,17 +218,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Entfernt das Werkzeug aus dem Manager und aus allen Gruppen und Menüs.</summary>
 		public void Remove(ToolBase pTool)
 		{
-			if (pTool == null || !mTools.Remove(pTool)) return;
-			foreach (var lTool in mTools) (lTool as PopupMenuTool)?.Tools.EntferneAlle(pTool);
+			if (pTool == null || !mEinträge.Remove(pTool)) return;
+			foreach (var lTool in mEinträge) (lTool as PopupMenuTool)?.Tools.EntferneAlle(pTool);
 			bool lAngezeigt = false;
 			foreach (var lTab in mManager.Ribbon.Tabs)
 				foreach (var lGruppe in lTab.Groups) lAngezeigt |= lGruppe.Tools.EntferneAlle(pTool);
 			pTool.ToolbarsManager = null;
 			if (lAngezeigt) mManager.StrukturGeändert();
 		}
-
-		public IEnumerator<ToolBase> GetEnumerator() => mTools.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	/// <summary>Eine Gruppe eines Ribbon-Tabs mit ihren Werkzeugen.</summary>
@@ -273,21 +250,14 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>Die Gruppen eines Ribbon-Tabs.</summary>
-	public class RibbonGroupCollection : IEnumerable<RibbonGroup>
+	public class RibbonGroupCollection : SchlüsselListe<RibbonGroup>
 	{
 		private readonly RibbonTab mTab;
-		private readonly List<RibbonGroup> mGruppen = new List<RibbonGroup>();
 
-		internal RibbonGroupCollection(RibbonTab pTab) { mTab = pTab; }
+		internal RibbonGroupCollection(RibbonTab pTab) : base(g => g.Key) { mTab = pTab; }
 
-		public int Count => mGruppen.Count;
-		public RibbonGroup this[int pIndex] => mGruppen[pIndex];
-		public RibbonGroup this[string pKey] => mGruppen.Find(g => g.Key == pKey) ?? throw new KeyNotFoundException("Keine Gruppe mit dem Schlüssel '" + pKey + "'.");
-		public bool Exists(string pKey) => mGruppen.Exists(g => g.Key == pKey);
-		public int IndexOf(RibbonGroup pGruppe) => mGruppen.IndexOf(pGruppe);
-
-		public RibbonGroup Add(string pKey) => Insert(mGruppen.Count, pKey, null);
-		public RibbonGroup Add(string pKey, string pCaption) => Insert(mGruppen.Count, pKey, pCaption);
+		public RibbonGroup Add(string pKey) => Insert(mEinträge.Count, pKey, null);
+		public RibbonGroup Add(string pKey, string pCaption) => Insert(mEinträge.Count, pKey, pCaption);
 
 		/// <summary>Fügt eine neue Gruppe an der Stelle ein (begrenzt auf 0..Count).</summary>
 		public RibbonGroup Insert(int pIndex, string pKey, string pCaption)
@@ -295,22 +265,19 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (Exists(pKey)) throw new ArgumentException("Eine Gruppe mit dem Schlüssel '" + pKey + "' besteht bereits.", nameof(pKey));
 			var lGruppe = new RibbonGroup(pKey) { Tab = mTab };
 			lGruppe.Caption = pCaption;
-			mGruppen.Insert(Math.Max(0, Math.Min(pIndex, mGruppen.Count)), lGruppe);
+			mEinträge.Insert(Math.Max(0, Math.Min(pIndex, mEinträge.Count)), lGruppe);
 			mTab.Ribbon?.Manager.StrukturGeändert();
 			return lGruppe;
 		}
 
 		public void Remove(RibbonGroup pGruppe)
 		{
-			if (!mGruppen.Remove(pGruppe)) return;
+			if (!mEinträge.Remove(pGruppe)) return;
 			pGruppe.Tab = null;
 			mTab.Ribbon?.Manager.StrukturGeändert();
 		}
 
 		public void Remove(string pKey) { if (Exists(pKey)) Remove(this[pKey]); }
-
-		public IEnumerator<RibbonGroup> GetEnumerator() => mGruppen.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	/// <summary>Ein Tab des Ribbons.</summary>
@@ -335,18 +302,11 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>Die Tabs des Ribbons.</summary>
-	public class RibbonTabsCollection : IEnumerable<RibbonTab>
+	public class RibbonTabsCollection : SchlüsselListe<RibbonTab>
 	{
 		private readonly Ribbon mRibbon;
-		private readonly List<RibbonTab> mTabs = new List<RibbonTab>();
 
-		internal RibbonTabsCollection(Ribbon pRibbon) { mRibbon = pRibbon; }
-
-		public int Count => mTabs.Count;
-		public RibbonTab this[int pIndex] => mTabs[pIndex];
-		public RibbonTab this[string pKey] => mTabs.Find(t => t.Key == pKey) ?? throw new KeyNotFoundException("Kein Ribbon-Tab mit dem Schlüssel '" + pKey + "'.");
-		public bool Exists(string pKey) => mTabs.Exists(t => t.Key == pKey);
-		public int IndexOf(RibbonTab pTab) => mTabs.IndexOf(pTab);
+		internal RibbonTabsCollection(Ribbon pRibbon) : base(t => t.Key) { mRibbon = pRibbon; }
 
 		public RibbonTab Add(string pKey) => Add(pKey, null);
 
@@ -355,20 +315,17 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (Exists(pKey)) throw new ArgumentException("Ein Tab mit dem Schlüssel '" + pKey + "' besteht bereits.", nameof(pKey));
 			var lTab = new RibbonTab(pKey) { Ribbon = mRibbon };
 			lTab.Caption = pCaption;
-			mTabs.Add(lTab);
+			mEinträge.Add(lTab);
 			mRibbon.Manager.StrukturGeändert();
 			return lTab;
 		}
 
 		public void Remove(RibbonTab pTab)
 		{
-			if (!mTabs.Remove(pTab)) return;
+			if (!mEinträge.Remove(pTab)) return;
 			pTab.Ribbon = null;
 			mRibbon.Manager.StrukturGeändert();
 		}
-
-		public IEnumerator<RibbonTab> GetEnumerator() => mTabs.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	/// <summary>Das Ribbon eines Managers: Tabs, gewählter Tab, Titel.</summary>

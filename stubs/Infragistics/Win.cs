@@ -1,6 +1,7 @@
 // Stand-in für die kommerzielle Steuerelement-Bibliothek Infragistics (Namensraum Infragistics.Win),
 // geschrieben nach den Aufrufern im Programm. Die Steuerelemente arbeiten auf WinForms.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -28,6 +29,26 @@ namespace Infragistics.Win
 	{
 		/// <summary>Höchste DPI-Stufe, die die Steuerelemente berücksichtigen.</summary>
 		public static InfragisticsDpiAwareness MaxInfragisticsDpiAwareness { get; set; } = InfragisticsDpiAwareness.System;
+	}
+
+	/// <summary>Einträge mit Schlüssel in fester Reihenfolge, über Position oder Schlüssel erreichbar.</summary>
+	public abstract class SchlüsselListe<T> : IEnumerable<T> where T : class
+	{
+		private readonly Func<T, string> mSchlüssel;
+
+		/// <summary>Die Einträge; die abgeleitete Sammlung fügt ein und entfernt.</summary>
+		private protected readonly List<T> mEinträge = new List<T>();
+
+		private protected SchlüsselListe(Func<T, string> pSchlüssel) { mSchlüssel = pSchlüssel; }
+
+		public int Count => mEinträge.Count;
+		public T this[int pIndex] => mEinträge[pIndex];
+		public T this[string pKey] => mEinträge.Find(e => mSchlüssel(e) == pKey) ?? throw new KeyNotFoundException("Kein Eintrag mit dem Schlüssel '" + pKey + "'.");
+		public bool Exists(string pKey) => mEinträge.Exists(e => mSchlüssel(e) == pKey);
+		public bool Contains(T pEintrag) => mEinträge.Contains(pEintrag);
+		public int IndexOf(T pEintrag) => mEinträge.IndexOf(pEintrag);
+		public IEnumerator<T> GetEnumerator() => mEinträge.GetEnumerator();
+		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	/// <summary>
