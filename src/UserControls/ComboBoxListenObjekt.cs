@@ -85,20 +85,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		public object _SelektierteInstanz
 		{
 			get { return (base.SelectedItem as Element)?.Instanz; }
-			set
-			{
-				for (int i = 0; i < Items.Count; i++)
-				{
-					var lElement = (Element)Items[i];
-					if (Equals(lElement.Instanz, value) || Equals(lElement.Objekt, value))
-					{
-						SelectedIndex = i;
-						return;
-					}
-				}
-
-				SelectedIndex = -1;
-			}
+			set { WähleEintrag(lElement => Equals(lElement.Instanz, value) || Equals(lElement.Objekt, value)); }
 		}
 
 		/// <summary>
@@ -145,19 +132,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		public new object SelectedItem
 		{
 			get { return (base.SelectedItem as Element)?.Objekt; }
-			set
-			{
-				for (int i = 0; i < Items.Count; i++)
-				{
-					if (Equals(((Element)Items[i]).Objekt, value))
-					{
-						SelectedIndex = i;
-						return;
-					}
-				}
-
-				SelectedIndex = -1;
-			}
+			set { WähleEintrag(lElement => Equals(lElement.Objekt, value)); }
 		}
 
 		/// <summary>
@@ -207,6 +182,24 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			}
 
 			WähleErstenEintragFallsNötig();
+		}
+
+		/// <summary>
+		/// Wählt den ersten Eintrag, auf den <paramref name="pPasst"/> zutrifft; trifft es auf keinen zu, wird
+		/// keiner gewählt.
+		/// </summary>
+		private void WähleEintrag(Func<Element, bool> pPasst)
+		{
+			for (int i = 0; i < Items.Count; i++)
+			{
+				if (pPasst((Element)Items[i]))
+				{
+					SelectedIndex = i;
+					return;
+				}
+			}
+
+			SelectedIndex = -1;
 		}
 
 		/// <summary>

@@ -15,16 +15,15 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	public class DialogMenuBerichtePlugins
 	{
 		private readonly UltraToolbarsManager mToolbarsManager;
-		private readonly DialogMenu mDialogMenu;
 		private readonly List<ToolBase> mTools = new List<ToolBase>();
 
 		/// <summary>
-		/// Erzeugt das Menü für das Ribbon von <paramref name="pToolbarsManager"/>.
+		/// Erzeugt das Menü für das Ribbon von <paramref name="pToolbarsManager"/>; das Dialogmenü
+		/// <paramref name="pDialogMenu"/> braucht es nicht.
 		/// </summary>
 		public DialogMenuBerichtePlugins(UltraToolbarsManager pToolbarsManager, DialogMenu pDialogMenu)
 		{
 			mToolbarsManager = pToolbarsManager;
-			mDialogMenu = pDialogMenu;
 			mToolbarsManager.ToolClick += ToolbarsManager_ToolClick;
 		}
 

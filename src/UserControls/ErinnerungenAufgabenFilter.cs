@@ -12,15 +12,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	public class ErinnerungenAufgabenFilter : IDisposable
 	{
 		private IKontext mKontext;
-		private IView mElternView;
 
 		/// <summary>
-		/// Verbindet den Filter mit dem Kontext (dessen angemeldeter Benutzer gilt).
+		/// Verbindet den Filter mit dem Kontext (dessen angemeldeter Benutzer gilt); die Elternansicht
+		/// <paramref name="pElternView"/> braucht der Filter nicht.
 		/// </summary>
 		public void Aktivieren(IKontext pKontext, IView pElternView)
 		{
 			mKontext = pKontext;
-			mElternView = pElternView;
 		}
 
 		/// <summary>
@@ -37,7 +36,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		public void Dispose()
 		{
 			mKontext = null;
-			mElternView = null;
 		}
 	}
 }

@@ -1,19 +1,15 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 {
 	/// <summary>
-	/// Die Symbole der Leistungsarten (Singleton); bei hoher Bildschirmauflösung werden sie mit
-	/// <see cref="SkaliereBilder"/> einmal vergrössert.
+	/// Die Symbole der Leistungsarten (Singleton). Sie hält derzeit keine Symbole, daher hat
+	/// <see cref="SkaliereBilder"/> nichts zu vergrössern.
 	/// </summary>
 	public class LeistungsSymboleIcons
 	{
 		private static LeistungsSymboleIcons mInstanz;
-
-		private readonly Dictionary<string, Image> mBilder = new Dictionary<string, Image>();
 
 		private LeistungsSymboleIcons()
 		{
@@ -25,14 +21,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		public static LeistungsSymboleIcons Instanz => mInstanz ?? (mInstanz = new LeistungsSymboleIcons());
 
 		/// <summary>
-		/// Ersetzt jedes Symbol durch das von <paramref name="pSkaliere"/> gelieferte Bild.
+		/// Vergrössert die Symbole mit <paramref name="pSkaliere"/>; da die Klasse keine hält, tut die
+		/// Methode nichts.
 		/// </summary>
 		public void SkaliereBilder(Func<Image, Image> pSkaliere)
 		{
-			foreach (string lSchlüssel in mBilder.Keys.ToList())
-			{
-				mBilder[lSchlüssel] = pSkaliere(mBilder[lSchlüssel]);
-			}
 		}
 	}
 }

@@ -355,7 +355,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		private readonly ListBox mListeEinträge;
 		private readonly FlowLayoutPanel mPanelGruppen;
 		private readonly Dictionary<Gruppe, Button> mGruppenKnöpfe = new Dictionary<Gruppe, Button>();
-		private readonly List<IView> mObservables = new List<IView>();
 
 		private IKontext mKontext;
 		private IView mDialog;
@@ -501,22 +500,17 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		/// </summary>
 		public void DeAktivieren()
 		{
-			mObservables.Clear();
 			mKontext = null;
 			mDialog = null;
 			mAktuellerEintrag = null;
 		}
 
 		/// <summary>
-		/// Merkt sich eine Ansicht, die die Navigation beobachtet (die Navigation behandelt selbst keine
-		/// Aktionen).
+		/// Meldet eine Ansicht an, die die Navigation beobachtet. Die Navigation behandelt selbst keine
+		/// Aktionen und merkt sich die Ansicht daher nicht.
 		/// </summary>
 		public void FügeObservableHinzu(IView pView)
 		{
-			if (pView != null && !mObservables.Contains(pView))
-			{
-				mObservables.Add(pView);
-			}
 		}
 
 		/// <summary>

@@ -1,16 +1,14 @@
-using System.Collections.Generic;
 using Infragistics.Win.UltraWinSpellChecker;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 {
 	/// <summary>
-	/// Verwaltet die Rechtschreibprüfungen des Programms (je Sprache eine), damit Eingabefelder aller Dialoge
-	/// sie verwenden können.
+	/// Nimmt die Rechtschreibprüfungen des Programms (je Sprache eine) entgegen. Kein Eingabefeld fragt sie
+	/// hier ab, daher merkt sich die Klasse sie nicht.
 	/// </summary>
 	public class Rechtschreibungsprüfer
 	{
 		private static Rechtschreibungsprüfer mInstanz;
-		private readonly List<UltraSpellChecker> mPrüfer = new List<UltraSpellChecker>();
 
 		private Rechtschreibungsprüfer()
 		{
@@ -33,19 +31,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		}
 
 		/// <summary>
-		/// Die angemeldeten Rechtschreibprüfungen.
-		/// </summary>
-		public IReadOnlyList<UltraSpellChecker> Prüfer => mPrüfer;
-
-		/// <summary>
-		/// Meldet eine Rechtschreibprüfung an (null und doppelte werden übergangen).
+		/// Meldet eine Rechtschreibprüfung an; da niemand die angemeldeten Prüfungen liest, wird sie nicht
+		/// gespeichert.
 		/// </summary>
 		public void FügeHinzu(UltraSpellChecker pPrüfer)
 		{
-			if (pPrüfer != null && !mPrüfer.Contains(pPrüfer))
-			{
-				mPrüfer.Add(pPrüfer);
-			}
 		}
 	}
 }

@@ -17,7 +17,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	{
 		private readonly TextBox mTextSuche;
 		private readonly Timer mTimerEingabepause;
-		private IKontext mKontext;
 
 		/// <summary>
 		/// Wird ausgelöst, wenn sich der Suchbegriff geändert hat.
@@ -51,18 +50,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		/// </summary>
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string Suchbegriff
-		{
-			get { return mTextSuche.Text.Trim(); }
-			set { mTextSuche.Text = value ?? string.Empty; }
-		}
+		public string Suchbegriff => mTextSuche.Text.Trim();
 
 		/// <summary>
-		/// Der Kontext (das Suchfeld selbst braucht keinen).
+		/// Der Kontext: immer null, das Suchfeld braucht keinen.
 		/// </summary>
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public IKontext Kontext => mKontext;
+		public IKontext Kontext => null;
 
 		/// <summary>
 		/// Der Mauszeiger des Suchfeldes.
@@ -73,14 +68,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		{
 			get { return Cursor; }
 			set { Cursor = value; }
-		}
-
-		/// <summary>
-		/// Verbindet das Suchfeld mit einem Kontext.
-		/// </summary>
-		public void Aktivieren(IKontext pKontext)
-		{
-			mKontext = pKontext;
 		}
 
 		/// <summary>

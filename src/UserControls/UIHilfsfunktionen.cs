@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
@@ -31,17 +30,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 				return;
 			}
 
-			try
+			if (pRibbonTab.Groups.Exists(pGruppenKey))
 			{
-				var lGruppe = pRibbonTab.Groups[pGruppenKey];
-				if (lGruppe != null)
-				{
-					lGruppe.Visible = pSichtbar;
-				}
-			}
-			catch (Exception ex) when (ex is KeyNotFoundException || ex is ArgumentException || ex is IndexOutOfRangeException)
-			{
-				// Der Tab hat diese Gruppe nicht.
+				pRibbonTab.Groups[pGruppenKey].Visible = pSichtbar;
 			}
 		}
 

@@ -30,11 +30,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			mTyp = pTyp;
 		}
 
-		/// <summary>
-		/// Der Kontext, in dem die Objekte geladen und gespeichert werden.
-		/// </summary>
-		public IKontext Kontext => mKontext;
-
 		public Type TypVerwalteteObjekte => mTyp;
 
 		public bool HatDetailDialog => true;

@@ -28,7 +28,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 
 		private IKontext mKontext;
 		private IView mContainer;
-		private GuiController mGuiController;
 		private List<TEntität> mAlleZeilen = new List<TEntität>();
 		private string mSuchText = string.Empty;
 		private bool mIstAktiv;
@@ -87,17 +86,16 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 
 		#region IArbeitsbereichView
 
+		/// <summary>
+		/// Ein Controller für den aktuellen Kontext (null ohne Kontext); er hält nur Kontext und Typ und wird
+		/// daher bei jedem Zugriff neu erzeugt.
+		/// </summary>
 		public IGuiController GuiController
 		{
 			get
 			{
 				IKontext lKontext = Kontext;
-				if (mGuiController == null || mGuiController.Kontext != lKontext)
-				{
-					mGuiController = lKontext == null ? null : new GuiController(lKontext, typeof(TEntität));
-				}
-
-				return mGuiController;
+				return lKontext == null ? null : new GuiController(lKontext, typeof(TEntität));
 			}
 		}
 
@@ -165,7 +163,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			mIstAktiv = false;
 			mGrid.DataSource = null;
 			mAlleZeilen = new List<TEntität>();
-			mGuiController = null;
 			mKontext = null;
 			mContainer = null;
 		}
@@ -262,26 +259,32 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 
 		/// <summary>
 		/// Zeigt die Zeilen, die den Suchtext (ohne Beachtung der Gross-/Kleinschreibung) in einem ihrer
-		/// Werte enthalten; ein leerer Suchtext zeigt alle Zeilen.
+		/// Werte enthalten; ein leerer Suchtext zeigt alle Zeilen. Der Suchtext ist schon getrimmt
+		/// (<see cref="SucheTimeSafeSearchCH.Suchbegriff"/>).
 		/// </summary>
 		private void ZeigeZeilen()
 		{
-			List<TEntität> lZeilen = string.IsNullOrWhiteSpace(mSuchText)
-				? mAlleZeilen
-				: mAlleZeilen.Where(lZeile => EnthältText(lZeile, mSuchText.Trim())).ToList();
+			List<TEntität> lZeilen = mAlleZeilen;
+			if (!string.IsNullOrWhiteSpace(mSuchText))
+			{
+				PropertyInfo[] lEigenschaften = typeof(TEntität).GetProperties(BindingFlags.Public | BindingFlags.Instance)
+					.Where(lEigenschaft => lEigenschaft.GetIndexParameters().Length == 0)
+					.ToArray();
+				lZeilen = mAlleZeilen.Where(lZeile => EnthältText(lZeile, lEigenschaften, mSuchText)).ToList();
+			}
+
 			mGrid.DataSource = null;
 			mGrid.DataSource = lZeilen;
 		}
 
-		private static bool EnthältText(TEntität pZeile, string pText)
+		/// <summary>
+		/// True, wenn der Wert einer der (nicht indizierten) Eigenschaften <paramref name="pEigenschaften"/>
+		/// der Zeile den Text enthält; Listen werden übergangen.
+		/// </summary>
+		private static bool EnthältText(TEntität pZeile, PropertyInfo[] pEigenschaften, string pText)
 		{
-			foreach (PropertyInfo lEigenschaft in typeof(TEntität).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+			foreach (PropertyInfo lEigenschaft in pEigenschaften)
 			{
-				if (lEigenschaft.GetIndexParameters().Length > 0)
-				{
-					continue;
-				}
-
 				object lWert = lEigenschaft.GetValue(pZeile);
 				if (lWert != null && !(lWert is IEnumerable && !(lWert is string))
 					&& Convert.ToString(lWert).IndexOf(pText, StringComparison.CurrentCultureIgnoreCase) >= 0)
