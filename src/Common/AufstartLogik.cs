@@ -127,9 +127,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 				return true;
 			}
 
-			DatenbankverbindungParameter lVerbindung = new DatenbankverbindungParameter(pDatenbankverbindung?.ConnectionString);
-			return string.Equals(lVerbindung.ServerName, lLink.DbServerName, StringComparison.OrdinalIgnoreCase) &&
-				   string.Equals(lVerbindung.DatenbankName, lLink.DbName, StringComparison.Ordinal);
+			return new DatenbankverbindungParameter(pDatenbankverbindung?.ConnectionString).IstGleicheDatenbank(lLink.DbServerName, lLink.DbName);
 		}
 	}
 }

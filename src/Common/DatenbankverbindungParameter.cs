@@ -242,6 +242,15 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		}
 
 		/// <summary>
+		/// Meint die Verbindung diesen Server (ohne Beachtung der Gross-/Kleinschreibung) und diese Datenbank?
+		/// </summary>
+		public bool IstGleicheDatenbank(string pServerName, string pDatenbankName)
+		{
+			return string.Equals(ServerName, pServerName, StringComparison.OrdinalIgnoreCase) &&
+				   string.Equals(DatenbankName, pDatenbankName, StringComparison.Ordinal);
+		}
+
+		/// <summary>
 		/// Setzt Host und Port aus "Host[:Port]" oder der Schreibweise des SQL Servers.
 		/// </summary>
 		private void SetzeServer(string pServerName)

@@ -53,8 +53,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 
 		private static bool IstGleicheVerbindung(DatenbankverbindungParameter pA, DatenbankverbindungParameter pB)
 		{
-			return string.Equals(pA.ServerName, pB.ServerName, StringComparison.OrdinalIgnoreCase) &&
-				   string.Equals(pA.DatenbankName, pB.DatenbankName, StringComparison.Ordinal) &&
+			return pA.IstGleicheDatenbank(pB.ServerName, pB.DatenbankName) &&
 				   pA.VertrauteVerbindung == pB.VertrauteVerbindung &&
 				   (pA.VertrauteVerbindung || string.Equals(pA.Benutzername, pB.Benutzername, StringComparison.Ordinal));
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -21,6 +22,10 @@ public static class EntitätsInfo
 
 	private static readonly string[] mBezeichnungsEigenschaften = { "Bezeichnung", "StrDesignation", "Nachname", "LoginName", "Schlüssel" };
 
+	// Die Spalten und Schlüssel je Typ, einmal ermittelt (auch der Outlook-Abgleich liest sie, in seinem Thread).
+	private static readonly ConcurrentDictionary<Type, IReadOnlyList<PropertyInfo>> mSpalten = new ConcurrentDictionary<Type, IReadOnlyList<PropertyInfo>>();
+	private static readonly ConcurrentDictionary<Type, PropertyInfo> mSchlüssel = new ConcurrentDictionary<Type, PropertyInfo>();
+
 	/// <summary>
 	/// Alle Entitätsklassen (nicht abstrakte Klassen dieser Assembly, die <see cref="IDatenObjekt"/> implementieren).
 	/// </summary>
@@ -41,32 +46,40 @@ public static class EntitätsInfo
 
 	/// <summary>
 	/// Die Spalten der Entität: öffentliche einfache Eigenschaften mit öffentlichem Lese- und Schreibzugriff,
-	/// in der Reihenfolge der Deklaration; der Schlüssel zuerst.
+	/// in der Reihenfolge der Deklaration; der Schlüssel zuerst. Je Typ einmal ermittelt; die Liste ist
+	/// nicht veränderbar (wer sie ändern will, kopiert sie).
 	/// </summary>
 	public static IReadOnlyList<PropertyInfo> LiefereSpalten(Type pTyp)
 	{
-		var lSchlüssel = LiefereSchlüssel(pTyp);
-		var lSpalten = pTyp.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-			.Where(p => p.GetIndexParameters().Length == 0 && p.GetGetMethod() != null && p.GetSetMethod() != null && IstEinfacherTyp(p.PropertyType))
-			.OrderBy(p => p.MetadataToken)
-			.ToList();
-		lSpalten.Remove(lSchlüssel);
-		lSpalten.Insert(0, lSchlüssel);
-		return lSpalten;
+		return mSpalten.GetOrAdd(pTyp, t =>
+		{
+			var lSchlüssel = LiefereSchlüssel(t);
+			var lSpalten = t.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+				.Where(p => p.GetIndexParameters().Length == 0 && p.GetGetMethod() != null && p.GetSetMethod() != null && IstEinfacherTyp(p.PropertyType))
+				.OrderBy(p => p.MetadataToken)
+				.ToList();
+			lSpalten.Remove(lSchlüssel);
+			lSpalten.Insert(0, lSchlüssel);
+			return lSpalten.AsReadOnly();
+		});
 	}
 
 	/// <summary>
 	/// Die Schlüsseleigenschaft der Entität: "ID", sonst "&lt;Klasse&gt;ID", sonst "GuidID"; int oder Guid.
+	/// Je Typ einmal ermittelt.
 	/// </summary>
 	public static PropertyInfo LiefereSchlüssel(Type pTyp)
 	{
-		foreach (var lName in new[] { "ID", pTyp.Name + "ID", "GuidID" })
+		return mSchlüssel.GetOrAdd(pTyp, t =>
 		{
-			var lEigenschaft = pTyp.GetProperty(lName, BindingFlags.Public | BindingFlags.Instance);
-			if (lEigenschaft != null && (lEigenschaft.PropertyType == typeof(int) || lEigenschaft.PropertyType == typeof(Guid)))
-				return lEigenschaft;
-		}
-		throw new InvalidOperationException("Die Entität '" + pTyp.FullName + "' hat keine ID-Eigenschaft (int oder Guid).");
+			foreach (var lName in new[] { "ID", t.Name + "ID", "GuidID" })
+			{
+				var lEigenschaft = t.GetProperty(lName, BindingFlags.Public | BindingFlags.Instance);
+				if (lEigenschaft != null && (lEigenschaft.PropertyType == typeof(int) || lEigenschaft.PropertyType == typeof(Guid)))
+					return lEigenschaft;
+			}
+			throw new InvalidOperationException("Die Entität '" + t.FullName + "' hat keine ID-Eigenschaft (int oder Guid).");
+		});
 	}
 
 	/// <summary>

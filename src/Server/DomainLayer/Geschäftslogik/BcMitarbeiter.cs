@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
@@ -85,10 +84,7 @@ public static class BcMitarbeiter
 			{
 				if (!lLeser.Read()) return false;
 				if (!pPasswortPrüfen) return true;
-				string lHash = lLeser.IsDBNull(0) ? null : lLeser.GetString(0);
-				return string.IsNullOrEmpty(lHash)
-					? string.IsNullOrEmpty(pPasswort)
-					: string.Equals(lHash, Benutzer.BildeHash(pPasswort), StringComparison.OrdinalIgnoreCase);
+				return Benutzer.PasstPasswort(lLeser.IsDBNull(0) ? null : lLeser.GetString(0), pPasswort);
 			}
 		}
 	}

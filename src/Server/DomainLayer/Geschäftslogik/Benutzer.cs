@@ -31,15 +31,9 @@ internal class Benutzer : IBenutzer
 	/// </summary>
 	public Benutzer(Kontext pKontext, Mitarbeiter pMitarbeiter)
 	{
-		Kontext = pKontext;
 		mConnectionString = pKontext.ConnectionString;
 		MitarbeiterDaten = pMitarbeiter ?? throw new ArgumentNullException(nameof(pMitarbeiter));
 	}
-
-	/// <summary>
-	/// Der Kontext, in dem der Benutzer geladen wurde.
-	/// </summary>
-	internal Kontext Kontext { get; }
 
 	/// <summary>
 	/// Liefert den Hashwert (SHA-256, hexadezimal) eines Passworts.
@@ -48,6 +42,17 @@ internal class Benutzer : IBenutzer
 	{
 		using (var lSha = SHA256.Create())
 			return string.Concat(lSha.ComputeHash(Encoding.UTF8.GetBytes(pPasswort ?? string.Empty)).Select(b => b.ToString("x2")));
+	}
+
+	/// <summary>
+	/// Passt ein Passwort zum gespeicherten Hashwert? Ohne Hashwert muss das Passwort leer sein, sonst
+	/// muss sein Hashwert (ohne Beachtung der Gross-/Kleinschreibung) gleich sein.
+	/// </summary>
+	internal static bool PasstPasswort(string pPasswortHash, string pPasswort)
+	{
+		if (string.IsNullOrEmpty(pPasswortHash))
+			return string.IsNullOrEmpty(pPasswort);
+		return string.Equals(pPasswortHash, BildeHash(pPasswort), StringComparison.OrdinalIgnoreCase);
 	}
 
 	/// <summary>
@@ -114,12 +119,7 @@ internal class Benutzer : IBenutzer
 	public BerechtigungsAdapter Berechtigungen => mBerechtigungen ??= new BerechtigungsAdapter(MitarbeiterDaten.Flags);
 
 	/// <inheritdoc/>
-	public bool PrüfePasswort(string pPasswort)
-	{
-		if (string.IsNullOrEmpty(MitarbeiterDaten.PasswortHash))
-			return string.IsNullOrEmpty(pPasswort);
-		return string.Equals(MitarbeiterDaten.PasswortHash, BildeHash(pPasswort), StringComparison.OrdinalIgnoreCase);
-	}
+	public bool PrüfePasswort(string pPasswort) => PasstPasswort(MitarbeiterDaten.PasswortHash, pPasswort);
 
 	/// <inheritdoc/>
 	public void Anmelden() => SetzeAngemeldet(true);

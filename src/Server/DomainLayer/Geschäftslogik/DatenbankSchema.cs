@@ -15,6 +15,24 @@ namespace Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
 internal static class DatenbankSchema
 {
 	/// <summary>
+	/// Der SQL- und der Npgsql-Typ je einfachem Typ; Enums werden als int gespeichert, alle übrigen Typen als Text.
+	/// </summary>
+	private static readonly Dictionary<Type, (string Sql, NpgsqlDbType Npgsql)> mTypen = new Dictionary<Type, (string Sql, NpgsqlDbType Npgsql)>
+	{
+		[typeof(int)] = ("integer", NpgsqlDbType.Integer),
+		[typeof(long)] = ("bigint", NpgsqlDbType.Bigint),
+		[typeof(short)] = ("smallint", NpgsqlDbType.Smallint),
+		[typeof(byte)] = ("smallint", NpgsqlDbType.Smallint),
+		[typeof(bool)] = ("boolean", NpgsqlDbType.Boolean),
+		[typeof(decimal)] = ("numeric", NpgsqlDbType.Numeric),
+		[typeof(double)] = ("double precision", NpgsqlDbType.Double),
+		[typeof(float)] = ("real", NpgsqlDbType.Real),
+		[typeof(DateTime)] = ("timestamp", NpgsqlDbType.Timestamp),
+		[typeof(Guid)] = ("uuid", NpgsqlDbType.Uuid),
+		[typeof(byte[])] = ("bytea", NpgsqlDbType.Bytea),
+	};
+
+	/// <summary>
 	/// Setzt einen Bezeichner (Tabelle, Spalte, Datenbank) in Anführungszeichen.
 	/// </summary>
 	public static string Bezeichner(string pName)
@@ -28,42 +46,22 @@ internal static class DatenbankSchema
 	public static string Tabelle(Type pTyp) => Bezeichner(pTyp.Name);
 
 	/// <summary>
+	/// Die Spaltenliste "Spalte1", "Spalte2", … der Eigenschaften (für SELECT und INSERT).
+	/// </summary>
+	public static string Spaltenliste(IEnumerable<PropertyInfo> pSpalten)
+	{
+		return string.Join(", ", pSpalten.Select(p => Bezeichner(p.Name)));
+	}
+
+	/// <summary>
 	/// Der SQL-Typ einer Spalte.
 	/// </summary>
-	public static string SqlTyp(Type pTyp)
-	{
-		var lTyp = Nullable.GetUnderlyingType(pTyp) ?? pTyp;
-		if (lTyp.IsEnum || lTyp == typeof(int)) return "integer";
-		if (lTyp == typeof(long)) return "bigint";
-		if (lTyp == typeof(short) || lTyp == typeof(byte)) return "smallint";
-		if (lTyp == typeof(bool)) return "boolean";
-		if (lTyp == typeof(decimal)) return "numeric";
-		if (lTyp == typeof(double)) return "double precision";
-		if (lTyp == typeof(float)) return "real";
-		if (lTyp == typeof(DateTime)) return "timestamp";
-		if (lTyp == typeof(Guid)) return "uuid";
-		if (lTyp == typeof(byte[])) return "bytea";
-		return "text";
-	}
+	public static string SqlTyp(Type pTyp) => LiefereTyp(pTyp).Sql;
 
 	/// <summary>
 	/// Der Npgsql-Typ eines Parameters für eine Spalte.
 	/// </summary>
-	public static NpgsqlDbType NpgsqlTyp(Type pTyp)
-	{
-		var lTyp = Nullable.GetUnderlyingType(pTyp) ?? pTyp;
-		if (lTyp.IsEnum || lTyp == typeof(int)) return NpgsqlDbType.Integer;
-		if (lTyp == typeof(long)) return NpgsqlDbType.Bigint;
-		if (lTyp == typeof(short) || lTyp == typeof(byte)) return NpgsqlDbType.Smallint;
-		if (lTyp == typeof(bool)) return NpgsqlDbType.Boolean;
-		if (lTyp == typeof(decimal)) return NpgsqlDbType.Numeric;
-		if (lTyp == typeof(double)) return NpgsqlDbType.Double;
-		if (lTyp == typeof(float)) return NpgsqlDbType.Real;
-		if (lTyp == typeof(DateTime)) return NpgsqlDbType.Timestamp;
-		if (lTyp == typeof(Guid)) return NpgsqlDbType.Uuid;
-		if (lTyp == typeof(byte[])) return NpgsqlDbType.Bytea;
-		return NpgsqlDbType.Text;
-	}
+	public static NpgsqlDbType NpgsqlTyp(Type pTyp) => LiefereTyp(pTyp).Npgsql;
 
 	/// <summary>
 	/// Wandelt den Wert einer Eigenschaft in den Wert eines Parameters.
@@ -135,5 +133,15 @@ internal static class DatenbankSchema
 				lBefehl.Parameters.AddWithValue(lParameter.Name, lParameter.Wert ?? DBNull.Value);
 			return lBefehl.ExecuteNonQuery();
 		}
+	}
+
+	/// <summary>
+	/// Der SQL- und der Npgsql-Typ einer Spalte (Nullable wie der zugrunde liegende Typ).
+	/// </summary>
+	private static (string Sql, NpgsqlDbType Npgsql) LiefereTyp(Type pTyp)
+	{
+		var lTyp = Nullable.GetUnderlyingType(pTyp) ?? pTyp;
+		if (lTyp.IsEnum) lTyp = typeof(int);
+		return mTypen.TryGetValue(lTyp, out var lTypen) ? lTypen : ("text", NpgsqlDbType.Text);
 	}
 }

@@ -98,7 +98,7 @@ internal class Kontext : IKontext
 	/// </summary>
 	internal string LiefereEinstellung(string pSchlüssel)
 	{
-		return mSpeicher.LiefereWo<Systemeinstellung>(nameof(Systemeinstellung.Schlüssel), pSchlüssel).FirstOrDefault()?.Wert;
+		return mSpeicher.LiefereSystemeinstellung(pSchlüssel)?.Wert;
 	}
 
 	/// <summary>
@@ -106,7 +106,7 @@ internal class Kontext : IKontext
 	/// </summary>
 	internal void SetzeEinstellung(string pSchlüssel, string pWert)
 	{
-		var lEinstellung = mSpeicher.LiefereWo<Systemeinstellung>(nameof(Systemeinstellung.Schlüssel), pSchlüssel).FirstOrDefault();
+		var lEinstellung = mSpeicher.LiefereSystemeinstellung(pSchlüssel);
 		if (lEinstellung == null)
 		{
 			lEinstellung = new Systemeinstellung { Schlüssel = pSchlüssel };

@@ -93,15 +93,17 @@ internal class Speicher : ISpeicher, IDisposable
 	/// </summary>
 	internal List<T> LiefereWo<T>(string pSpalte, object pWert) where T : class => Lies(typeof(T), pSpalte, pWert).Cast<T>().ToList();
 
+	/// <summary>
+	/// Liefert die Systemeinstellung mit dem Schlüssel (ohne Beachtung der Gross-/Kleinschreibung) oder null.
+	/// </summary>
+	internal Systemeinstellung LiefereSystemeinstellung(string pSchlüssel) =>
+		LiefereWo<Systemeinstellung>(nameof(Systemeinstellung.Schlüssel), pSchlüssel).FirstOrDefault();
+
 	/// <inheritdoc/>
 	public object Lade(object pObjekt)
 	{
 		if (pObjekt == null) return null;
-		var lTyp = pObjekt.GetType();
-		var lSchlüssel = EntitätsInfo.LiefereSchlüsselwert(pObjekt);
-		if (mGemerkte.TryGetValue((lTyp, lSchlüssel), out var lEintrag))
-			return lEintrag.Objekt;
-		return LiefereMitSchlüssel(lTyp, lSchlüssel);
+		return LiefereMitSchlüssel(pObjekt.GetType(), EntitätsInfo.LiefereSchlüsselwert(pObjekt));
 	}
 
 	/// <inheritdoc/>
@@ -182,7 +184,7 @@ internal class Speicher : ISpeicher, IDisposable
 	/// <inheritdoc/>
 	public DateTime? LiefereDatumLetzteSicherung()
 	{
-		var lWert = LiefereWo<Systemeinstellung>(nameof(Systemeinstellung.Schlüssel), Systemeinstellungsschlüssel.DatumLetzteSicherung).FirstOrDefault()?.Wert;
+		var lWert = LiefereSystemeinstellung(Systemeinstellungsschlüssel.DatumLetzteSicherung)?.Wert;
 		return DateTime.TryParse(lWert, CultureInfo.InvariantCulture, DateTimeStyles.None, out var lDatum) ? lDatum : (DateTime?)null;
 	}
 
@@ -249,7 +251,7 @@ internal class Speicher : ISpeicher, IDisposable
 	{
 		var lSpalten = EntitätsInfo.LiefereSpalten(pTyp);
 		var lSchlüssel = lSpalten[0];
-		string lSql = "SELECT " + string.Join(", ", lSpalten.Select(p => DatenbankSchema.Bezeichner(p.Name))) + " FROM " + DatenbankSchema.Tabelle(pTyp);
+		string lSql = "SELECT " + DatenbankSchema.Spaltenliste(lSpalten) + " FROM " + DatenbankSchema.Tabelle(pTyp);
 		using (var lBefehl = new NpgsqlCommand { Connection = Verbindung })
 		{
 			if (pSpalte != null)
@@ -275,21 +277,23 @@ internal class Speicher : ISpeicher, IDisposable
 							lWerte[i] = DatenbankSchema.ZuEigenschaftswert(lLeser.GetValue(i), lSpalten[i].PropertyType);
 						// Eine bereits gemerkte Instanz wird wiederverwendet (mit ihren ungespeicherten Änderungen);
 						// ohne solche übernimmt sie den Stand der Datenbank.
+						object lObjekt;
 						if (mGemerkte.TryGetValue((pTyp, lWerte[0]), out var lEintrag))
 						{
-							if (lEintrag.Stand != null && LiefereWerte(lEintrag.Objekt).SequenceEqual(lEintrag.Stand))
+							lObjekt = lEintrag.Objekt;
+							if (lEintrag.Stand == null || !LiefereWerte(lObjekt).SequenceEqual(lEintrag.Stand))
 							{
-								for (int i = 0; i < lSpalten.Count; i++)
-									lSpalten[i].SetValue(lEintrag.Objekt, lWerte[i]);
-								lEintrag.Stand = lWerte;
+								lErgebnis.Add(lObjekt);
+								continue;
 							}
-							lErgebnis.Add(lEintrag.Objekt);
-							continue;
 						}
-						var lObjekt = Activator.CreateInstance(pTyp);
+						else
+							lObjekt = Activator.CreateInstance(pTyp);
 						for (int i = 0; i < lSpalten.Count; i++)
 							lSpalten[i].SetValue(lObjekt, lWerte[i]);
-						mGemerkte[(pTyp, lWerte[0])] = new Eintrag { Objekt = lObjekt, Stand = lWerte };
+						if (lEintrag == null)
+							mGemerkte[(pTyp, lWerte[0])] = lEintrag = new Eintrag { Objekt = lObjekt };
+						lEintrag.Stand = lWerte;
 						lErgebnis.Add(lObjekt);
 					}
 				}
@@ -309,12 +313,11 @@ internal class Speicher : ISpeicher, IDisposable
 			string lSchlüssel = DatenbankSchema.Bezeichner(lSpalten[0].Name);
 			if (lSpalten.Count == 1)
 			{
-				lBefehl.CommandText = "INSERT INTO " + DatenbankSchema.Tabelle(lTyp) + " (" + lSchlüssel + ") VALUES (@p0) ON CONFLICT DO NOTHING";
+				lBefehl.CommandText = EinfügeBefehl(lTyp, lSpalten) + " ON CONFLICT DO NOTHING";
 			}
 			else if (pEinfügenFallsNeu)
 			{
-				lBefehl.CommandText = "INSERT INTO " + DatenbankSchema.Tabelle(lTyp) + " (" + string.Join(", ", lSpalten.Select(p => DatenbankSchema.Bezeichner(p.Name))) + ") VALUES ("
-					+ string.Join(", ", lSpalten.Select((p, i) => "@p" + i)) + ") ON CONFLICT (" + lSchlüssel + ") DO UPDATE SET "
+				lBefehl.CommandText = EinfügeBefehl(lTyp, lSpalten) + " ON CONFLICT (" + lSchlüssel + ") DO UPDATE SET "
 					+ string.Join(", ", lSpalten.Skip(1).Select(p => DatenbankSchema.Bezeichner(p.Name) + " = EXCLUDED." + DatenbankSchema.Bezeichner(p.Name)));
 			}
 			else
@@ -340,12 +343,20 @@ internal class Speicher : ISpeicher, IDisposable
 			FügeParameterHinzu(lBefehl, lSpalten, pObjekt);
 			lBefehl.CommandText = lSpalten.Count == 0
 				? "INSERT INTO " + DatenbankSchema.Tabelle(lTyp) + " DEFAULT VALUES"
-				: "INSERT INTO " + DatenbankSchema.Tabelle(lTyp) + " (" + string.Join(", ", lSpalten.Select(p => DatenbankSchema.Bezeichner(p.Name))) + ") VALUES ("
-					+ string.Join(", ", lSpalten.Select((p, i) => "@p" + i)) + ")";
+				: EinfügeBefehl(lTyp, lSpalten);
 			lBefehl.CommandText += " RETURNING " + DatenbankSchema.Bezeichner(lSchlüssel.Name);
 			var lID = lBefehl.ExecuteScalar();
 			lSchlüssel.SetValue(pObjekt, DatenbankSchema.ZuEigenschaftswert(lID, lSchlüssel.PropertyType));
 		}
+	}
+
+	/// <summary>
+	/// Der Befehl "INSERT INTO Tabelle (Spalten) VALUES (@p0, @p1, …)" für die Spalten in ihrer Reihenfolge.
+	/// </summary>
+	private static string EinfügeBefehl(Type pTyp, IReadOnlyList<PropertyInfo> pSpalten)
+	{
+		return "INSERT INTO " + DatenbankSchema.Tabelle(pTyp) + " (" + DatenbankSchema.Spaltenliste(pSpalten) + ") VALUES ("
+			+ string.Join(", ", pSpalten.Select((p, i) => "@p" + i)) + ")";
 	}
 
 	private static void FügeParameterHinzu(NpgsqlCommand pBefehl, IReadOnlyList<PropertyInfo> pSpalten, object pObjekt)
