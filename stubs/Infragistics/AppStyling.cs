@@ -9,7 +9,7 @@ namespace Infragistics.Win.AppStyling
 {
 	/// <summary>
 	/// Lädt eine Stilbibliothek (.isl) und macht ihre Farben zum aktuellen Stil. Gelesen werden die Elemente
-	/// <c>&lt;color role="Background|BackgroundGradient|Border|Text|Highlight" value="#RRGGBB"/&gt;</c>;
+	/// <c>&lt;color role="Background|BackgroundGradient|Border|Text" value="#RRGGBB"/&gt;</c>;
 	/// Ribbon und Statusleiste folgen dem Stil.
 	/// </summary>
 	public static class StyleManager
@@ -22,8 +22,6 @@ namespace Infragistics.Win.AppStyling
 		public static Color Rahmen { get; private set; } = Color.Empty;
 		/// <summary>Textfarbe.</summary>
 		public static Color Text { get; private set; } = Color.Empty;
-		/// <summary>Hervorhebungsfarbe (z.B. gewählter Ribbon-Tab).</summary>
-		public static Color Hervorhebung { get; private set; } = Color.Empty;
 		/// <summary>Name der geladenen Stilbibliothek.</summary>
 		public static string Name { get; private set; }
 
@@ -45,7 +43,7 @@ namespace Infragistics.Win.AppStyling
 			var lDokument = new XmlDocument();
 			lDokument.Load(pStrom);
 			Name = lDokument.DocumentElement?.GetAttribute("name");
-			Color lHintergrund = Color.Empty, lVerlauf = Color.Empty, lRahmen = Color.Empty, lText = Color.Empty, lHervorhebung = Color.Empty;
+			Color lHintergrund = Color.Empty, lVerlauf = Color.Empty, lRahmen = Color.Empty, lText = Color.Empty;
 			foreach (XmlElement lFarbe in lDokument.GetElementsByTagName("color"))
 			{
 				Color lWert;
@@ -57,10 +55,9 @@ namespace Infragistics.Win.AppStyling
 					case "BackgroundGradient": lVerlauf = lWert; break;
 					case "Border": lRahmen = lWert; break;
 					case "Text": lText = lWert; break;
-					case "Highlight": lHervorhebung = lWert; break;
 				}
 			}
-			Hintergrund = lHintergrund; HintergrundVerlauf = lVerlauf; Rahmen = lRahmen; Text = lText; Hervorhebung = lHervorhebung;
+			Hintergrund = lHintergrund; HintergrundVerlauf = lVerlauf; Rahmen = lRahmen; Text = lText;
 			StilGeändert?.Invoke(null, EventArgs.Empty);
 		}
 	}

@@ -19,7 +19,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		private readonly ToolStrip mTabLeiste;
 		private readonly Panel mGruppenFläche;
-		private readonly ToolTip mTooltip = new ToolTip();
 		private readonly List<KeyValuePair<SharedProps, EventHandler>> mAbos = new List<KeyValuePair<SharedProps, EventHandler>>();
 		private readonly List<Control> mGehosteteControls = new List<Control>();
 		private readonly Dictionary<ToolBase, ToolStripDropDown> mAufklappFenster = new Dictionary<ToolBase, ToolStripDropDown>();
@@ -62,7 +61,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			foreach (RibbonTab lTab in lRibbon.Tabs)
 			{
 				if (!lTab.Visible) continue;
-				var lKnopf = new ToolStripButton(lTab.Caption ?? lTab.Key) { Checked = lTab == lGewählt, Tag = lTab, Name = lTab.Key };
+				var lKnopf = new ToolStripButton(lTab.ToString()) { Checked = lTab == lGewählt, Tag = lTab, Name = lTab.Key };
 				if (lTab == lGewählt) lKnopf.Font = new Font(mTabLeiste.Font, FontStyle.Bold);
 				lKnopf.Click += (s, e) => Manager.Ribbon.SelectedTab = (RibbonTab)((ToolStripItem)s).Tag;
 				mTabLeiste.Items.Add(lKnopf);
@@ -70,10 +69,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			mTabLeiste.ResumeLayout();
 
 			mGruppenFläche.SuspendLayout();
-			foreach (var lAbo in mAbos) lAbo.Key.Geändert -= lAbo.Value;
-			mAbos.Clear();
-			foreach (Control lGehostet in mGehosteteControls) lGehostet.Parent?.Controls.Remove(lGehostet);
-			mGehosteteControls.Clear();
+			LöseWerkzeuge();
 			while (mGruppenFläche.Controls.Count > 0) mGruppenFläche.Controls[0].Dispose();
 
 			int x = 2;
@@ -89,6 +85,15 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 			}
 			mGruppenFläche.ResumeLayout();
+		}
+
+		/// <summary>Meldet die Schaltflächen bei ihren Werkzeugen ab und nimmt die eingebetteten Steuerelemente aus dem Ribbon.</summary>
+		private void LöseWerkzeuge()
+		{
+			foreach (var lAbo in mAbos) lAbo.Key.Geändert -= lAbo.Value;
+			mAbos.Clear();
+			foreach (Control lGehostet in mGehosteteControls) lGehostet.Parent?.Controls.Remove(lGehostet);
+			mGehosteteControls.Clear();
 		}
 
 		/// <summary>Höhe: Tab-Leiste, Gruppen und Platz für den waagrechten Rollbalken (falls die Gruppen breiter sind).</summary>
@@ -124,7 +129,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				y += lGross ? mZeilenHöhe * mZeilenJeSpalte : lControl.Height;
 			}
 			if (y > 2) x += lSpaltenBreite + 2;
-			var lBeschriftung = new Label { Text = pGruppe.Caption ?? pGruppe.Key, AutoSize = false, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText, Name = pGruppe.Key + "_Beschriftung" };
+			var lBeschriftung = new Label { Text = pGruppe.ToString(), AutoSize = false, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText, Name = pGruppe.Key + "_Beschriftung" };
 			int lBreite = Math.Max(x + 2, TextRenderer.MeasureText(lBeschriftung.Text, lBeschriftung.Font).Width + 10);
 			lBeschriftung.SetBounds(0, mGruppenHöhe - mBeschriftungsHöhe - 2, lBreite, mBeschriftungsHöhe);
 			lPanel.Controls.Add(lBeschriftung);
@@ -162,22 +167,22 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			SharedProps lProps = pTool.SharedProps;
 			bool lAufklappend = pTool is PopupMenuTool || pTool is PopupControlContainerTool;
-			pKnopf.Text = (lProps.Caption ?? pTool.Key).Replace("&", "&&") + (lAufklappend ? " ▾" : "");
+			pKnopf.Text = Beschriftung(pTool) + (lAufklappend ? " ▾" : "");
 			pKnopf.Enabled = lProps.Enabled;
 			Image lGross = lProps.AppearancesLarge.Appearance.Bild;
 			Image lKlein = lProps.AppearancesSmall.Appearance.Bild;
-			if (pKnopf.Tag is ToolBase && pKnopf.Parent != null && lGross != null && pKnopf.Height < mZeilenHöhe * 2)
+			if (pKnopf.Parent != null && lGross != null && pKnopf.Height < mZeilenHöhe * 2)
 			{
 				// Erst jetzt ein grosses Bild: die Gruppe wird neu angeordnet.
 				BeginInvoke(new Action(NeuAufbauen));
 			}
+			Size lText = TextRenderer.MeasureText(pKnopf.Text, pKnopf.Font);
 			if (lGross != null)
 			{
 				pKnopf.Image = lGross;
 				pKnopf.TextImageRelation = TextImageRelation.ImageAboveText;
 				pKnopf.ImageAlign = ContentAlignment.TopCenter;
 				pKnopf.TextAlign = ContentAlignment.BottomCenter;
-				Size lText = TextRenderer.MeasureText(pKnopf.Text, pKnopf.Font);
 				pKnopf.Size = new Size(Math.Max(lGross.Width + 8, Math.Min(lText.Width + 8, 110)), mZeilenHöhe * mZeilenJeSpalte);
 			}
 			else
@@ -186,11 +191,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				pKnopf.TextImageRelation = TextImageRelation.ImageBeforeText;
 				pKnopf.ImageAlign = ContentAlignment.MiddleLeft;
 				pKnopf.TextAlign = ContentAlignment.MiddleLeft;
-				Size lText = TextRenderer.MeasureText(pKnopf.Text, pKnopf.Font);
 				pKnopf.Size = new Size(lText.Width + (lKlein != null ? lKlein.Width + 4 : 0) + 12, mZeilenHöhe);
 			}
-			mTooltip.SetToolTip(pKnopf, lProps.ToolTipText);
 		}
+
+		/// <summary>Die Beschriftung des Werkzeugs, ein &amp; verdoppelt (es ist keine Zugriffstaste).</summary>
+		private static string Beschriftung(ToolBase pTool) => pTool.ToString().Replace("&", "&&");
 
 		private void WerkzeugGeklickt(object sender, EventArgs e)
 		{
@@ -198,10 +204,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			var lTool = (ToolBase)lKnopf.Tag;
 			// Menüs klappen unter der Schaltfläche auf; die Stelle wird vor den Ereignissen bestimmt, die das Ribbon ändern können.
 			Point lUnten = PointToClient(lKnopf.PointToScreen(new Point(0, lKnopf.Height)));
+			FühreImEreignisAus(() => FühreWerkzeugAus(lTool, lUnten));
+		}
+
+		/// <summary>Führt das Ereignis eines Werkzeugs aus; ein Neuaufbau, den es verlangt, folgt erst danach.</summary>
+		private void FühreImEreignisAus(Action pEreignis)
+		{
 			mImEreignis = true;
 			try
 			{
-				FühreWerkzeugAus(lTool, lUnten);
+				pEreignis();
 			}
 			finally
 			{
@@ -246,12 +258,11 @@ namespace Infragistics.Win.UltraWinToolbars
 			foreach (ToolBase lKind in pMenüTool.Tools)
 			{
 				if (!lKind.SharedProps.Visible) continue;
-				var lEintrag = new ToolStripMenuItem((lKind.SharedProps.Caption ?? lKind.Key).Replace("&", "&&"), lKind.SharedProps.AppearancesSmall.Appearance.Bild)
+				var lEintrag = new ToolStripMenuItem(Beschriftung(lKind), lKind.SharedProps.AppearancesSmall.Appearance.Bild)
 				{
 					Enabled = lKind.SharedProps.Enabled,
 					Tag = lKind,
-					Name = lKind.Key,
-					ToolTipText = lKind.SharedProps.ToolTipText
+					Name = lKind.Key
 				};
 				if (lKind is PopupMenuTool lUntermenü)
 				{
@@ -264,12 +275,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 				else
 				{
-					lEintrag.Click += (s, a) =>
-					{
-						mImEreignis = true;
-						try { Manager.LöseToolClickAus((ToolBase)((ToolStripItem)s).Tag); }
-						finally { mImEreignis = false; if (mNeuaufbauAusstehend) NeuAufbauen(); }
-					};
+					lEintrag.Click += (s, a) => FühreImEreignisAus(() => Manager.LöseToolClickAus((ToolBase)((ToolStripItem)s).Tag));
 				}
 				pEinträge.Add(lEintrag);
 			}
@@ -288,10 +294,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (disposing)
 			{
 				StyleManager.StilGeändert -= StilGeändert;
-				foreach (var lAbo in mAbos) lAbo.Key.Geändert -= lAbo.Value;
-				mAbos.Clear();
 				// Eingebettete und aufklappende Steuerelemente gehören dem Formular, nicht dem Ribbon.
-				foreach (Control lGehostet in mGehosteteControls) lGehostet.Parent?.Controls.Remove(lGehostet);
+				LöseWerkzeuge();
 				foreach (var lFenster in mAufklappFenster)
 				{
 					if (lFenster.Value.IsDisposed) continue;
@@ -300,7 +304,6 @@ namespace Infragistics.Win.UltraWinToolbars
 					// Sonst gibt der Finalizer das Fenster samt Steuerelement im falschen Thread frei (Mono: NullReferenceException).
 					lFenster.Value.Dispose();
 				}
-				mTooltip.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -59,21 +59,11 @@ namespace Infragistics.Win.UltraWinStatusBar
 			return pFeld;
 		}
 
-		public void AddRange(UltraStatusPanel[] pFelder)
-		{
-			foreach (var lFeld in pFelder) Add(lFeld);
-		}
-
 		public void RemoveAt(int pIndex)
 		{
 			var lFeld = mEinträge[pIndex];
 			mEinträge.RemoveAt(pIndex);
 			mLeiste.Items.Remove(lFeld.Element);
-		}
-
-		public void Clear()
-		{
-			while (mEinträge.Count > 0) RemoveAt(mEinträge.Count - 1);
 		}
 	}
 

@@ -43,7 +43,6 @@ namespace Infragistics.Win.UltraWinTabControl
 		public UltraTab(bool pResourcesAnwenden) { }
 
 		internal UltraTabControl Register { get; set; }
-		internal ToolStripButton Knopf { get; set; }
 
 		/// <summary>Schlüssel des Tabs.</summary>
 		public string Key { get; set; }
@@ -71,9 +70,6 @@ namespace Infragistics.Win.UltraWinTabControl
 		/// <summary>Hilfseigenschaft des Designers; ohne Wirkung.</summary>
 		public string ForceApplyResources { get; set; }
 
-		/// <summary>Position des Tabs im Register.</summary>
-		public int Index => Register?.Tabs.IndexOf(this) ?? -1;
-
 		private void AppearanceGeändert(object sender, EventArgs e) => Register?.AktualisiereLeiste();
 
 		public override string ToString() => mText;
@@ -85,13 +81,6 @@ namespace Infragistics.Win.UltraWinTabControl
 		private readonly UltraTabControl mRegister;
 
 		internal UltraTabsCollection(UltraTabControl pRegister) : base(t => t.Key) { mRegister = pRegister; }
-
-		public UltraTab Add(string pKey, string pText)
-		{
-			var lTab = new UltraTab { Key = pKey, Text = pText };
-			AddRange(new[] { lTab });
-			return lTab;
-		}
 
 		public void AddRange(UltraTab[] pTabs)
 		{
@@ -190,7 +179,6 @@ namespace Infragistics.Win.UltraWinTabControl
 				if (!lTab.Visible) continue;
 				var lKnopf = new ToolStripButton(lTab.Text, lTab.Appearance.Bild) { Checked = lTab == mSelectedTab, Tag = lTab };
 				lKnopf.Click += (s, e) => SelectedTab = (UltraTab)((ToolStripButton)s).Tag;
-				lTab.Knopf = lKnopf;
 				mLeiste.Items.Add(lKnopf);
 			}
 			mLeiste.ResumeLayout();

@@ -59,7 +59,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		private string mCaption;
 		private bool mEnabled = true, mVisible = true;
-		private string mToolTipText;
 
 		/// <summary>Wird nach jeder Änderung ausgelöst.</summary>
 		internal event EventHandler Geändert;
@@ -70,10 +69,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			AppearancesLarge.Geändert += Melde;
 		}
 
-		public string Caption { get => mCaption; set { mCaption = value; Melde(this, EventArgs.Empty); } }
-		public bool Enabled { get => mEnabled; set { mEnabled = value; Melde(this, EventArgs.Empty); } }
-		public bool Visible { get => mVisible; set { mVisible = value; Melde(this, EventArgs.Empty); } }
-		public string ToolTipText { get => mToolTipText; set { mToolTipText = value; Melde(this, EventArgs.Empty); } }
+		public string Caption { get => mCaption; set { if (mCaption == value) return; mCaption = value; Melde(this, EventArgs.Empty); } }
+		public bool Enabled { get => mEnabled; set { if (mEnabled == value) return; mEnabled = value; Melde(this, EventArgs.Empty); } }
+		public bool Visible { get => mVisible; set { if (mVisible == value) return; mVisible = value; Melde(this, EventArgs.Empty); } }
 		public object Tag { get; set; }
 		public AppearancesSmall AppearancesSmall { get; } = new AppearancesSmall();
 		public AppearancesLarge AppearancesLarge { get; } = new AppearancesLarge();
@@ -130,7 +128,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Control Control
 		{
 			get => mControl;
-			set { mControl = value; ToolbarsManager?.StrukturGeändert(); }
+			set { if (mControl == value) return; mControl = value; ToolbarsManager?.StrukturGeändert(); }
 		}
 	}
 
@@ -156,17 +154,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		private void Melde() { if (mImRibbon) mManager()?.StrukturGeändert(); }
 
 		/// <summary>Fügt das Werkzeug des Managers mit diesem Schlüssel am Ende an.</summary>
-		public ToolBase AddTool(string pKey) => InsertTool(mEinträge.Count, pKey);
-
-		/// <summary>Fügt das Werkzeug des Managers mit diesem Schlüssel an der Stelle ein (begrenzt auf 0..Count).</summary>
-		public ToolBase InsertTool(int pIndex, string pKey)
+		public ToolBase AddTool(string pKey)
 		{
 			UltraToolbarsManager lManager = mManager() ?? throw new InvalidOperationException("Die Sammlung gehört noch zu keinem Toolbars-Manager.");
-			return Insert(pIndex, lManager.Tools[pKey]);
+			return Insert(mEinträge.Count, lManager.Tools[pKey]);
 		}
-
-		/// <summary>Fügt das Werkzeug am Ende an (und dem Manager, falls er es noch nicht hat).</summary>
-		public ToolBase Add(ToolBase pTool) => Insert(mEinträge.Count, pTool);
 
 		/// <summary>Fügt das Werkzeug an der Stelle ein (begrenzt auf 0..Count) (und dem Manager, falls er es noch nicht hat).</summary>
 		public ToolBase Insert(int pIndex, ToolBase pTool)
@@ -178,15 +170,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			Melde();
 			return pTool;
 		}
-
-		public void AddRange(ToolBase[] pTools) { foreach (var lTool in pTools) Add(lTool); }
-
-		public void Remove(ToolBase pTool)
-		{
-			if (mEinträge.Remove(pTool)) Melde();
-		}
-
-		public void RemoveAt(int pIndex) => Remove(mEinträge[pIndex]);
 
 		public void Clear()
 		{
@@ -212,8 +195,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			pTool.ToolbarsManager = mManager;
 			mEinträge.Add(pTool);
 		}
-
-		public void AddRange(ToolBase[] pTools) { foreach (var lTool in pTools) Add(lTool); }
 
 		/// <summary>Entfernt das Werkzeug aus dem Manager und aus allen Gruppen und Menüs.</summary>
 		public void Remove(ToolBase pTool)
@@ -256,28 +237,16 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal RibbonGroupCollection(RibbonTab pTab) : base(g => g.Key) { mTab = pTab; }
 
-		public RibbonGroup Add(string pKey) => Insert(mEinträge.Count, pKey, null);
-		public RibbonGroup Add(string pKey, string pCaption) => Insert(mEinträge.Count, pKey, pCaption);
-
-		/// <summary>Fügt eine neue Gruppe an der Stelle ein (begrenzt auf 0..Count).</summary>
-		public RibbonGroup Insert(int pIndex, string pKey, string pCaption)
+		/// <summary>Fügt eine neue Gruppe am Ende an.</summary>
+		public RibbonGroup Add(string pKey, string pCaption)
 		{
 			if (Exists(pKey)) throw new ArgumentException("Eine Gruppe mit dem Schlüssel '" + pKey + "' besteht bereits.", nameof(pKey));
 			var lGruppe = new RibbonGroup(pKey) { Tab = mTab };
 			lGruppe.Caption = pCaption;
-			mEinträge.Insert(Math.Max(0, Math.Min(pIndex, mEinträge.Count)), lGruppe);
+			mEinträge.Add(lGruppe);
 			mTab.Ribbon?.Manager.StrukturGeändert();
 			return lGruppe;
 		}
-
-		public void Remove(RibbonGroup pGruppe)
-		{
-			if (!mEinträge.Remove(pGruppe)) return;
-			pGruppe.Tab = null;
-			mTab.Ribbon?.Manager.StrukturGeändert();
-		}
-
-		public void Remove(string pKey) { if (Exists(pKey)) Remove(this[pKey]); }
 	}
 
 	/// <summary>Ein Tab des Ribbons.</summary>
@@ -308,8 +277,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal RibbonTabsCollection(Ribbon pRibbon) : base(t => t.Key) { mRibbon = pRibbon; }
 
-		public RibbonTab Add(string pKey) => Add(pKey, null);
-
 		public RibbonTab Add(string pKey, string pCaption)
 		{
 			if (Exists(pKey)) throw new ArgumentException("Ein Tab mit dem Schlüssel '" + pKey + "' besteht bereits.", nameof(pKey));
@@ -318,13 +285,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			mEinträge.Add(lTab);
 			mRibbon.Manager.StrukturGeändert();
 			return lTab;
-		}
-
-		public void Remove(RibbonTab pTab)
-		{
-			if (!mEinträge.Remove(pTab)) return;
-			pTab.Ribbon = null;
-			mRibbon.Manager.StrukturGeändert();
 		}
 	}
 
@@ -371,6 +331,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			set
 			{
 				if (value != null && value.Ribbon != this) throw new ArgumentException("Der Tab gehört nicht zu diesem Ribbon.", nameof(value));
+				if (mSelectedTab == value) return;
 				mSelectedTab = value;
 				Manager.StrukturGeändert();
 			}
@@ -478,16 +439,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal UltraToolbarsDockArea ObererBereich { get; set; }
 
-		/// <summary>Die Anzeige des Ribbons (null, solange kein Container gesetzt ist).</summary>
-		internal RibbonAnsicht Ansicht => mAnsicht;
-
 		public void BeginInit() { mInitialisierung = true; }
 
 		public void EndInit()
 		{
 			mInitialisierung = false;
 			Einbetten();
-			StrukturGeändert();
 		}
 
 		/// <summary>Löst <see cref="ToolClick"/> für das Werkzeug aus.</summary>
@@ -510,7 +467,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (!mInitialisierung) mAnsicht?.NeuAufbauen();
 		}
 
-		/// <summary>Legt die Anzeige des Ribbons in den oberen Andockbereich oder oben in den Container.</summary>
+		/// <summary>Legt die Anzeige des Ribbons in den oberen Andockbereich oder oben in den Container und baut sie neu auf.</summary>
 		internal void Einbetten()
 		{
 			if (mContainer == null || mInitialisierung) return;
@@ -522,7 +479,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				lZiel.Controls.Add(mAnsicht);
 			}
 			mAnsicht.Dock = DockStyle.Top;
-			(lZiel as UltraToolbarsDockArea)?.PasseHöheAn();
 			mAnsicht.NeuAufbauen();
 		}
 

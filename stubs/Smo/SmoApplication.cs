@@ -80,11 +80,7 @@ namespace Microsoft.SqlServer.Management.Smo
 			{
 				foreach (string lDatei in LiefereDateien(lVerzeichnis, ".s.PGSQL.*", SearchOption.TopDirectoryOnly))
 				{
-					Match lTreffer = lSocketName.Match(Path.GetFileName(lDatei));
-					if (lTreffer.Success && int.TryParse(lTreffer.Groups[1].Value, NumberStyles.None, CultureInfo.InvariantCulture, out lPort))
-					{
-						lPorts.Add(lPort);
-					}
+					FügePortHinzu(lPorts, lSocketName, Path.GetFileName(lDatei));
 				}
 			}
 
@@ -95,11 +91,7 @@ namespace Microsoft.SqlServer.Management.Smo
 				{
 					foreach (string lZeile in File.ReadAllLines(lDatei))
 					{
-						Match lTreffer = lPortZeile.Match(lZeile);
-						if (lTreffer.Success && int.TryParse(lTreffer.Groups[1].Value, NumberStyles.None, CultureInfo.InvariantCulture, out lPort))
-						{
-							lPorts.Add(lPort);
-						}
+						FügePortHinzu(lPorts, lPortZeile, lZeile);
 					}
 				}
 				catch (Exception)
@@ -110,6 +102,19 @@ namespace Microsoft.SqlServer.Management.Smo
 
 			lPorts.Remove(StandardPort);
 			return new[] { StandardPort }.Concat(lPorts.Where(pPort => pPort > 0 && pPort <= IPEndPoint.MaxPort));
+		}
+
+		/// <summary>
+		/// Fügt den Port hinzu, den die erste Gruppe des Musters im Text findet (falls das Muster passt).
+		/// </summary>
+		private static void FügePortHinzu(SortedSet<int> pPorts, Regex pMuster, string pText)
+		{
+			Match lTreffer = pMuster.Match(pText);
+			int lPort;
+			if (lTreffer.Success && int.TryParse(lTreffer.Groups[1].Value, NumberStyles.None, CultureInfo.InvariantCulture, out lPort))
+			{
+				pPorts.Add(lPort);
+			}
 		}
 
 		private static string[] LiefereDateien(string pVerzeichnis, string pMuster, SearchOption pOption)

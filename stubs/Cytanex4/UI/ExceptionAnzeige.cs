@@ -24,16 +24,9 @@ namespace Cytanex4.UI
 		{
 			using (Form lFenster = ErzeugeFenster(pTitel, pMeldung, pException))
 			{
-				if (pBesitzer == null || pBesitzer.IsDisposed || pBesitzer.Disposing)
-				{
-					lFenster.StartPosition = FormStartPosition.CenterScreen;
-					lFenster.ShowDialog();
-				}
-				else
-				{
-					lFenster.StartPosition = FormStartPosition.CenterParent;
-					lFenster.ShowDialog(pBesitzer);
-				}
+				bool lOhneBesitzer = pBesitzer == null || pBesitzer.IsDisposed || pBesitzer.Disposing;
+				lFenster.StartPosition = lOhneBesitzer ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+				lFenster.ShowDialog(lOhneBesitzer ? null : pBesitzer);
 			}
 		}
 
