@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
@@ -18,6 +15,7 @@ using Cytanex.TimeSafeLeistungserfassung.Properties;
 using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
 using Xunit;
 using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
+using static Cytanex.TimeSafeLeistungserfassung.Tests.Oberfläche;
 using S = Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.Systemeinstellungsschlüssel;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Tests
@@ -25,25 +23,16 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 	/// <summary>
 	/// Anmeldung, Versionsprüfung, Lizenzprüfung, Fehleranzeige und Kultur (issue 4) auf einer Datenbank des Programms.
 	/// </summary>
-	public class AnmeldungTests : IClassFixture<AnmeldungTests.Datenbank>, IDisposable
+	public class AnmeldungTests : IClassFixture<TestDatenbank>, IDisposable
 	{
-		/// <summary>Die Datenbank aller Tests dieser Klasse (je Testlauf eine eigene).</summary>
-		public class Datenbank : IDisposable
-		{
-			private static readonly string mName = "tsl_login_" + Process.GetCurrentProcess().Id;
-			public string ConnectionString { get; } = Testumgebung.ErzeugeDatenbank(mName);
-			public void Dispose() => Testumgebung.LöscheDatenbank(mName);
-		}
-
-		private const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 		private readonly string mCs;
 		private readonly List<(string, string)> mAlteEinstellungen = new List<(string, string)>();
 
-		public AnmeldungTests(Datenbank pDatenbank)
+		public AnmeldungTests(TestDatenbank pDatenbank)
 		{
-			mCs = pDatenbank.ConnectionString;
+			mCs = pDatenbank.Verbindung;
 			Testumgebung.NeueEinstellungen();
-			KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = Verbindungsdatei("a");
+			KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = Testumgebung.SpeichereVerbindung("Datenbankverbindung_a.xml", mCs).KonfigurationsDatei;
 			KontextDaten.BenutzerabhängigeEinstellungen.Speichern();
 			KontextDaten.ConnectionString = mCs;
 		}
@@ -57,14 +46,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				foreach (var (lSchlüssel, lWert) in mAlteEinstellungen.AsEnumerable().Reverse()) k.SetzeEinstellung(lSchlüssel, lWert);
 				k.GenerischerSpeicher.LiefereAlle<Mitarbeiter>().ForEach(m => m.WindowsBenutzer = null);
 			});
-		}
-
-		private string Verbindungsdatei(string pName)
-		{
-			var lDbv = Datenbankverbindung.Erzeuge("Datenbankverbindung_" + pName + ".xml", false);
-			lDbv.ConnectionString = mCs;
-			lDbv.Speichern();
-			return lDbv.KonfigurationsDatei;
 		}
 
 		private void Mit(Action<Kontext> pAktion)
@@ -92,8 +73,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 
 		private int AdministratorID => BcMitarbeiter.Liefere(KontextFactory.Neu(mCs, true), "Administrator", true).ID;
 
-		private static T C<T>(Form pForm, string pName) where T : Control => (T)pForm.Controls.Find(pName, true)[0];
-
 		private static void Klicke(Form pForm, string pName) => C<Button>(pForm, pName).PerformClick();
 
 		private static void Anmelden(Form pDialog, string pName, string pPasswort)
@@ -103,50 +82,13 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Klicke(pDialog, "mButtonOK");
 		}
 
-		/// <summary>
-		/// Führt pAktion auf dem Oberflächen-Thread aus; sammelt und bestätigt Meldungen, gibt jedes andere neue Fenster pAntwort.
-		/// </summary>
-		private static List<string> Führe(Action pAktion, Action<Form> pAntwort)
-		{
-			var lMeldungen = new List<string>();
-			var lGesehen = new HashSet<Form>();
-			// Mono schickt jede Fortsetzung nach await an ein statisches Control des ersten Oberflächen-Threads: hier an diesen.
-			Action lAktion = () =>
-			{
-				var lControl = new Control();
-				lControl.CreateControl();
-				typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", Privat).SetValue(null, lControl);
-				pAktion();
-			};
-			Oberfläche.Führe(lAktion, pFenster =>
-			{
-				foreach (Form lFenster in pFenster.Where(lGesehen.Add))
-				{
-					if (lFenster.GetType().GetField("msgbox_text", Privat)?.GetValue(lFenster) is string lText)
-					{
-						lMeldungen.Add(lText);
-						lFenster.DialogResult = DialogResult.OK;
-					}
-					else
-						lFenster.BeginInvoke(pAntwort, lFenster);
-				}
-			});
-			return lMeldungen;
-		}
-
 		/// <summary>Startet das Programm wie Einstieg (mit eigenem Splash-Fenster).</summary>
-		private static List<string> Starte(Action<Form> pAntwort)
-		{
-			FieldInfo lSplash = typeof(Splash).GetField("mSplash", Privat);
-			lSplash.SetValue(null, null);
-			try { return Führe(() => Programm.Starte(new string[0]), pAntwort); }
-			finally { lSplash.SetValue(null, null); }
-		}
+		private static List<string> Starte(Action<Form> pAntwort) => Bediene(() => Programm.Starte(new string[0]), pAntwort);
 
 		[Fact]
 		public void AnmeldedialogNachNeuerDatenbankUndZurück()
 		{
-			Verbindungsdatei("b");
+			Testumgebung.SpeichereVerbindung("Datenbankverbindung_b.xml", mCs);
 			KontextDaten.BenutzerabhängigeEinstellungen.AnmeldungNachErzeugungNeuerMandant = true;
 			int lMandanten = 0;
 			var lZurück = new List<bool>();
@@ -169,7 +111,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			};
 			// Vorausgefüllt nach dem Erzeugen der Datenbank; danach erneut anmelden und mit "Zurück" abbrechen.
 			foreach (bool lAufstart in new[] { true, false })
-				Führe(() => lErgebnis.Add(HauptFenster.Authentifiziere(lAufstart, null, out _, out _, out _)), lAntwort);
+				Bediene(() => lErgebnis.Add(HauptFenster.Authentifiziere(lAufstart, null, out _, out _, out _)), lAntwort);
 
 			Assert.Equal(new[] { true, false }, lErgebnis);
 			Assert.Equal(new[] { false, true }, lZurück);
@@ -186,7 +128,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Setze(S.Authentifizierung, "TimeSafe,ActiveDirectory");
 			Setze(S.Lizenzschlüssel, "NOTFALL-1");
 			string lFokus = null;
-			var lMeldungen = Führe(() => HauptFenster.Authentifiziere(true, null, out _, out _, out _), f =>
+			var lMeldungen = Bediene(() => HauptFenster.Authentifiziere(true, null, out _, out _, out _), f =>
 			{
 				if (f is PasswortÄndernDialog)
 				{
@@ -224,7 +166,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				m => { m.AutoLoginAktiviert = true; m.DtExitDate = DateTime.Today.AddDays(-1); } })
 			{
 				Mit(k => lÄnderung(k.GenerischerSpeicher.Liefere<Mitarbeiter>(lID)));
-				Führe(() => lErgebnis.Add(HauptFenster.Authentifiziere(true, null, out _, out _, out _)), f =>
+				Bediene(() => lErgebnis.Add(HauptFenster.Authentifiziere(true, null, out _, out _, out _)), f =>
 				{
 					lVorschläge.Add(C<TextBox>(f, "mTextBenutzername").Text);
 					f.Close();
@@ -245,7 +187,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			// Die automatische Anmeldung beim Start wird abgebrochen, dann zweimal "Mit Microsoft anmelden".
 			var lKonten = new Queue<string>(new[] { null, "niemand@firma.ch", "anna@firma.ch" });
 			bool lOk = false;
-			var lMeldungen = Führe(() => lOk = HauptFenster.Authentifiziere(true, null, out _, out _, out _), f =>
+			var lMeldungen = Bediene(() => lOk = HauptFenster.Authentifiziere(true, null, out _, out _, out _), f =>
 			{
 				if (!(f.Controls.Find("mTextKonto", true).FirstOrDefault() is TextBox lKonto)) return;
 				lKonto.Text = lKonten.Dequeue();
@@ -308,7 +250,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				string lKonflikt = null;
 				List<string> lMeldungen;
 				using (IKontext lKontext = KontextFactory.Neu(mCs, false))
-					lMeldungen = Führe(() =>
+					lMeldungen = Bediene(() =>
 					{
 						lWeiter = HauptFenster.FühreDBUpdateDurch(lKontext, null, "Administrator", out _);
 						lGleich = lWeiter && HauptFenster.IstClientVersionIdentischMitDbVersion(lKontext.SystemEinstellungen, null);
@@ -369,7 +311,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				bool lErgebnis = false;
 				string lAnzeige = null;
 				using (IKontext lKontext = KontextFactory.Neu(mCs, false))
-					Führe(() => lErgebnis = HauptFenster.PrüfeLizenz(null, lKontext), f =>
+					Bediene(() => lErgebnis = HauptFenster.PrüfeLizenz(null, lKontext), f =>
 					{
 						lAnzeige = f is LizenzDialog ? C<Label>(f, "mLabelMeldung").Text : f.GetType().Name;
 						f.Close();
@@ -384,38 +326,24 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		[Fact]
 		public void FehleranzeigeMitHilfeUndDetails()
 		{
-			string lOrdner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tsl-login-" + Path.GetRandomFileName())).FullName;
-			string lXdg = Path.Combine(lOrdner, "xdg-open"), lPfad = Environment.GetEnvironmentVariable("PATH");
-			File.WriteAllText(lXdg, "#!/bin/sh\necho \"$1\" > \"$0.url\"\n");
-			Process.Start("chmod", "+x " + lXdg).WaitForExit();
 			Exception lFehler;
 			try { throw new InvalidOperationException("Kaputt"); }
 			catch (Exception ex) { lFehler = ex; }
 			var lTexte = new List<string>();
-			try
+			string[] lAdressen = Testumgebung.FangeAdressen(1, () => Bediene(() => ExceptionBehandlung.Anzeigen(lFehler), f =>
 			{
-				Environment.SetEnvironmentVariable("PATH", lOrdner + ":" + lPfad);
-				Führe(() => ExceptionBehandlung.Anzeigen(lFehler), f =>
+				if (!(f is FehlerAnzeige))
 				{
-					if (!(f is FehlerAnzeige))
-					{
-						lTexte.Add(C<TextBox>(f, "mTextDetails").Text);
-						f.Close();
-						return;
-					}
-					lTexte.AddRange(new[] { "mLabelProblem", "mLabelText", "mLabelVersion" }.Select(n => C<Label>(f, n).Text));
-					Klicke(f, "mButtonOnline");
-					typeof(Control).GetMethod("OnClick", Privat).Invoke(C<PictureBox>(f, "mFehlerIcon"), new object[] { EventArgs.Empty });
-					Klicke(f, "mButtonOK");
-				});
-				for (int i = 0; i < 50 && !File.Exists(lXdg + ".url"); i++) Thread.Sleep(100);
-				lTexte.Add(File.ReadAllText(lXdg + ".url").Trim());
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("PATH", lPfad);
-				Directory.Delete(lOrdner, true);
-			}
+					lTexte.Add(C<TextBox>(f, "mTextDetails").Text);
+					f.Close();
+					return;
+				}
+				lTexte.AddRange(new[] { "mLabelProblem", "mLabelText", "mLabelVersion" }.Select(n => C<Label>(f, n).Text));
+				Klicke(f, "mButtonOnline");
+				typeof(Control).GetMethod("OnClick", Privat).Invoke(C<PictureBox>(f, "mFehlerIcon"), new object[] { EventArgs.Empty });
+				Klicke(f, "mButtonOK");
+			}));
+			lTexte.Add(lAdressen.LastOrDefault());
 
 			Assert.Equal("Unerwarteter Fehler", lTexte[0]);
 			Assert.EndsWith("Kaputt", lTexte[1]);

@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge;
@@ -13,6 +10,7 @@ using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
 using Npgsql;
 using Xunit;
 using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
+using static Cytanex.TimeSafeLeistungserfassung.Tests.Oberfläche;
 
 namespace Cytanex.TimeSafeLeistungserfassung.Tests
 {
@@ -22,64 +20,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 	public class DatenbankTests
 	{
 		private const string Neu = "tsl_db_test_neu", Alt = "tsl_db_test_alt", Weg = "tsl_db_test_weg";
-		private const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
-		private static T C<T>(Form pForm, string pName) where T : Control => (T)pForm.Controls.Find(pName, true)[0];
-
-		private static string Meldung(Form pForm) => pForm.GetType().GetField("msgbox_text", Privat)?.GetValue(pForm) as string;
-
-		/// <summary>Application.Restart meldet in der AppDomain der Tests (ohne Einstiegs-Assembly) NotSupportedException.</summary>
-		private static bool IstNeustart(Exception pFehler) => pFehler is NotSupportedException && pFehler.TargetSite?.Name == nameof(Application.Restart);
-
-		/// <summary>
-		/// Führt pStart wie ein Benutzer aus: pAntwort bedient jedes neue Fenster einmal (nach dessen Anzeige); Meldungen werden
-		/// gesammelt und geschlossen, eine Fehleranzeige als "FehlerAnzeige", ein Neustart (Application.Restart) als "Neustart".
-		/// </summary>
-		private static void Führe(Action pStart, Action<Form> pAntwort, List<string> pMeldungen)
-		{
-			// Gäbe es doch eine Einstiegs-Assembly, startete Application.Restart unter Mono "mono Testrunner …" neu: /bin/true statt mono.
-			FieldInfo lMono = typeof(Application).Assembly.GetType("System.MonoToolsLocator").GetField("Mono");
-			object lVorher = lMono.GetValue(null);
-			typeof(Splash).GetField("mSplash", Privat).SetValue(null, null);
-			var lGesehen = new HashSet<Form>();
-			try
-			{
-				lMono.SetValue(null, "/bin/true");
-				Oberfläche.Führe(pStart, pFenster =>
-				{
-					foreach (Form lFenster in pFenster.Where(lGesehen.Add))
-					{
-						if (lFenster is FehlerAnzeige)
-							pMeldungen.Add(IstNeustart(((Exception)typeof(FehlerAnzeige).GetField("mException", Privat).GetValue(lFenster)).InnerException) ? "Neustart" : nameof(FehlerAnzeige));
-						else if (Meldung(lFenster) != null)
-							pMeldungen.Add(Meldung(lFenster));
-						else
-						{
-							lFenster.BeginInvoke((Action)(() => pAntwort(lFenster)));
-							continue;
-						}
-						lFenster.DialogResult = DialogResult.OK;
-					}
-				});
-			}
-			catch (Exception ex) when (IstNeustart(ex.InnerException))
-			{
-				pMeldungen.Add("Neustart");
-			}
-			finally
-			{
-				lMono.SetValue(null, lVorher);
-				typeof(Splash).GetField("mSplash", Privat).SetValue(null, null);
-			}
-		}
-
-		private static Datenbankverbindung SpeichereVerbindung(string pName, string pConnectionString)
-		{
-			var lDbv = Datenbankverbindung.Erzeuge("Datenbankverbindung_" + pName + ".xml", false);
-			lDbv.ConnectionString = pConnectionString;
-			lDbv.Speichern();
-			return lDbv;
-		}
 
 		/// <summary>Setzt den Zustand einer Taste (17 = Strg, 18 = Alt), wie Mono ihn für Control.ModifierKeys führt.</summary>
 		private static void Taste(int pTaste, bool pGedrückt)
@@ -94,11 +34,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		{
 			Testumgebung.NeueEinstellungen();
 			Testumgebung.LöscheDatenbank(Neu);
-			var lMeldungen = new List<string>();
 			int lVersuche = 0;
 			try
 			{
-				Führe(() => Programm.Starte(new string[0]), f =>
+				var lMeldungen = Bediene(() => Programm.Starte(new string[0]), f =>
 				{
 					if (f is BestehendeOderNeueDBAuswählen)
 					{
@@ -112,7 +51,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 						C<RadioButton>(f, "mWahlPersönlicheDatenbankverbindung").Checked = true;
 						f.AcceptButton.PerformClick();
 					}
-				}, lMeldungen);
+				}, true);
 
 				string lDatei = BenutzerEinstellungen.Lesen().ZuletztVerwendeteDatenbankverbindungsdatei;
 				string lVersion = HilfsFunktionen.LiefereFormatierteVersionsnummer(typeof(Programm).Assembly.GetName().Version);
@@ -132,12 +71,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		public void BestehendeDatenbankNutztIhreVorhandeneVerbindungsdatei()
 		{
 			Testumgebung.NeueEinstellungen();
-			var lDbv = SpeichereVerbindung("Vorhanden", Testumgebung.ErzeugeDatenbank(Alt));
-			var lMeldungen = new List<string>();
+			var lDbv = Testumgebung.SpeichereVerbindung("Datenbankverbindung_Vorhanden.xml", Testumgebung.ErzeugeDatenbank(Alt));
 			string lMandant = null;
 			try
 			{
-				Führe(HauptFenster.ZeigeDatenbankAuswahlDialog, f =>
+				var lMeldungen = Bediene(HauptFenster.ZeigeDatenbankAuswahlDialog, f =>
 				{
 					if (f is BestehendeOderNeueDBAuswählen)
 						C<Button>(f, "mButtonOK").PerformClick();
@@ -156,7 +94,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 						C<RadioButton>(f, "mWahlPersönlicheDatenbankverbindung").Checked = true;
 						f.AcceptButton.PerformClick();
 					}
-				}, lMeldungen);
+				}, true);
 
 				Assert.Equal(new[] { Strings.DbVerbindungVerbindungstestErfolgreichAberKeineTimeSafeDB, Strings.DbVerbindungVerbindungstestErfolgreich, "Neustart" }, lMeldungen);
 				Assert.Equal(Alt, lMandant);
@@ -174,12 +112,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		{
 			Testumgebung.NeueEinstellungen();
 			var lParameter = new DatenbankverbindungParameter(Testumgebung.ErzeugeDatenbank(Alt)) { DatenbankName = Weg };
-			var lDbv = SpeichereVerbindung("Weg", lParameter.ConnectionString);
+			var lDbv = Testumgebung.SpeichereVerbindung("Datenbankverbindung_Weg.xml", lParameter.ConnectionString);
 			KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = lDbv.KonfigurationsDatei;
-			var lMeldungen = new List<string>();
 			try
 			{
-				Führe(() => Programm.Starte(new string[0]), f =>
+				var lMeldungen = Bediene(() => Programm.Starte(new string[0]), f =>
 				{
 					if (f is DBVerbindung)
 					{
@@ -187,7 +124,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 						C<RadioButton>(f, "mWahlPersönlicheDatenbankverbindung").Checked = true;
 						f.AcceptButton.PerformClick();
 					}
-				}, lMeldungen);
+				}, true);
 
 				Assert.StartsWith(string.Format(Strings.LetzteDbNichtErreichbar, Weg, "localhost"), lMeldungen[0]);
 				Assert.Equal("Neustart", lMeldungen[1]);
@@ -208,8 +145,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Assert.True(HauptFenster.MussDbVerbindungDefiniertWerden());
 
 			// Eine gemerkte, aber gelöschte Datei: die erste vorhandene wird genommen und gespeichert.
-			var lB = SpeichereVerbindung("B", "Host=localhost;Database=b");
-			var lA = SpeichereVerbindung("A", "Host=localhost;Database=a");
+			var lB = Testumgebung.SpeichereVerbindung("Datenbankverbindung_B.xml", "Host=localhost;Database=b");
+			var lA = Testumgebung.SpeichereVerbindung("Datenbankverbindung_A.xml", "Host=localhost;Database=a");
 			lEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = Datenbankverbindung.Erzeuge("Datenbankverbindung_Gelöscht.xml", false).KonfigurationsDatei;
 			Assert.False(HauptFenster.MussDbVerbindungDefiniertWerden());
 			Assert.Equal(lA.KonfigurationsDatei, BenutzerEinstellungen.Lesen().ZuletztVerwendeteDatenbankverbindungsdatei);
@@ -242,15 +179,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			bool lAllgemein = false;
 			string lDatei = "", lTab = null;
 			DialogResult lErgebnis = DialogResult.None;
-			var lMeldungen = new List<string>();
-			Führe(() => lErgebnis = DBVerbindung._Anzeigen(null, ref lParameter, ref lAllgemein, ref lDatei, true, "", ""), f =>
+			var lMeldungen = Bediene(() => lErgebnis = DBVerbindung._Anzeigen(null, ref lParameter, ref lAllgemein, ref lDatei, true, "", ""), f =>
 			{
 				f.AcceptButton.PerformClick(); // keine Verfügbarkeit gewählt
 				lTab = C<Infragistics.Win.UltraWinTabControl.UltraTabControl>(f, "mUltraTabControl").SelectedTab.Key;
 				C<TextBox>(f, "mTextDatenbankverbindungsdatei").Text = "Verbindung.xml";
 				f.AcceptButton.PerformClick();
 				f.CancelButton.PerformClick();
-			}, lMeldungen);
+			}, true);
 
 			Assert.Equal(DialogResult.Cancel, lErgebnis);
 			Assert.Equal("Verfügbarkeit", lTab);
@@ -263,7 +199,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		public void NeueDatenbankMitPasswortIstMitDerGespeichertenStandardanmeldungErreichbar()
 		{
 			// Ein Administrator mit Passwort meldet sich über TCP an (pg_hba: scram-sha-256).
-			using (var lVerbindung = new NpgsqlConnection(new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = "postgres", VertrauteVerbindung = true }.ConnectionString))
+			using (var lVerbindung = new NpgsqlConnection(Testumgebung.Parameter("postgres").ConnectionString))
 			{
 				lVerbindung.Open();
 				new NpgsqlCommand("DROP ROLE IF EXISTS tsl_test_admin; CREATE ROLE tsl_test_admin SUPERUSER LOGIN PASSWORD 'geheim'", lVerbindung).ExecuteNonQuery();
@@ -296,7 +232,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		[Fact]
 		public void VersionEinerNeuenDatenbank()
 		{
-			var lParameter = new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = Neu, VertrauteVerbindung = true };
+			var lParameter = Testumgebung.Parameter(Neu);
 			Testumgebung.LöscheDatenbank(Neu);
 			try
 			{

@@ -46,10 +46,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		/// <summary>Klappt die Liste des Ribbon-Werkzeugs auf, wie ein Klick des Benutzers, und liefert ihr Grid.</summary>
 		private static DataGridView Öffne(HauptFenster pFenster, string pTool)
 		{
-			var lRibbon = Hauptfenstertest.Ribbon(pFenster);
-			lRibbon.Ribbon.SelectedTab = lRibbon.Ribbon.Tabs["ribbonStartLeistungserfassung"];
-			Hauptfenstertest.Pumpe(() => false, 300);
-			Hauptfenstertest.Knopf(pFenster, lRibbon.Tools[pTool]).PerformClick();
+			Hauptfenstertest.Klicke(pFenster, "ribbonStartLeistungserfassung", r => r.Tools[pTool]);
 			return pTool == "FavoritenPopup" ? Hauptfenstertest.Feld<FavoritenGrid>(pFenster, "mFavoritenGrid").LiefereGrid()
 				: Hauptfenstertest.Feld<LetzteTätigkeitenGrid>(pFenster, "mLetzteTätigkeitenGrid").Controls.OfType<DataGridView>().Single();
 		}
@@ -101,9 +98,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Hauptfenstertest.Führe("tsl_extras_favoriten", (s, id) =>
 			{
 				Favoriten(s, id);
-				s.Merke(new Mitarbeiter { LoginName = "Andere" });
-				s.Speichere(true);
-				s.Merke(new TFavorite { MitarbeiterID = s.LiefereAlle<Mitarbeiter>().Single(m => m.LoginName == "Andere").ID, StrDesignation = "fremd", LSortOrder = 0 });
+				s.Merke(new TFavorite { MitarbeiterID = Hauptfenstertest.Andere(s), StrDesignation = "fremd", LSortOrder = 0 });
 			}, f => Assert.Equal(new[] { "Support", "Beratung" }, Zeilen(Öffne(f, "FavoritenPopup"))));
 		}
 
@@ -157,11 +152,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Hauptfenstertest.Führe("tsl_extras_reihe", (s, id) =>
 			{
 				Tätigkeiten(s, id);
-				s.Merke(new Mitarbeiter { LoginName = "Andere" });
-				s.Speichere(true);
+				int lAndere = Hauptfenstertest.Andere(s);
 				var lTätigkeiten = s.LiefereAlle<TActivity>();
 				s.Merke(new Leistung { Datum = DateTime.Today, MitarbeiterID = id, TätigkeitID = lTätigkeiten[0].ID, Stunden = 1 });
-				s.Merke(new Leistung { Datum = DateTime.Today.AddDays(1), MitarbeiterID = s.LiefereAlle<Mitarbeiter>().Single(m => m.LoginName == "Andere").ID, TätigkeitID = lTätigkeiten[1].ID, Stunden = 1 });
+				s.Merke(new Leistung { Datum = DateTime.Today.AddDays(1), MitarbeiterID = lAndere, TätigkeitID = lTätigkeiten[1].ID, Stunden = 1 });
 				s.Merke(new Leistung { Datum = DateTime.Today.AddDays(1), MitarbeiterID = id, Stunden = 1 });
 			}, f => Assert.Equal(new[] { "Programmierung", "Support", "Beratung" }, Zeilen(Öffne(f, "LetzteTätigkeiten"))));
 		}
@@ -185,7 +179,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		[Fact]
 		public void UmbenennenSpeichertErstNachFehlerfreiemSpeichern()
 		{
-			string lVerbindung = null;
 			var lMeldungen = Hauptfenstertest.Führe("tsl_extras_fehler", Favoriten, f =>
 			{
 				var lGrid = Öffne(f, "FavoritenPopup");
@@ -193,10 +186,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				Menü(f, "mFavoritenGrid", "Umbenennen");
 				lGrid.EditingControl.Text = "Kundensupport";
 				// Ohne Datenbank misslingt das Speichern: Meldung, die Zeile behält den neuen Namen.
-				lVerbindung = KontextDaten.ConnectionString;
-				KontextDaten.ConnectionString = new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = "tsl_extras_fehlt", VertrauteVerbindung = true }.ConnectionString;
-				lGrid.CurrentCell = lGrid.Rows[1].Cells[0];
-				KontextDaten.ConnectionString = lVerbindung;
+				Testumgebung.OhneDatenbank(() => lGrid.CurrentCell = lGrid.Rows[1].Cells[0]);
 				Assert.Equal(new[] { "Support1", "Beratung2" }, GespeicherteFavoriten());
 				Assert.Equal(new[] { "Kundensupport", "Beratung" }, Zeilen(lGrid));
 				// Das nächste Verlassen speichert; danach ist die Zeile nicht mehr bearbeitbar.

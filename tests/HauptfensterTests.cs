@@ -35,11 +35,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		/// </summary>
 		public static void Zeige(string pVerbindung, ILizenzInformation pLizenz, params Func<HauptFenster, bool>[] pSchritte)
 		{
-			var lDbv = Datenbankverbindung.Erzeuge(Datenbankverbindung.BildeKonfigurationsdateiname("Test", false), false);
-			lDbv.ConnectionString = pVerbindung;
-			lDbv.Speichern();
-			KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = lDbv.KonfigurationsDatei;
-			KontextDaten.ConnectionString = Datenbankverbindung.Lesen(lDbv.KonfigurationsDatei).ConnectionString;
+			KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = Testumgebung.SpeichereVerbindung("Test", pVerbindung).KonfigurationsDatei;
+			KontextDaten.ConnectionString = pVerbindung;
 			Kontext.LizenzDerTests = pLizenz;
 			using (IKontext lKontext = KontextFactory.Neu(KontextDaten))
 			{
@@ -88,11 +85,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 
 		public static readonly Gruppe[] Gruppen = { Gruppe.Startseite, Gruppe.Projekte, Gruppe.Adressen, Gruppe.Verbindungen, Gruppe.Mitarbeiter, Gruppe.Aktivitäten, Gruppe.Rechnungswesen, Gruppe.Stammdaten };
 
-		public static IEnumerable<Control> Alle(Control pControl) => pControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Alle(c)));
+		public static T Finde<T>(Control pControl, string pName = null) where T : Control => Oberfläche.Alle(pControl).OfType<T>().FirstOrDefault(c => pName == null || c.Name == pName);
 
-		public static T Finde<T>(Control pControl, string pName = null) where T : Control => Alle(pControl).OfType<T>().FirstOrDefault(c => pName == null || c.Name == pName);
-
-		public static UltraToolbarsManager Ribbon(HauptFenster f) => Alle(f).Select(c => c.Tag).OfType<ToolBase>().First().ToolbarsManager;
+		public static UltraToolbarsManager Ribbon(HauptFenster f) => (UltraToolbarsManager)typeof(HauptFenster).GetField("mUltraToolbarsManagerMenu", Oberfläche.Privat).GetValue(f);
 
 		/// <summary>Klickt die Schaltfläche des Werkzeugs im Ribbon (sie muss auf dem gewählten Tab zu sehen sein).</summary>
 		public static bool Klicke(HauptFenster f, string pKey)
@@ -132,8 +127,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Form lMeldung = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
 			if (lMeldung == null)
 				return null;
-			string lText = (string)lMeldung.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lMeldung);
-			Alle(lMeldung).OfType<Button>().First(b => b.Text == pKnopf).PerformClick();
+			string lText = Oberfläche.Meldung(lMeldung);
+			Oberfläche.Alle(lMeldung).OfType<Button>().First(b => b.Text == pKnopf).PerformClick();
 			return lText;
 		}
 
@@ -144,7 +139,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			if (lDialog == null)
 				return false;
 			pÄnderung((T)Finde<PropertyGrid>(lDialog).SelectedObject);
-			Alle(lDialog).OfType<Button>().First(b => b.Text == pKnopf).PerformClick();
+			Oberfläche.Alle(lDialog).OfType<Button>().First(b => b.Text == pKnopf).PerformClick();
 			return true;
 		}
 
@@ -155,22 +150,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			using (IKontext lKontext = KontextFactory.Neu(pVerbindung, true))
 				return lKontext.Speicher.LiefereAlle(pTyp);
 		}
-	}
-
-	/// <summary>
-	/// Eine Datenbank des Programms für die Tests einer Klasse (je Klasse ein eigener Name, da der Verbindungspool
-	/// Verbindungen einer gelöschten Datenbank gleichen Namens wieder ausgeben könnte).
-	/// </summary>
-	public class TestDatenbank : IDisposable
-	{
-		private static int mAnzahl;
-		private readonly string mName = "tsl_main_test" + ++mAnzahl;
-
-		public TestDatenbank() => Verbindung = Testumgebung.ErzeugeDatenbank(mName);
-
-		public string Verbindung { get; }
-
-		public void Dispose() => Testumgebung.LöscheDatenbank(mName);
 	}
 
 	/// <summary>
@@ -252,8 +231,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				var lDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.Visible && d.GetType().Name == "DialogForm");
 				if (lDialog == null)
 					return false;
-				Fenster.Alle(lDialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = lStil;
-				Fenster.Alle(lDialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+				Oberfläche.Alle(lDialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = lStil;
+				Oberfläche.Alle(lDialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
 				return true;
 			}, f =>
 			{
@@ -294,14 +273,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		[Fact]
 		public void MenüFührtAktionenDesFenstersAus()
 		{
-			string lOrdner = Path.Combine(Path.GetTempPath(), "tsl-test-xdg"), lPfad = Environment.GetEnvironmentVariable("PATH");
-			Directory.CreateDirectory(lOrdner);
-			File.WriteAllText(Path.Combine(lOrdner, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + lOrdner + "/adressen\"\n");
-			System.Diagnostics.Process.Start("chmod", "+x \"" + lOrdner + "/xdg-open\"").WaitForExit();
-			File.Delete(Path.Combine(lOrdner, "adressen"));
-			Environment.SetEnvironmentVariable("PATH", lOrdner + ":" + lPfad);
-			try
-			{
+			string[] lAdressen = Testumgebung.FangeAdressen(2, () =>
 				Fenster.Zeige(mVerbindung, Fenster.Lizenz(), f => Fenster.Tab(f, "ribbonHilfe") && Fenster.Klicke(f, "Über TimeSafe Leistungserfassung"),
 					f => Fenster.Antworte("OK")?.Contains("Über TimeSafe Leistungserfassung") ?? false,
 					f => Fenster.Klicke(f, "OnlineDokumentation") && Fenster.Klicke(f, "Knowledge-Base"),
@@ -315,16 +287,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 					f => Fenster.Klicke(f, "SystemEinstellungen"),
 					f => Fenster.Detail<SystemEinstellungen>(s => s.PendenzenprüfungIntervallInMinuten = 12),
 					f => Fenster.Klicke(f, "PersönlicheEinstellungen"),
-					f => Fenster.Detail<Mitarbeiter>(m => m.Vorname = "Anna"));
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("PATH", lPfad);
-			}
-			string lAdressen = Path.Combine(lOrdner, "adressen");
-			for (int i = 0; i < 50 && (!File.Exists(lAdressen) || File.ReadAllLines(lAdressen).Length < 2); i++)
-				System.Threading.Thread.Sleep(100);
-			Assert.Equal(new[] { Konstanten.URLOnlineDokumentation, Konstanten.URLHersteller + "/timesafe/knowledgebase" }, File.ReadAllLines(lAdressen).OrderBy(a => a));
+					f => Fenster.Detail<Mitarbeiter>(m => m.Vorname = "Anna")));
+			Assert.Equal(new[] { Konstanten.URLOnlineDokumentation, Konstanten.URLHersteller + "/timesafe/knowledgebase" }, lAdressen.OrderBy(a => a));
 			Assert.Equal("12", Fenster.Lies<Systemeinstellung>(mVerbindung).Single(s => s.Schlüssel == "PendenzenprüfungIntervallInMinuten").Wert);
 			Assert.Equal("Anna", Fenster.Lies<Mitarbeiter>(mVerbindung).Single(m => m.LoginName == "Administrator").Vorname);
 		}

@@ -90,14 +90,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		{
 			foreach (Form lForm in pFenster.Where(f => f.DialogResult == DialogResult.None))
 			{
-				if (Feld<string>(lForm, "msgbox_text") is string lText)
+				if (Oberfläche.Meldung(lForm) is string lText)
 				{
 					pMeldungen.Add(lText);
 					lForm.DialogResult = Antwort?.Invoke(lText) ?? DialogResult.No;
 				}
 				else if (lForm.GetType().Name == "DialogForm")
 				{
-					Steuerelemente(lForm).OfType<ComboBox>().First(c => c.Text.EndsWith(".sql")).Text = Dateien.Dequeue();
+					Oberfläche.Alle(lForm).OfType<ComboBox>().First(c => c.Text.EndsWith(".sql")).Text = Dateien.Dequeue();
 					((IButtonControl)lForm.AcceptButton).PerformClick();
 				}
 			}
@@ -120,14 +120,26 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		public static void Aktion(HauptFenster pFenster, AktionWert pAktion) =>
 			Rufe(pFenster, "ViewHatAktionAngefordert", pFenster, new ViewAktionAngefordertEventArgs(pAktion));
 
-		public static IEnumerable<Control> Steuerelemente(Control pControl) =>
-			pControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Steuerelemente(c)));
+		/// <summary>
+		/// Wählt den Tab des Ribbons, lässt ihn 300 ms aufbauen und klickt dann die Schaltfläche des Werkzeugs, das pWerkzeug
+		/// (erst danach) im Ribbon bestimmt.
+		/// </summary>
+		public static void Klicke(HauptFenster pFenster, string pTab, Func<UltraToolbarsManager, ToolBase> pWerkzeug)
+		{
+			var lRibbon = Fenster.Ribbon(pFenster);
+			lRibbon.Ribbon.SelectedTab = lRibbon.Ribbon.Tabs[pTab];
+			Pumpe(() => false, 300);
+			ToolBase lWerkzeug = pWerkzeug(lRibbon);
+			Oberfläche.Alle(pFenster).OfType<Button>().First(b => b.Tag == lWerkzeug).PerformClick();
+		}
 
-		/// <summary>Die Schaltfläche des Werkzeugs im angezeigten Ribbon.</summary>
-		public static Button Knopf(HauptFenster pFenster, ToolBase pTool) =>
-			Steuerelemente(pFenster).OfType<Button>().First(b => b.Tag == pTool);
-
-		public static UltraToolbarsManager Ribbon(HauptFenster pFenster) => Feld<UltraToolbarsManager>(pFenster, "mUltraToolbarsManagerMenu");
+		/// <summary>Legt den Mitarbeiter "Andere" an (gespeichert) und liefert seine ID.</summary>
+		public static int Andere(ISpeicher pSpeicher)
+		{
+			pSpeicher.Merke(new Mitarbeiter { LoginName = "Andere" });
+			pSpeicher.Speichere(true);
+			return pSpeicher.LiefereAlle<Mitarbeiter>().Single(m => m.LoginName == "Andere").ID;
+		}
 
 		public static void Mit(Action<ISpeicher> pAktion)
 		{
@@ -230,10 +242,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 						Assert.NotNull(lKontext.Speicher.LiefereDatumLetzteSicherung());
 					// Die nächste Prüfung fragt nicht mehr.
 					Hauptfenstertest.Rufe(f, "PrüfeDBSicherung");
-					var lRibbon = Hauptfenstertest.Ribbon(f);
-					lRibbon.Ribbon.SelectedTab = lRibbon.Ribbon.Tabs["ribbonOptionen"];
-					Hauptfenstertest.Pumpe(() => false, 300);
-					Hauptfenstertest.Knopf(f, lRibbon.Tools["DatenbankSichern"]).PerformClick();
+					Hauptfenstertest.Klicke(f, "ribbonOptionen", r => r.Tools["DatenbankSichern"]);
 				});
 				Assert.Contains("COPY public.\"Leistung\"", File.ReadAllText(lDatei + "-1.sql"));
 				Assert.Contains("CREATE TABLE public.\"Systemeinstellung\"", File.ReadAllText(lDatei + "-2.sql"));
@@ -261,13 +270,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				s.Merke(new Plugin { Bezeichnung = "Kaputt", Assemblydatei = "fehlt.dll", BerichtTyp = 1, AutoStart = true });
 			}, f =>
 			{
-				var lRibbon = Hauptfenstertest.Ribbon(f);
+				var lRibbon = Fenster.Ribbon(f);
 				Assert.Equal(new[] { "Starte" }, TestPlugin.Aufrufe);
 				Assert.Equal(new[] { "Druckvorschau", "Drucken", "Exportieren", "Stundenrapport" }, Werkzeuge(lRibbon, "ribbonBerichte"));
 				Assert.Equal(new[] { "Kaputt", "Rapport" }, Werkzeuge(lRibbon, "ribbonPlugins"));
-				lRibbon.Ribbon.SelectedTab = lRibbon.Ribbon.Tabs["ribbonPlugins"];
-				Hauptfenstertest.Pumpe(() => false, 300);
-				Hauptfenstertest.Knopf(f, lRibbon.Ribbon.Tabs["ribbonPlugins"].Groups[0].Tools[1]).PerformClick();
+				Hauptfenstertest.Klicke(f, "ribbonPlugins", r => r.Ribbon.Tabs["ribbonPlugins"].Groups[0].Tools[1]);
 				Assert.Equal(new[] { "Starte", "Starte" }, TestPlugin.Aufrufe);
 			});
 			Assert.Equal(new[] { "Starte", "Starte", "Beende", "Beende" }, TestPlugin.Aufrufe);
@@ -281,13 +288,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Hauptfenstertest.Laden = false;
 			var lMeldungen = Hauptfenstertest.Führe("tsl_extras_faellig", (s, id) =>
 			{
-				s.Merke(new Mitarbeiter { LoginName = "Andere" });
-				s.Speichere(true);
+				int lAndere = Hauptfenstertest.Andere(s);
 				s.Merke(Aktivität(s, id, "fällig", -1));
 				s.Merke(Aktivität(s, id, "später", 60));
 				s.Merke(Aktivität(s, id, "erledigt", -1, pErledigt: true));
 				s.Merke(Aktivität(s, id, "Termin", -1, 2));
-				s.Merke(Aktivität(s, s.LiefereAlle<Mitarbeiter>().Single(m => m.LoginName == "Andere").ID, "fremd", -1));
+				s.Merke(Aktivität(s, lAndere, "fremd", -1));
 				s.Merke(new Aktivität { Bezeichnung = "ohne Erinnerung", MitarbeiterID = id, AktivitaetstypID = s.LiefereAlle<Aktivitaetstyp>()[0].AktivitaetstypID });
 			}, f =>
 			{
@@ -303,11 +309,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				Assert.Empty(Application.OpenForms.OfType<AufgabenErinnerungsDialog>());
 				Assert.True(lTimer.Enabled);
 				// Verlorene Datenbank: die einfache Meldung beim Start der Prüfung und beim Timer.
-				string lVerbindung = KontextDaten.ConnectionString;
-				KontextDaten.ConnectionString = new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = "tsl_extras_fehlt", VertrauteVerbindung = true }.ConnectionString;
-				Hauptfenstertest.Rufe(f, "InitialisierePendenzenüberprüfung");
-				Hauptfenstertest.Rufe(f, "mTimerAufgabenErinnerung_Tick", null, EventArgs.Empty);
-				KontextDaten.ConnectionString = lVerbindung;
+				Testumgebung.OhneDatenbank(() =>
+				{
+					Hauptfenstertest.Rufe(f, "InitialisierePendenzenüberprüfung");
+					Hauptfenstertest.Rufe(f, "mTimerAufgabenErinnerung_Tick", null, EventArgs.Empty);
+				});
 				// Intervall 0: der Timer ist aus.
 				((Kontext)f.Kontext).SetzeEinstellung(Systemeinstellungsschlüssel.PendenzenprüfungIntervallInMinuten, "0");
 				f.Kontext.Speicher.Speichere(true);
@@ -389,7 +395,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				s.Merke(new Plugin { Bezeichnung = "Rapport", BerichtTyp = 1 });
 			}, f =>
 			{
-				var lRibbon = Hauptfenstertest.Ribbon(f);
+				var lRibbon = Fenster.Ribbon(f);
 				Assert.Equal(new[] { "Druckvorschau", "Drucken", "Exportieren", "Auswertung", "Zeitrapport" }, Werkzeuge(lRibbon, "ribbonBerichte"));
 				Hauptfenstertest.Mit(s =>
 				{

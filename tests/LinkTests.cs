@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls;
@@ -21,33 +20,26 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 	/// <summary>
 	/// Links auf Datensätze: öffnen, an das laufende Fenster weiterreichen, Anmeldung, Registry (issue 9).
 	/// </summary>
-	public class LinkTests : IClassFixture<LinkTests.Datenbank>
+	public class LinkTests : IClassFixture<TestDatenbank>
 	{
-		private const string Name = "tsl_links_test";
 		private const string Befehlsschlüssel = @"HKEY_CURRENT_USER\Software\Classes\timesafe\shell\open\command";
-		private readonly Datenbank mDb;
-
-		public LinkTests(Datenbank pDb) => mDb = pDb;
 
 		/// <summary>Die Datenbank aller Tests der Klasse, gemacht wie vom Programm.</summary>
-		public class Datenbank : IDisposable
-		{
-			public readonly string Verbindung = Testumgebung.ErzeugeDatenbank(Name);
-			public void Dispose() => Testumgebung.LöscheDatenbank(Name);
-		}
+		private readonly TestDatenbank mDb;
 
-		private static string Link(string pTypUndID, string pDb = Name) => "timesafe://" + pTypUndID + "?server=localhost&db=" + pDb;
+		public LinkTests(TestDatenbank pDb) => mDb = pDb;
+
+		/// <summary>Der Link auf den Datensatz in der Datenbank der Tests (oder der Datenbank pDb).</summary>
+		private string Link(string pTypUndID, string pDb = null) => "timesafe://" + pTypUndID + "?server=localhost&db=" + (pDb ?? mDb.Name);
 
 		private static string Befehl => Registry.GetValue(Befehlsschlüssel, "", null) as string;
-
-		private static string Meldung(Form pForm) => pForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(pForm) as string;
 
 		/// <summary>Merkt sich die Texte offener Meldungen und beantwortet sie mit "Nein" bzw. schliesst sie.</summary>
 		private static void BeantworteMeldungen(Form[] pFenster, List<string> pTexte)
 		{
-			foreach (Form lMeldung in pFenster.Where(f => f.DialogResult == DialogResult.None && Meldung(f) != null))
+			foreach (Form lMeldung in pFenster.Where(f => f.DialogResult == DialogResult.None && Oberfläche.Meldung(f) != null))
 			{
-				pTexte.Add(Meldung(lMeldung));
+				pTexte.Add(Oberfläche.Meldung(lMeldung));
 				lMeldung.DialogResult = DialogResult.No;
 			}
 		}
@@ -62,7 +54,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			KontextDaten.ConnectionString = mDb.Verbindung;
 			KontextDaten.AngemeldeterBenutzerID = 1;
 			GlobaleDaten.Startparameter = pStartparameter ?? new string[0];
-			Kontext.LizenzDerTests = new LizenzInformation { LizenzStatus = TLizenzStatus.Gültig, GültigBis = DateTime.Today.AddYears(1), KundenName = Name, AnzahlUser = 5 };
+			Kontext.LizenzDerTests = new LizenzInformation { LizenzStatus = TLizenzStatus.Gültig, GültigBis = DateTime.Today.AddYears(1), KundenName = mDb.Name, AnzahlUser = 5 };
 			Registry.CurrentUser.DeleteSubKeyTree(@"Software\Classes\timesafe", false);
 			var lMeldungen = new List<string>();
 			try
@@ -125,10 +117,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		public void AnmeldungMitLinkAufAndereDatenbankFragtNach()
 		{
 			Testumgebung.NeueEinstellungen();
-			var lVerbindung = Datenbankverbindung.Erzeuge("Datenbankverbindung_Links.xml", false);
-			lVerbindung.ConnectionString = KontextDaten.ConnectionString = mDb.Verbindung;
-			lVerbindung.Speichern();
-			KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = lVerbindung.KonfigurationsDatei;
+			KontextDaten.ConnectionString = mDb.Verbindung;
+			KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = Testumgebung.SpeichereVerbindung("Datenbankverbindung_Links.xml", mDb.Verbindung).KonfigurationsDatei;
 			KontextDaten.BenutzerabhängigeEinstellungen.AnmeldungNachErzeugungNeuerMandant = true;
 			GlobaleDaten.Startparameter = new[] { Link("Währung/1", "tsl_links_andere") };
 			var lMeldungen = new List<string>();
@@ -191,7 +181,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Assert.True(AufstartLogik.IstMandantIdentisch(lVerbindung, new string[0]));
 			Assert.True(AufstartLogik.IstMandantIdentisch(lVerbindung, new[] { Link("Währung/1") }));
 			Assert.False(AufstartLogik.IstMandantIdentisch(lVerbindung, new[] { Link("Währung/1", "tsl_links_andere") }));
-			Assert.False(AufstartLogik.IstMandantIdentisch(lVerbindung, new[] { "timesafe://Währung/1?server=andererserver&db=" + Name }));
+			Assert.False(AufstartLogik.IstMandantIdentisch(lVerbindung, new[] { "timesafe://Währung/1?server=andererserver&db=" + mDb.Name }));
 
 			// Fenster: unbekannter Typ, fehlender Datensatz, und auf einer anderen Datenbank zusätzlich beide Verbindungen.
 			bool lGestartet = false, lFertig = false;
@@ -211,7 +201,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			});
 			Assert.Collection(lMeldungen, m => Assert.Contains("'Unbekannt' ist in der TimeSafe Leistungserfassung nicht bekannt", m),
 				m => Assert.Contains("nicht gefunden", m), m => Assert.Contains("nicht gefunden", m),
-				m => Assert.Contains("Aktuelle Verbindung:\r\n\t-Server:\t\tlocalhost\r\n\t-Datenbank:\t" + Name, m));
+				m => Assert.Contains("Aktuelle Verbindung:\r\n\t-Server:\t\tlocalhost\r\n\t-Datenbank:\t" + mDb.Name, m));
 		}
 
 		[Fact]
@@ -222,7 +212,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			{
 				if (Befehl == null || lGefunden.Count > 0)
 					return Befehl != null;
-				foreach (var (lServer, lDb) in new[] { ("localhost", Name), ("LocalHost", Name), ("localhost", "tsl_links_andere"), ("andererserver", Name) })
+				foreach (var (lServer, lDb) in new[] { ("localhost", mDb.Name), ("LocalHost", mDb.Name), ("localhost", "tsl_links_andere"), ("andererserver", mDb.Name) })
 				{
 					AufstartLogik.Initialisiere(lServer, lDb);
 					lGefunden.Add(AufstartLogik.IstEineAndereInstanzVorhanden());
@@ -230,7 +220,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				return true;
 			});
 			// Nach dem Schliessen des Fensters gibt es keine Instanz mehr.
-			AufstartLogik.Initialisiere("localhost", Name);
+			AufstartLogik.Initialisiere("localhost", mDb.Name);
 			lGefunden.Add(AufstartLogik.IstEineAndereInstanzVorhanden());
 			Assert.Equal(new[] { true, true, false, false, false }, lGefunden);
 		}

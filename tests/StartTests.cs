@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Windows.Forms;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows;
 using Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge;
 using Xunit;
@@ -23,8 +22,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				var lAuswahl = pFenster.OfType<BestehendeOderNeueDBAuswählen>().FirstOrDefault();
 				if (lAuswahl == null || lTexte != null)
 					return;
-				lTexte = lAuswahl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>()))
-					.Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t)).ToArray();
+				lTexte = Oberfläche.Alle(lAuswahl).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t)).ToArray();
 				lAuswahl.CancelButton.PerformClick();
 			});
 

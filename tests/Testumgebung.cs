@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Cytanex.TimeSafeLeistungserfassung.Common;
 using Cytanex.TimeSafeLeistungserfassung.Common.Interfaces;
 using Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik;
@@ -32,7 +34,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		public static string ErzeugeDatenbank(string pName)
 		{
 			LöscheDatenbank(pName);
-			var lParameter = new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = pName, VertrauteVerbindung = true };
+			var lParameter = Parameter(pName);
 			BcSpeicher.ErzeugeNeueDatenbank(lParameter);
 			using (IKontext lKontext = KontextFactory.Neu(lParameter.ConnectionString, false))
 			{
@@ -50,8 +52,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		/// </summary>
 		public static void LöscheDatenbank(string pName)
 		{
-			var lParameter = new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = "postgres", VertrauteVerbindung = true };
-			using (var lVerbindung = new NpgsqlConnection(lParameter.ConnectionString))
+			using (var lVerbindung = new NpgsqlConnection(Parameter("postgres").ConnectionString))
 			{
 				lVerbindung.Open();
 				NpgsqlConnection.ClearAllPools();
@@ -59,5 +60,79 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 					lBefehl.ExecuteNonQuery();
 			}
 		}
+
+		/// <summary>
+		/// Die Verbindung zur Datenbank auf dem lokalen Server (vertraute Verbindung).
+		/// </summary>
+		public static DatenbankverbindungParameter Parameter(string pName) =>
+			new DatenbankverbindungParameter("") { ServerName = "localhost", DatenbankName = pName, VertrauteVerbindung = true };
+
+		/// <summary>
+		/// Führt pAktion mit der Verbindung zu einer Datenbank aus, die es nicht gibt, und stellt danach die Verbindung wieder her.
+		/// </summary>
+		public static void OhneDatenbank(Action pAktion)
+		{
+			string lVerbindung = KontextDaten.ConnectionString;
+			KontextDaten.ConnectionString = Parameter("tsl_extras_fehlt").ConnectionString;
+			try { pAktion(); }
+			finally { KontextDaten.ConnectionString = lVerbindung; }
+		}
+
+		/// <summary>
+		/// Speichert eine persönliche Verbindungsdatei (pDatei: Name ohne Verzeichnis) mit der Verbindungszeichenfolge.
+		/// </summary>
+		public static Datenbankverbindung SpeichereVerbindung(string pDatei, string pVerbindung)
+		{
+			var lDbv = Datenbankverbindung.Erzeuge(pDatei, false);
+			lDbv.ConnectionString = pVerbindung;
+			lDbv.Speichern();
+			return lDbv;
+		}
+
+		/// <summary>
+		/// Führt pAktion mit einem eigenen xdg-open (vorne im PATH) aus, das die geöffneten Adressen nur aufschreibt, und liefert
+		/// sie, sobald es pAnzahl sind (höchstens 5 s nach pAktion).
+		/// </summary>
+		public static string[] FangeAdressen(int pAnzahl, Action pAktion)
+		{
+			string lOrdner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tsl-xdg-" + Path.GetRandomFileName())).FullName;
+			string lXdg = Path.Combine(lOrdner, "xdg-open"), lAdressen = Path.Combine(lOrdner, "adressen"), lPfad = Environment.GetEnvironmentVariable("PATH");
+			File.WriteAllText(lXdg, "#!/bin/sh\necho \"$1\" >> \"" + lAdressen + "\"\n");
+			Process.Start("chmod", "+x \"" + lXdg + "\"").WaitForExit();
+			try
+			{
+				Environment.SetEnvironmentVariable("PATH", lOrdner + ":" + lPfad);
+				try { pAktion(); }
+				finally { Environment.SetEnvironmentVariable("PATH", lPfad); }
+				for (int i = 0; i < 50 && (!File.Exists(lAdressen) || File.ReadAllLines(lAdressen).Length < pAnzahl); i++)
+					Thread.Sleep(100);
+				return File.Exists(lAdressen) ? File.ReadAllLines(lAdressen) : new string[0];
+			}
+			finally
+			{
+				Directory.Delete(lOrdner, true);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Die Datenbank des Programms für die Tests einer Klasse (als Class-Fixture), gelöscht nach der letzten. Je Klasse ein
+	/// eigener Name, da der Verbindungspool Verbindungen einer gelöschten Datenbank gleichen Namens wieder ausgeben könnte.
+	/// </summary>
+	public class TestDatenbank : IDisposable
+	{
+		private static int mAnzahl;
+
+		public TestDatenbank()
+		{
+			Name = "tsl_klasse_test" + Interlocked.Increment(ref mAnzahl);
+			Verbindung = Testumgebung.ErzeugeDatenbank(Name);
+		}
+
+		public string Name { get; }
+
+		public string Verbindung { get; }
+
+		public void Dispose() => Testumgebung.LöscheDatenbank(Name);
 	}
 }
