@@ -21,8 +21,8 @@ if [ -z "$lCluster" ]; then
 	pg_createcluster 15 main >/dev/null
 	lCluster=$(pg_lsclusters -h | head -n 1)
 fi
-set -- $lCluster
-[ "$4" = online ] || pg_ctlcluster "$1" "$2" start
+read -r lVersion lName lPort lStatus lRest <<< "$lCluster"
+[ "$lStatus" = online ] || pg_ctlcluster "$lVersion" "$lName" start
 lBenutzer=$(id -un)
 if [ -z "$(su postgres -c "psql -tAc \"select 1 from pg_roles where rolname='$lBenutzer'\"")" ]; then
 	su postgres -c "psql -qc 'create role \"$lBenutzer\" superuser login'"
