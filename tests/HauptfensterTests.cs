@@ -248,10 +248,13 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			{
 				Assert.IsType<Leistungserfassung>(Fenster.Arbeitsbereich(f));
 				Assert.True(Fenster.Lies<Mitarbeiter>(mVerbindung).Single(m => m.LoginName == "Administrator").IstAngemeldet);
+				f.WindowState = FormWindowState.Normal;
+				f.SetBounds(33, 44, 900, 700);
 				return Fenster.Tab(f, "ribbonOptionen") && Fenster.Klicke(f, "ButtonBeenden");
 			});
 			File.Delete(lStil);
 			Assert.Equal(CloseReason.ApplicationExitCall, lGeschlossen);
+			Assert.StartsWith("33;44;900;700;", File.ReadAllText(Path.Combine(Konstanten.DateipfadPersönlicheEinstellungen, "Fensterpositionen", typeof(HauptFenster).FullName + ".txt")));
 		}
 
 		/// <summary>Meldet im offenen Anmeldedialog mit dem Passwort an oder bricht ab (null); false, solange keiner offen ist.</summary>

@@ -315,12 +315,13 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		}
 
 		/// <summary>
-		/// Speichert die Position, nachdem der Dialog geschlossen wurde (unabhängig davon, ob abgeleitete
-		/// Klassen <see cref="BasisDialog_FormClosing"/> übersteuern).
+		/// Speichert die Position, wenn der Dialog schliesst und <see cref="BasisDialog_FormClosing"/> es nicht
+		/// verhindert hat; auch bei Application.Exit, das unter Mono kein FormClosed auslöst.
 		/// </summary>
-		protected override void OnFormClosed(FormClosedEventArgs e)
+		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
-			if (!DesignMode && ZeigeAnLetzterPosition)
+			base.OnFormClosing(e);
+			if (!e.Cancel && !DesignMode && ZeigeAnLetzterPosition)
 			{
 				try
 				{
@@ -331,8 +332,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 					// Die Position ist nicht wichtig genug, um das Schliessen zu stören.
 				}
 			}
-
-			base.OnFormClosed(e);
 		}
 		#endregion Formular-Ereignisse
 
