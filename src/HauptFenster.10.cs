@@ -165,15 +165,9 @@ public partial class HauptFenster : BasisDialog {
 
 
             // The channel is keyed by this window's own database, so links to it reach this window.
-            var lVerbindung = new DatenbankverbindungParameter(KontextDaten.ConnectionString);
-            AufstartLogik.Initialisiere(lVerbindung.ServerName, lVerbindung.DatenbankName);
-
-
             // Only the first instance opens the IPC channel, so later instances do not create a
             // second one.
-            if (!AufstartLogik.IstEineAndereInstanzVorhanden()) {
-                AufstartLogik.ErzeugeIpcChannel();
-            }
+            AufstartLogik.ErzeugeIpcChannel(KontextDaten.ConnectionString);
             // Handling the start link and the registry entry runs on pool threads and must not
             // touch controls directly.
             await Task.Run(() => {

@@ -139,6 +139,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 return;
             }
 
+            // The link channel follows the window to the database it is now signed in to.
+            AufstartLogik.ErzeugeIpcChannel(KontextDaten.ConnectionString);
+
             Cursor = Cursors.WaitCursor;
 
             SetzeKulturEinstellungen(mKontext.AngemeldeterBenutzer);

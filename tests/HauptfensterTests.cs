@@ -274,6 +274,34 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		}
 
 		[Fact]
+		public void AnmeldungBeiAnderemMandantenNimmtDenLinkKanalMit()
+		{
+			string lAndere = Testumgebung.ErzeugeDatenbank("tsl_haupt_andere");
+			var lGefunden = new List<bool>();
+			try
+			{
+				Fenster.Zeige(mVerbindung, Fenster.Lizenz(), f =>
+				{
+					KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei = Testumgebung.SpeichereVerbindung("Andere", lAndere).KonfigurationsDatei;
+					return Fenster.Tab(f, "ribbonOptionen") && Fenster.Klicke(f, "Abmelden");
+				}, f => Anmeldung("pass"), f =>
+				{
+					foreach (string lDb in new[] { "tsl_haupt_andere", new DatenbankverbindungParameter(mVerbindung).DatenbankName })
+					{
+						AufstartLogik.Initialisiere("localhost", lDb);
+						lGefunden.Add(AufstartLogik.IstEineAndereInstanzVorhanden());
+					}
+					return true;
+				});
+			}
+			finally
+			{
+				Testumgebung.LöscheDatenbank("tsl_haupt_andere");
+			}
+			Assert.Equal(new[] { true, false }, lGefunden);
+		}
+
+		[Fact]
 		public void MenüFührtAktionenDesFenstersAus()
 		{
 			string[] lAdressen = Testumgebung.FangeAdressen(2, () =>

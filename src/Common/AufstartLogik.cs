@@ -21,6 +21,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		private static string mDbName = string.Empty;
 
 		/// <summary>
+		/// Der Kanal des Hauptfensters (null, solange es keinen geöffnet hat).
+		/// </summary>
+		private static NamedPipeServerStream mKanal;
+
+		/// <summary>
 		/// Legt die Datenbank fest, auf der diese Instanz arbeitet (null = keine bestimmte).
 		/// </summary>
 		public static void Initialisiere(string pDbServerName, string pDbName)
@@ -64,13 +69,23 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		}
 
 		/// <summary>
-		/// Öffnet den Kanal, über den andere Instanzen dieser Instanz Links übergeben.
+		/// Öffnet den Kanal, über den andere Instanzen dieser Instanz Links auf die Datenbank der Verbindung
+		/// übergeben, wenn auf ihr keine andere Instanz läuft; der Kanal zur früheren Datenbank des Fensters schliesst.
 		/// </summary>
-		public static void ErzeugeIpcChannel()
+		public static void ErzeugeIpcChannel(string pConnectionString)
 		{
+			mKanal?.Dispose();
+			mKanal = null;
+			var lVerbindung = new DatenbankverbindungParameter(pConnectionString);
+			Initialisiere(lVerbindung.ServerName, lVerbindung.DatenbankName);
+			if (IstEineAndereInstanzVorhanden())
+			{
+				return;
+			}
+
 			// Der Kanal gehört dem Hauptfenster und schliesst mit ihm.
 			HauptFenster lFenster = Application.OpenForms.OfType<HauptFenster>().First();
-			NamedPipeServerStream lKanal = new NamedPipeServerStream(LiefereKanalName(), PipeDirection.InOut, 1);
+			NamedPipeServerStream lKanal = mKanal = new NamedPipeServerStream(LiefereKanalName(), PipeDirection.InOut, 1);
 			lFenster.FormClosed += (s, e) => lKanal.Dispose();
 			new Thread(() =>
 			{
