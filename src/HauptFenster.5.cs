@@ -40,6 +40,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             if (lStartRibbonTab != null)
             {
                 AktualisiereSucheControlContainer(e.NavigationEintrag);
+                // The box keeps its text on the new tab, so the new list applies that term too.
+                OnAktionAngefordert(mSucheTimeSafeSearchCHLeistungserfassung, new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.Aktualisieren));
                 AktualisiereHauptMenu(e.NavigationEintrag);
 
                 // Each group's visibility is set from the current entry, so groups belonging to

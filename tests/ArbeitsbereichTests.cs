@@ -42,6 +42,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		private static string[] Zeilen(HauptFenster f, string pPräfix = "") =>
 			Liste(f).Rows.Cast<DataGridViewRow>().Select(z => EntitätsInfo.LiefereBezeichnung(z.DataBoundItem)).Where(b => b?.StartsWith(pPräfix) == true).ToArray();
 
+		/// <summary>Tippt den Text ins Suchfeld und drückt Enter.</summary>
+		private static void Suche(HauptFenster f, string pText)
+		{
+			TextBox lSuche = Fenster.Finde<TextBox>(Fenster.Finde<SucheTimeSafeSearchCH>(f));
+			lSuche.Text = pText;
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lSuche, new object[] { new KeyEventArgs(Keys.Enter) });
+		}
+
 		[Fact]
 		public void JederEintragZeigtSeineZeilenUndLädtNeu()
 		{
@@ -147,24 +155,67 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		public void SucheFiltertDieAktiveListe()
 		{
 			Speichere(new Projekt { Bezeichnung = "Suche Alpha" }, new Projekt { Bezeichnung = "Suche Beta" });
-			TextBox lSuche = null;
-			Action<string> lSuchen = pText =>
-			{
-				lSuche.Text = pText;
-				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lSuche, new object[] { new KeyEventArgs(Keys.Enter) });
-			};
 			Fenster.Zeige(mVerbindung, Fenster.Lizenz(), f =>
 			{
 				Fenster.Navigiere(f, Gruppe.Projekte);
-				lSuche = Fenster.Finde<TextBox>(Fenster.Finde<SucheTimeSafeSearchCH>(f));
+				TextBox lSuche = Fenster.Finde<TextBox>(Fenster.Finde<SucheTimeSafeSearchCH>(f));
 				lSuche.Focus();
-				lSuchen("alPHA");
+				Suche(f, "alPHA");
 				Assert.Equal(new[] { "Suche Alpha" }, Zeilen(f));
 				Assert.True(lSuche.Focused);
-				lSuchen("");
+				// Das Suchfeld wandert mit seinem Text; die Liste, zu der gewechselt wird, wendet ihn an.
+				Fenster.Navigiere(f, Gruppe.Stammdaten, "Währungen");
+				Assert.Empty(Zeilen(f));
+				Suche(f, "");
+				Fenster.Navigiere(f, Gruppe.Projekte);
 				Assert.Equal(new[] { "Suche Alpha", "Suche Beta" }, Zeilen(f, "Suche "));
 				return true;
 			});
+		}
+
+		[Fact]
+		public void SucheVergleichtNurDieAngezeigtenSpalten()
+		{
+			Fenster.Zeige(mVerbindung, Fenster.Lizenz(), f =>
+			{
+				Fenster.Navigiere(f, Gruppe.Stammdaten, "Aktivitätstypen");
+				Suche(f, "Bitmap");
+				Assert.Empty(Zeilen(f));
+				return true;
+			});
+		}
+
+		[Fact]
+		public void EingetippteIDÜberschreibtUndKopiertKeinenDatensatz()
+		{
+			Speichere(new Projekt { Bezeichnung = "ID Alt" });
+			int lAlt = Fenster.Lies<Projekt>(mVerbindung).Single(p => p.Bezeichnung == "ID Alt").ID;
+			Fenster.Zeige(mVerbindung, Fenster.Lizenz(), f => Fenster.Navigiere(f, Gruppe.Projekte) && Fenster.Klicke(f, "NeuesProjekt"),
+				f => Fenster.Detail<Projekt>(p => { p.ID = lAlt; p.Bezeichnung = "ID Neu"; }),
+				f =>
+				{
+					Liste(f).ClearSelection();
+					Liste(f).Rows.Cast<DataGridViewRow>().Single(z => ((Projekt)z.DataBoundItem).Bezeichnung == "ID Neu").Selected = true;
+					return Fenster.Klicke(f, "Eigenschaften");
+				},
+				f => Fenster.Detail<Projekt>(p => { p.ID = 9999; p.Bezeichnung = "ID Geändert"; }));
+			var lProjekte = Fenster.Lies<Projekt>(mVerbindung).Where(p => p.Bezeichnung.StartsWith("ID ")).ToList();
+			Assert.Equal(new[] { "ID Alt", "ID Geändert" }, lProjekte.Select(p => p.Bezeichnung));
+			Assert.Equal(lAlt, lProjekte[0].ID);
+			Assert.NotEqual(9999, lProjekte[1].ID);
+		}
+
+		[Fact]
+		public void NeuerSpeseneintragErscheintInDerSpesenabrechnung()
+		{
+			Fenster.Zeige(mVerbindung, Fenster.Lizenz(), f => Fenster.Navigiere(f, Gruppe.Startseite) && Fenster.Klicke(f, "NeuerSpeseneintrag"),
+				f => Fenster.Detail<Spesen>(s => s.Bezeichnung = "Spesen Taxi"),
+				f => Fenster.Navigiere(f, Gruppe.Rechnungswesen, "Spesenabrechnung"),
+				f =>
+				{
+					Assert.Equal(new[] { "Spesen Taxi" }, Zeilen(f, "Spesen "));
+					return true;
+				});
 		}
 
 		[Fact]

@@ -6,8 +6,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 	// Entität und die "Neu"-Aktion, die einen Datensatz dieser Entität erfasst (Stammdaten: das
 	// Werkzeug "Neu" der Stammdaten); alles Übrige ist die generische ListenView.
 
-	/// <summary>Liste: Leistungserfassung.</summary>
-	public class Leistungserfassung : ListenView<Daten.Leistung> { public Leistungserfassung() : base(AktionWert.NeuerZeiteintrag) { } }
+	/// <summary>Liste: Leistungserfassung; erfasst auch Spesen.</summary>
+	public class Leistungserfassung : ListenView<Daten.Leistung> { public Leistungserfassung() : base(AktionWert.NeuerZeiteintrag) { mWeitereNeuAktionen[AktionWert.NeuerSpeseneintrag] = typeof(Daten.Spesen); } }
 
 	/// <summary>Liste: Projekte.</summary>
 	public class ProjekteGridMitFilter : ListenView<Daten.Projekt> { public ProjekteGridMitFilter() : base(AktionWert.NeuesProjekt) { } }

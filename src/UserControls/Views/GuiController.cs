@@ -35,8 +35,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		public bool HatDetailDialog => true;
 
 		/// <summary>
-		/// Bearbeitet eine Kopie des Objekts im Dialog; erst OK überträgt die Werte auf das (im Kontext des
-		/// Controllers geladene) Objekt und speichert es. Abbrechen verwirft die Änderungen.
+		/// Bearbeitet eine Kopie des Objekts im Dialog; erst OK überträgt die Werte ausser dem Schlüssel auf das (im
+		/// Kontext des Controllers geladene) Objekt und speichert es, ein neues also als neuen Datensatz und ein
+		/// bestehendes unter seinem Schlüssel. Abbrechen verwirft die Änderungen.
 		/// Ein bestehendes Objekt wird immer zuerst in den Kontext des Controllers geladen, es kann also aus
 		/// einer Ansicht (<paramref name="pInEigenemKontext"/> = true) oder einem anderen Kontext stammen.
 		/// </summary>
@@ -59,7 +60,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 				}
 			}
 
-			ÜbertrageWerte(lKopie, lZiel);
+			ÜbertrageWerte(lKopie, lZiel, Daten.EntitätsInfo.LiefereSchlüssel(lZiel.GetType()).Name);
 			mKontext.Speicher.Merke(lZiel);
 			mKontext.Speicher.Speichere(true);
 			pView?.Aktualisiere();
@@ -98,11 +99,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			return lKopie;
 		}
 
-		private static void ÜbertrageWerte(object pVon, object pNach)
+		private static void ÜbertrageWerte(object pVon, object pNach, string pAusserEigenschaft = null)
 		{
 			foreach (PropertyInfo lEigenschaft in pVon.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
 			{
-				if (lEigenschaft.CanRead && lEigenschaft.CanWrite && lEigenschaft.GetIndexParameters().Length == 0)
+				if (lEigenschaft.CanRead && lEigenschaft.CanWrite && lEigenschaft.GetIndexParameters().Length == 0 && lEigenschaft.Name != pAusserEigenschaft)
 				{
 					lEigenschaft.SetValue(pNach, lEigenschaft.GetValue(pVon));
 				}

@@ -26,6 +26,11 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		private readonly Action<TEntität, object> mSetzeTyp;
 		private readonly List<IView> mObservables = new List<IView>();
 
+		/// <summary>
+		/// Weitere "Neu"-Aktionen der Liste, die einen Datensatz einer anderen Entität erfassen (Aktion und Entität).
+		/// </summary>
+		protected readonly Dictionary<AktionWert, Type> mWeitereNeuAktionen = new Dictionary<AktionWert, Type>();
+
 		private IKontext mKontext;
 		private IView mContainer;
 		private List<TEntität> mAlleZeilen = new List<TEntität>();
@@ -189,6 +194,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			{
 				lAktionen.Add(mNeuMitTypAktion.Value);
 			}
+			lAktionen.AddRange(mWeitereNeuAktionen.Keys);
 
 			return lAktionen;
 		}
@@ -237,6 +243,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 						}
 						GuiController?.ZeigeDetail(lNeu, this, true, true);
 					}
+					else if (mWeitereNeuAktionen.TryGetValue(pParameter.Aktion, out Type lTyp) && Kontext != null)
+					{
+						new GuiController(Kontext, lTyp).ZeigeDetail((IDatenObjekt)Activator.CreateInstance(lTyp), this, true, true);
+					}
 
 					break;
 			}
@@ -258,8 +268,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 		}
 
 		/// <summary>
-		/// Zeigt die Zeilen, die den Suchtext (ohne Beachtung der Gross-/Kleinschreibung) in einem ihrer
-		/// Werte enthalten; ein leerer Suchtext zeigt alle Zeilen. Der Suchtext ist schon getrimmt
+		/// Zeigt die Zeilen, die den Suchtext (ohne Beachtung der Gross-/Kleinschreibung) in einer ihrer
+		/// angezeigten Spalten enthalten; ein leerer Suchtext zeigt alle Zeilen. Der Suchtext ist schon getrimmt
 		/// (<see cref="SucheTimeSafeSearchCH.Suchbegriff"/>).
 		/// </summary>
 		private void ZeigeZeilen()
@@ -267,9 +277,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			List<TEntität> lZeilen = mAlleZeilen;
 			if (!string.IsNullOrWhiteSpace(mSuchText))
 			{
-				PropertyInfo[] lEigenschaften = typeof(TEntität).GetProperties(BindingFlags.Public | BindingFlags.Instance)
-					.Where(lEigenschaft => lEigenschaft.GetIndexParameters().Length == 0)
-					.ToArray();
+				PropertyInfo[] lEigenschaften = Daten.EntitätsInfo.LiefereSpalten(typeof(TEntität)).ToArray();
 				lZeilen = mAlleZeilen.Where(lZeile => EnthältText(lZeile, lEigenschaften, mSuchText)).ToList();
 			}
 
