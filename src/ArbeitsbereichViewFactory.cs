@@ -41,78 +41,78 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 // The default enum value means no selection. The result is null and the out flag
                 // stays false.
                 case default(Eintrag): return null;
-                case Eintrag.Leistungserfassung: return ErzeugeView<Leistungserfassung>(out pViewWarSchonImCache);
-                case Eintrag.Projekte: return ErzeugeView<ProjekteGridMitFilter>(out pViewWarSchonImCache);
-                case Eintrag.Kontakte: return ErzeugeView<KontakteGridMitHeader>(out pViewWarSchonImCache);
-                case Eintrag.Adressen: return ErzeugeView<AdressenGridMitFilter>(out pViewWarSchonImCache);
-                case Eintrag.Organisationen: return ErzeugeView<OrganisationenGridMitFilter>(out pViewWarSchonImCache);
-                case Eintrag.Kommunikationen: return ErzeugeView<VerbindungenGridMitFilter>(out pViewWarSchonImCache);
+                case Eintrag.Leistungserfassung: return ErzeugeView<Leistungserfassung>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Projekte: return ErzeugeView<ProjekteGridMitFilter>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Kontakte: return ErzeugeView<KontakteGridMitHeader>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Adressen: return ErzeugeView<AdressenGridMitFilter>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Organisationen: return ErzeugeView<OrganisationenGridMitFilter>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Kommunikationen: return ErzeugeView<VerbindungenGridMitFilter>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Mitarbeiter:
                 case Eintrag.EMMMitarbeiter:
-                    return ErzeugeView<MitarbeiterGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<MitarbeiterGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Organisationseinheiten:
-                    return ErzeugeView<OrganisationseinheitenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<OrganisationseinheitenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Berechtigungsgruppen:
-                    return ErzeugeView<BerechtigungsgruppenGridMitHeader>(out pViewWarSchonImCache);
-                case Eintrag.Aktivitäten: return ErzeugeView<AktivitätenGridMitFilter>(out pViewWarSchonImCache);
+                    return ErzeugeView<BerechtigungsgruppenGridMitHeader>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Aktivitäten: return ErzeugeView<AktivitätenGridMitFilter>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Rechnungserstellung:
-                    return ErzeugeView<RechnungserstellungGridMitFilter>(out pViewWarSchonImCache);
-                case Eintrag.Rechnungen: return ErzeugeView<RechnungenGridMitFilter>(out pViewWarSchonImCache);
+                    return ErzeugeView<RechnungserstellungGridMitFilter>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Rechnungen: return ErzeugeView<RechnungenGridMitFilter>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Fakturierungsvorbereitung:
-                    return ErzeugeView<RechnungserstellungGridMitFilter>(out pViewWarSchonImCache);
+                    return ErzeugeView<RechnungserstellungGridMitFilter>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Spesenabrechnung:
-                    return ErzeugeView<SpesenabrechnungGridMitFilter>(out pViewWarSchonImCache);
+                    return ErzeugeView<SpesenabrechnungGridMitFilter>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Feiertagskalender:
-                    return ErzeugeView<StammdatenFeiertagskalenderGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenFeiertagskalenderGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.EMMFeiertagskalender:
-                    return ErzeugeView<StammdatenFeiertagskalenderGridMitHeader>(out pViewWarSchonImCache);
-                case Eintrag.Feiertage: return ErzeugeView<StammdatenFeiertageGridMitFilter>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenFeiertagskalenderGridMitHeader>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Feiertage: return ErzeugeView<StammdatenFeiertageGridMitFilter>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Aktivitätstypen:
-                    return ErzeugeView<AktivitätstypenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<AktivitätstypenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Verbindungstypen:
-                    return ErzeugeView<StammdatenVerbindungstypenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenVerbindungstypenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Textvorlagen:
-                    return ErzeugeView<StammdatenTextvorlagenGridMitFilter>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenTextvorlagenGridMitFilter>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.ZuAbschlagVorlage:
-                    return ErzeugeView<StammdatenZuAbschlagVorlageGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenZuAbschlagVorlageGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Projekttypen:
-                    return ErzeugeView<StammdatenProjekttypenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenProjekttypenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Kostenstellen:
-                    return ErzeugeView<StammdatenKostenstellenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenKostenstellenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Kostenträger:
-                    return ErzeugeView<StammdatenKostenträgerGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenKostenträgerGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.SpesenArten:
-                    return ErzeugeView<StammdatenSpesenArtenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenSpesenArtenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.MaterialArten:
-                    return ErzeugeView<StammdatenMaterialArtenGridMitHeader>(out pViewWarSchonImCache);
-                case Eintrag.Konten: return ErzeugeView<StammdatenKontenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenMaterialArtenGridMitHeader>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Konten: return ErzeugeView<StammdatenKontenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Funktionsstufen:
-                    return ErzeugeView<StammdatenFunktionsstufenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenFunktionsstufenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Tätigkeiten:
-                    return ErzeugeView<StammdatenTätigkeitenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenTätigkeitenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Währungen:
-                    return ErzeugeView<StammdatenWährungenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenWährungenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.MWSTSchlüssel:
-                    return ErzeugeView<StammdatenMWSTSchlüsselGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenMWSTSchlüsselGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Attribute:
-                    return ErzeugeView<StammdatenZusätzlicheAttributeGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenZusätzlicheAttributeGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Statis:
-                    return ErzeugeView<StammdatenFakturaStatiGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenFakturaStatiGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Zahlungskonditionen:
-                    return ErzeugeView<StammdatenZahlungskonditionenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenZahlungskonditionenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Druckerdefinitionen:
-                    return ErzeugeView<StammdatenDruckerdefinitionenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenDruckerdefinitionenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Rechnungsdruck:
-                    return ErzeugeView<StammdatenRechnungsdruckDefinitionenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenRechnungsdruckDefinitionenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Berichtsdefinitionen:
-                    return ErzeugeView<StammdatenBerichtsdefinitionenGridMitFilter>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenBerichtsdefinitionenGridMitFilter>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.Bankverbindungen:
-                    return ErzeugeView<StammdatenBankverbindungenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenBankverbindungenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.FIBUSchnittstellen:
-                    return ErzeugeView<StammdatenFIBUSchnittstellenGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenFIBUSchnittstellenGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 case Eintrag.ERechnungsdefinitionen:
-                    return ErzeugeView<StammdatenERechnungsdefinitionenGridMitHeader>(out pViewWarSchonImCache);
-                case Eintrag.Plugins: return ErzeugeView<StammdatenPluginsGridMitHeader>(out pViewWarSchonImCache);
+                    return ErzeugeView<StammdatenERechnungsdefinitionenGridMitHeader>(pKontext, out pViewWarSchonImCache);
+                case Eintrag.Plugins: return ErzeugeView<StammdatenPluginsGridMitHeader>(pKontext, out pViewWarSchonImCache);
                 // Any entry not listed here throws, so a new navigation entry needs its own case.
                 default:
                     throw new ApplicationException(string.Format(

@@ -70,6 +70,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 					}
 				}
 				Assert.Equal(39, lListen);
+				// Die Fabrik aktiviert die Ansicht mit dem übergebenen Kontext, auch ohne den des Containers.
+				Assert.Same(f.Kontext, new ArbeitsbereichViewFactory(null).ErzeugeView(f.Kontext, Navigation.Eintrag.Projekte, out _).Kontext);
 				Speichere(new Projekt { Bezeichnung = "Neu Cache" });
 				return Fenster.Navigiere(f, Gruppe.Projekte);
 			}, f =>
