@@ -40,7 +40,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 
             // Wird der Fokus sichtbar gesetzt, soll dieser auf dem akivierten Arbeitsbereich landen und nicht am Anfang des HR-Menüs
             mHauptNavigationController.SetzeFokusAufAktivenArbeitsbereich();
-            mTimerAufgabenErinnerung.Enabled = true;
+            mTimerAufgabenErinnerung.Enabled = false;
 
             // Authentifiziere can overwrite KontextDaten, so the signed-on user and connection are
             // kept here so that a cancelled sign-on can restore them.

@@ -243,6 +243,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			{
 				Assert.IsType<ProjekteGridMitFilter>(Fenster.Arbeitsbereich(f));
 				Assert.True(Fenster.Lies<Mitarbeiter>(mVerbindung).Single(m => m.LoginName == "Administrator").IstAngemeldet);
+				Assert.True(Hauptfenstertest.Feld<Timer>(f, "mTimerAufgabenErinnerung").Enabled);
 				return Fenster.Tab(f, "ribbonOptionen") && Fenster.Klicke(f, "Abmelden");
 			}, f => Anmeldung("pass"), f =>
 			{
@@ -257,12 +258,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			Assert.StartsWith("33;44;900;700;", File.ReadAllText(Path.Combine(Konstanten.DateipfadPersönlicheEinstellungen, "Fensterpositionen", typeof(HauptFenster).FullName + ".txt")));
 		}
 
-		/// <summary>Meldet im offenen Anmeldedialog mit dem Passwort an oder bricht ab (null); false, solange keiner offen ist.</summary>
+		/// <summary>Meldet im offenen Anmeldedialog mit dem Passwort an oder bricht ab (null); false, solange keiner offen ist.
+		/// Solange der Dialog offen ist, ruht die Erinnerung an Aufgaben.</summary>
 		private static bool Anmeldung(string pPasswort)
 		{
 			var lAnmeldung = Fenster.Offen<AnmeldeDialog>();
 			if (lAnmeldung == null)
 				return false;
+			Assert.False(Hauptfenstertest.Feld<Timer>(Application.OpenForms.OfType<HauptFenster>().Single(), "mTimerAufgabenErinnerung").Enabled);
 			if (pPasswort == null)
 				lAnmeldung.DialogResult = DialogResult.Cancel;
 			else
