@@ -181,6 +181,8 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			DialogResult lErgebnis = DialogResult.None;
 			var lMeldungen = Bediene(() => lErgebnis = DBVerbindung._Anzeigen(null, ref lParameter, ref lAllgemein, ref lDatei, true, "", ""), f =>
 			{
+				// Ein fehlender Ordner für allgemeine Verbindungen gilt als ohne Schreibrecht.
+				Assert.False((bool)typeof(DBVerbindung).GetMethod("HatSchreibrecht", Privat).Invoke(f, new object[] { Path.Combine(Path.GetTempPath(), "tsl-fehlt", "x") }));
 				f.AcceptButton.PerformClick(); // keine Verfügbarkeit gewählt
 				lTab = C<Infragistics.Win.UltraWinTabControl.UltraTabControl>(f, "mUltraTabControl").SelectedTab.Key;
 				C<TextBox>(f, "mTextDatenbankverbindungsdatei").Text = "Verbindung.xml";
