@@ -102,7 +102,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                                             out bool pAnmeldeversuchDurchgeführt,
                                             out bool pIstDBUpdateNotwendig)
         {
-            AnmeldeDialog lDialog = new AnmeldeDialog();
+            using AnmeldeDialog lDialog = new AnmeldeDialog();
 
             lDialog.mTextBenutzername.Text = pBenutzernameVorschlag;
             lDialog.IstAufstartVorgang = pIstAufstartVorgang;

@@ -23,7 +23,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
         /// <returns>Rückgabe des Benutzer-Entscheids; Bestehende DB (YES), Neue DB (No) oder Cancel</returns>
         public static DialogResult _Anzeigen(Form pBesitzer)
         {
-            BestehendeOderNeueDBAuswählen Fenster = new BestehendeOderNeueDBAuswählen();
+            using BestehendeOderNeueDBAuswählen Fenster = new BestehendeOderNeueDBAuswählen();
 
             Fenster.ShowDialog(pBesitzer);
 

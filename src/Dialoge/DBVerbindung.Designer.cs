@@ -536,7 +536,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 
         public static System.Windows.Forms.DialogResult _Anzeigen(Form pBesitzer, ref Cytanex.TimeSafeLeistungserfassung.Common.DatenbankverbindungParameter pDBVerbindung, ref bool pAllgemeineVerbindung, ref string pDatenbankverbindungsdatei, bool pErzeugeDatenbank, string pInfo, string pTitel)
         {
-            DBVerbindung mDialog = new DBVerbindung(pDBVerbindung, pAllgemeineVerbindung, pDatenbankverbindungsdatei, pErzeugeDatenbank);
+            using DBVerbindung mDialog = new DBVerbindung(pDBVerbindung, pAllgemeineVerbindung, pDatenbankverbindungsdatei, pErzeugeDatenbank);
             mDialog.Text = pTitel;
             mDialog.mUltraLabelHilfetext1.Text = string.Format(mDialog.mUltraLabelHilfetext1.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
             mDialog.mUltraLabelHilfetext2.Text = string.Format(mDialog.mUltraLabelHilfetext2.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);

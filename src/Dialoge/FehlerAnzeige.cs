@@ -63,9 +63,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
         public static void ExceptionAnzeigen(string pTitel, string pMeldung, IExceptionBasis pFacException, Form pBesitzer)
         {
             // Each call builds a fresh form and overwrites the static field; ShowDialog blocks
-            // until the dialog closes, so this method returns only after the user dismisses it.
-            mForm = new FehlerAnzeige();
-            mForm.Anzeigen(pTitel, pMeldung, pFacException, pBesitzer);
+            // until the dialog closes, so this method returns only after the user dismisses it
+            // and the form is disposed.
+            using (mForm = new FehlerAnzeige())
+            {
+                mForm.Anzeigen(pTitel, pMeldung, pFacException, pBesitzer);
+            }
         }
 
         /// <summary>

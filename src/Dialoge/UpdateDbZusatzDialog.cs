@@ -25,7 +25,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 		/// </summary>
 		public static DialogResult _Anzeigen(IWin32Window pBesitzer)
 		{
-			UpdateDbZusatzDialog dialog = new UpdateDbZusatzDialog();
+			using UpdateDbZusatzDialog dialog = new UpdateDbZusatzDialog();
 			// The script text is only displayed here for the administrator to run by hand, never
 			// executed.
 			dialog.mUltraTextSQLScript.Text = Properties.Resources.Datenbank_3_80_nach_4_00_1;

@@ -25,7 +25,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 		/// </summary>
 		public static System.Windows.Forms.DialogResult Anzeigen(BasisDialog pBesitzer, string pMeldung)
 		{
-			var vDialog = new VersionskonfliktDialog();
+			using var vDialog = new VersionskonfliktDialog();
 			
 			vDialog.mUltraLabelInfo.Text = pMeldung;
 			// The link text from the resources must contain a {0} placeholder. "KB0494" must name
