@@ -22,7 +22,11 @@ if [ -z "$lCluster" ]; then
 	lCluster=$(pg_lsclusters -h | head -n 1)
 fi
 read -r lVersion lName lPort lStatus lRest <<< "$lCluster"
-[ "$lStatus" = online ] || pg_ctlcluster "$lVersion" "$lName" start
+if [ "$lStatus" != online ]; then
+	# Sperrdatei eines nicht mehr laufenden Servers (etwa vor einem Neustart des Rechners) entfernen
+	rm -f /var/run/postgresql/.s.PGSQL."$lPort".lock
+	pg_ctlcluster "$lVersion" "$lName" start
+fi
 lBenutzer=$(id -un)
 if [ -z "$(su postgres -c "psql -tAc \"select 1 from pg_roles where rolname='$lBenutzer'\"")" ]; then
 	su postgres -c "psql -qc 'create role \"$lBenutzer\" superuser login'"
