@@ -117,7 +117,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			Stellvertretungen = 59,
 			Tagesregeln = 60,
 			Textvorlagen = 61,
-			// Die Plätze des Suchfelds (HauptFenster.6.cs) heissen nach den Bereichen einer anderen Version.
+			// Die Plätze des Suchfelds (HauptFenster.Suchfeld.cs) heissen nach den Bereichen einer anderen Version.
 			TimeSafeChangeCenter2 = 62,
 			TimeSafeChangeCenter2Adressbeziehungen = Organisationen,
 			TimeSafeChangeCenter2Adressen = Adressen,
