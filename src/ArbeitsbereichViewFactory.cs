@@ -154,13 +154,13 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
         /// Creates views without a context, so they are activated through the container-only
         /// overload.
         /// </summary>
-        private IArbeitsbereichView ErzeugeView<TUserControl>(out bool lViewWarSchonImCache)
+        private IArbeitsbereichView ErzeugeView<TUserControl>(out bool pViewWarSchonImCache)
             where TUserControl : IArbeitsbereichView, new()
         {
-            return ErzeugeView<TUserControl>(null, out lViewWarSchonImCache);
+            return ErzeugeView<TUserControl>(null, out pViewWarSchonImCache);
         }
 
-        private IArbeitsbereichView ErzeugeView<TUserControl>(IKontext pKontext, out bool lViewWarSchonImCache)
+        private IArbeitsbereichView ErzeugeView<TUserControl>(IKontext pKontext, out bool pViewWarSchonImCache)
             where TUserControl : IArbeitsbereichView, new()
         {
             // The cache key is the type's simple name. Two view types with the same name in
@@ -170,7 +170,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             if (mViews.ContainsKey(lViewName))
             {
                 //View existiert schon -> Aktualisieren
-                lViewWarSchonImCache = true;
+                pViewWarSchonImCache = true;
                 //alte Grid Zeilen wurden geladen, da alte Views im Cache waren
                 GC.Collect();
                 // The refresh reloads grid rows for the view that is already cached.
@@ -179,7 +179,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             else
             {
                 //View muss erzeugt werden im Cache
-                lViewWarSchonImCache = false;
+                pViewWarSchonImCache = false;
                 // The view is stored before activation. If Aktivieren throws, the entry stays
                 // cached, and later calls only refresh it.
                 mViews[lViewName] = new TUserControl();

@@ -47,9 +47,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             var backupAngemeldeterBenutzerID = KontextDaten.AngemeldeterBenutzerID;
             var backupConnectionString = KontextDaten.ConnectionString;
 
-            var frmAuthentifizierung = Authentifiziere(false, this, out bool istVerbinden, out bool istActiveDirectoryAuthentifiziert, out string benutzerName);
+            var lAuthentifiziert = Authentifiziere(false, this, out bool lAnmeldeversuchDurchgeführt, out bool lIstDBUpdateNotwendig, out string benutzerName);
 
-            if (!frmAuthentifizierung)
+            if (!lAuthentifiziert)
             {
                 // Sign-on was cancelled: the previous user and connection are put back and that
                 // user is signed on again, so the running session carries on unchanged.
@@ -60,7 +60,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 
             // Without a completed sign-on and a new connection, the current session stays, and
             // only the reminder check is started again.
-            if (!frmAuthentifizierung || !istVerbinden)
+            if (!lAuthentifiziert || !lAnmeldeversuchDurchgeführt)
             {
                 InitialisierePendenzenüberprüfung();
                 return;

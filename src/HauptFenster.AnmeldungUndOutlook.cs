@@ -327,7 +327,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                         // The current synchronization context is passed on so the background sync
                         // can post status updates back to the UI thread. That makes this call
                         // valid only from the UI thread.
-                        mOutlookAbgleichTread = OutlookAbgleich.StarteAsynchron(WinUI.KontextDaten, pStartVerzögerungInMs, SynchronizationContext.Current);
+                        mOutlookAbgleichThread = OutlookAbgleich.StarteAsynchron(WinUI.KontextDaten, pStartVerzögerungInMs, SynchronizationContext.Current);
                     }
                     else
                     {

@@ -145,9 +145,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 
                 mLetzteTätigkeitenGrid.SpeichereLayoutEinstellungen(DateiNameEinstellungenGridLetzteTätigkeiten);
                 
-                foreach (var bz in mObservables)
+                foreach (var lView in mObservables)
                 {
-                    bz.FordertAktionAn -= this.ViewHatAktionAngefordert;
+                    lView.FordertAktionAn -= this.ViewHatAktionAngefordert;
                 }
 
                 // Handlers are detached before the list is cleared so no view can raise
@@ -198,9 +198,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             try
             {
                 // Thread ist fertig --> OutlookAbgleich wurde unterbrochen oder ist abgeschlossen
-                if (mOutlookAbgleichTread != null && !mOutlookAbgleichTread.IsAlive)
+                if (mOutlookAbgleichThread != null && !mOutlookAbgleichThread.IsAlive)
                 {
-                    mOutlookAbgleichTread = null;
+                    mOutlookAbgleichThread = null;
                     if (mKontext.AngemeldeterBenutzer.OutlookTermineAbgleichen)
                     {
                         OnAktionAngefordert(this,
@@ -214,7 +214,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                     // below removes it.
                     mOutlookSynchronisationInfoAusblendenInSekunden = 20;
                 }
-                else if (mOutlookAbgleichTread != null)
+                else if (mOutlookAbgleichThread != null)
                 {
                     // Nach einer gewissen Zeit die Meldung Synchronisation im Gange anhängen
                     if (mOutlookSynchronisationInfoEinblendenInSekunden == 0)

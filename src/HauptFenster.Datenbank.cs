@@ -470,9 +470,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 // LiefereAktuelleVersionFormatiert prefers the newer version field when it is set.
                 // The message can therefore show a different value than lDbVersion, which always
                 // formats AktuelleDbVersion.
-                string hilfsmittelVersion = LiefereAktuelleVersionFormatiert(pKontext);
-                string zwischenVersion = BcDBUpdates.LiefereVersionFürZwischenUpdate(pKontext.SystemEinstellungen.AktuelleDbVersion).LiefereFormatierteVersionsnummer();
-                Meldungen.ZeigeInfoMeldung(pBesitzer, string.Format(Properties.Strings.UpdateNurMitZwischenschrittMöglich, hilfsmittelVersion, lSoftwareVersion, zwischenVersion));
+                string lAktuelleVersion = LiefereAktuelleVersionFormatiert(pKontext);
+                string lZwischenVersion = BcDBUpdates.LiefereVersionFürZwischenUpdate(pKontext.SystemEinstellungen.AktuelleDbVersion).LiefereFormatierteVersionsnummer();
+                Meldungen.ZeigeInfoMeldung(pBesitzer, string.Format(Properties.Strings.UpdateNurMitZwischenschrittMöglich, lAktuelleVersion, lSoftwareVersion, lZwischenVersion));
                 pUpdateDurchgeführt = false;
 
                 return false;

@@ -263,10 +263,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 			this.mPanelContent = new System.Windows.Forms.Panel();
 			this.mSplitContainer = new System.Windows.Forms.SplitContainer();
 			this.mNavigation = new global::Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Navigation();
-			this._HautpFensterNeu_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
-			this._HautpFensterNeu_Toolbars_Dock_Area_Right = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
-			this._HautpFensterNeu_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
-			this._HautpFensterNeu_Toolbars_Dock_Area_Bottom = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
+			this._HauptFenster_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
+			this._HauptFenster_Toolbars_Dock_Area_Right = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
+			this._HauptFenster_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
+			this._HauptFenster_Toolbars_Dock_Area_Bottom = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
 			this.mUltraStatusBar = new Infragistics.Win.UltraWinStatusBar.UltraStatusBar();
 			this.mFavoritenGrid = new global::Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.FavoritenGrid();
 			this.mLetzteTätigkeitenGrid = new global::Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.LetzteTätigkeitenGrid();
@@ -309,20 +309,20 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 			this.mUltraToolbarsManagerMenu.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.mUltraToolbarsManagerMenu_ToolClick);
 			this.mUltraToolbarsManagerMenu.BeforeToolDropdown += new Infragistics.Win.UltraWinToolbars.BeforeToolDropdownEventHandler(this.mUltraToolbarsManagerMenu_BeforeToolDropdown);
 			// 
-			// _HautpFensterNeu_Toolbars_Dock_Area_Left / _Right / _Top / _Bottom
+			// _HauptFenster_Toolbars_Dock_Area_Left / _Right / _Top / _Bottom
 			// 
-			this._HautpFensterNeu_Toolbars_Dock_Area_Left.Name = "_HautpFensterNeu_Toolbars_Dock_Area_Left";
-			this._HautpFensterNeu_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
-			this._HautpFensterNeu_Toolbars_Dock_Area_Left.ToolbarsManager = this.mUltraToolbarsManagerMenu;
-			this._HautpFensterNeu_Toolbars_Dock_Area_Right.Name = "_HautpFensterNeu_Toolbars_Dock_Area_Right";
-			this._HautpFensterNeu_Toolbars_Dock_Area_Right.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Right;
-			this._HautpFensterNeu_Toolbars_Dock_Area_Right.ToolbarsManager = this.mUltraToolbarsManagerMenu;
-			this._HautpFensterNeu_Toolbars_Dock_Area_Top.Name = "_HautpFensterNeu_Toolbars_Dock_Area_Top";
-			this._HautpFensterNeu_Toolbars_Dock_Area_Top.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Top;
-			this._HautpFensterNeu_Toolbars_Dock_Area_Top.ToolbarsManager = this.mUltraToolbarsManagerMenu;
-			this._HautpFensterNeu_Toolbars_Dock_Area_Bottom.Name = "_HautpFensterNeu_Toolbars_Dock_Area_Bottom";
-			this._HautpFensterNeu_Toolbars_Dock_Area_Bottom.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Bottom;
-			this._HautpFensterNeu_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.mUltraToolbarsManagerMenu;
+			this._HauptFenster_Toolbars_Dock_Area_Left.Name = "_HauptFenster_Toolbars_Dock_Area_Left";
+			this._HauptFenster_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
+			this._HauptFenster_Toolbars_Dock_Area_Left.ToolbarsManager = this.mUltraToolbarsManagerMenu;
+			this._HauptFenster_Toolbars_Dock_Area_Right.Name = "_HauptFenster_Toolbars_Dock_Area_Right";
+			this._HauptFenster_Toolbars_Dock_Area_Right.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Right;
+			this._HauptFenster_Toolbars_Dock_Area_Right.ToolbarsManager = this.mUltraToolbarsManagerMenu;
+			this._HauptFenster_Toolbars_Dock_Area_Top.Name = "_HauptFenster_Toolbars_Dock_Area_Top";
+			this._HauptFenster_Toolbars_Dock_Area_Top.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Top;
+			this._HauptFenster_Toolbars_Dock_Area_Top.ToolbarsManager = this.mUltraToolbarsManagerMenu;
+			this._HauptFenster_Toolbars_Dock_Area_Bottom.Name = "_HauptFenster_Toolbars_Dock_Area_Bottom";
+			this._HauptFenster_Toolbars_Dock_Area_Bottom.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Bottom;
+			this._HauptFenster_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.mUltraToolbarsManagerMenu;
 			// 
 			// mNavigation
 			// 
@@ -378,10 +378,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.ClientSize = new System.Drawing.Size(1200, 800);
 			this.Controls.Add(this.mPanelContent);
-			this.Controls.Add(this._HautpFensterNeu_Toolbars_Dock_Area_Left);
-			this.Controls.Add(this._HautpFensterNeu_Toolbars_Dock_Area_Right);
-			this.Controls.Add(this._HautpFensterNeu_Toolbars_Dock_Area_Bottom);
-			this.Controls.Add(this._HautpFensterNeu_Toolbars_Dock_Area_Top);
+			this.Controls.Add(this._HauptFenster_Toolbars_Dock_Area_Left);
+			this.Controls.Add(this._HauptFenster_Toolbars_Dock_Area_Right);
+			this.Controls.Add(this._HauptFenster_Toolbars_Dock_Area_Bottom);
+			this.Controls.Add(this._HauptFenster_Toolbars_Dock_Area_Top);
 			this.Controls.Add(this.mUltraStatusBar);
 			this.MinimumSize = new System.Drawing.Size(800, 500);
 			this.Name = "HauptFenster";

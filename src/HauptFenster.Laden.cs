@@ -109,7 +109,7 @@ public partial class HauptFenster : BasisDialog {
             // Selecting the group before VersteckeNavigationsGruppen hides groups lets the start
             // group be chosen before licence and user rules are applied.
             mNavigation.SelektiereGruppe(lGruppe, false);
-            mHauptNavigationController.AktviereArbeitsbereich();
+            mHauptNavigationController.AktiviereArbeitsbereich();
 
             Application.DoEvents();
 

@@ -38,16 +38,16 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
         private int mOutlookSynchronisationInfoEinblendenInSekunden;
         private int mOutlookSynchronisationInfoAusblendenInSekunden;
         private DateTime mOutlookNächsterAbgleichAm = DateTime.Now;
-        private Thread mOutlookAbgleichTread;
+        private Thread mOutlookAbgleichThread;
         private bool mDbVerbindungFehlerWirdAngezeigt;
 
         private System.ComponentModel.IContainer components;
         private UltraToolbarsManager mUltraToolbarsManagerMenu;
         private Panel mPanelContent;
-        private UltraToolbarsDockArea _HautpFensterNeu_Toolbars_Dock_Area_Left;
-        private UltraToolbarsDockArea _HautpFensterNeu_Toolbars_Dock_Area_Right;
-        private UltraToolbarsDockArea _HautpFensterNeu_Toolbars_Dock_Area_Top;
-        private UltraToolbarsDockArea _HautpFensterNeu_Toolbars_Dock_Area_Bottom;
+        private UltraToolbarsDockArea _HauptFenster_Toolbars_Dock_Area_Left;
+        private UltraToolbarsDockArea _HauptFenster_Toolbars_Dock_Area_Right;
+        private UltraToolbarsDockArea _HauptFenster_Toolbars_Dock_Area_Top;
+        private UltraToolbarsDockArea _HauptFenster_Toolbars_Dock_Area_Bottom;
         private System.Windows.Forms.Timer mTimerUhrzeit;
         private SplitContainer mSplitContainer;
         private Navigation mNavigation;

@@ -146,7 +146,7 @@ class HauptNavigationController {
     /// <summary>
     /// Reactivates the remembered view; does nothing before the first switch.
     /// </summary>
-    public void AktviereArbeitsbereich() {
+    public void AktiviereArbeitsbereich() {
         if (mAktuelleArbeitsbereichView is not null) {
             mAktuelleArbeitsbereichView.IstAktiv = true;
         }

@@ -152,28 +152,28 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 Datenbankverbindung lDatenbankverbindung = Datenbankverbindung.Lesen(KontextDaten.BenutzerabhängigeEinstellungen.ZuletztVerwendeteDatenbankverbindungsdatei);	
                 KontextDaten.ConnectionString = lDatenbankverbindung.ConnectionString;
 
-                bool lDbVerbindungsproblem = false;
+                bool lAnmeldeversuchDurchgeführt = false;
 				bool lAndereDbVersion = false;
 				bool lAuthentifiziert = false;
-				bool rechtefehler = false;
-				string NeueDBVersion = string.Empty;
+				bool lDatenbankfehler = false;
+				string lLoginName = string.Empty;
 
 				// Database and ORM errors while signing in are not fatal here; they lead into the
 				// version check and update below, after which sign-in is retried.
 				try
 				{
 					// Mit der Datenbank verbinden
-					lAuthentifiziert = HauptFenster.Authentifiziere(true, Splash.Instanz, out lDbVerbindungsproblem, out lAndereDbVersion, out NeueDBVersion);
+					lAuthentifiziert = HauptFenster.Authentifiziere(true, Splash.Instanz, out lAnmeldeversuchDurchgeführt, out lAndereDbVersion, out lLoginName);
 				}
 				catch (DatenbankException)
 				{
 					// Falsche Datenbankversion
-					rechtefehler = true;
+					lDatenbankfehler = true;
 				}
 				catch (ORMException)
 				{
 					// Falsche Datenbankversion
-					rechtefehler = true;
+					lDatenbankfehler = true;
 				}
 				catch (Exception)
 				{
@@ -183,12 +183,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 				{
 					// Continues if sign-in worked, failed with a database error, or found a
 					// different database version; any other failure ends the program.
-					if (lAuthentifiziert || rechtefehler || lAndereDbVersion)
+					if (lAuthentifiziert || lDatenbankfehler || lAndereDbVersion)
 					{
 						// Prüfen, ob die Client-Version mit der Datenbank übereinstimmt, sonst Update ausführen
 						Splash.Instanz.SetzeStatusmeldung(Strings.SplashStatusDatenbankVersionsprüfung);
 
-						if (HauptFenster.FühreDBUpdateDurch(lKontext, Splash.Instanz, NeueDBVersion, out bool lDatenbankAktualisiert))
+						if (HauptFenster.FühreDBUpdateDurch(lKontext, Splash.Instanz, lLoginName, out bool lDatenbankAktualisiert))
 						{
 							if (lDatenbankAktualisiert)
 							{
@@ -210,11 +210,10 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 							return false;
 						}
 
-						// A second sign-in is needed when the first one failed or reported no new
-						// database version.
-						if (!lAuthentifiziert || string.IsNullOrWhiteSpace(NeueDBVersion))
+						// A second sign-in is needed when the first one failed or gave no login name.
+						if (!lAuthentifiziert || string.IsNullOrWhiteSpace(lLoginName))
 						{
-							lAuthentifiziert = HauptFenster.Authentifiziere(true, Splash.Instanz, out lDbVerbindungsproblem, out lAndereDbVersion, out NeueDBVersion);
+							lAuthentifiziert = HauptFenster.Authentifiziere(true, Splash.Instanz, out lAnmeldeversuchDurchgeführt, out lAndereDbVersion, out lLoginName);
 
 							if (!lAuthentifiziert)
 							{
@@ -227,7 +226,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 						{
 							// Loads the signed-in employee only when the ID or the context user is
 							// missing; otherwise the existing user is kept.
-							lKontext.AngemeldeterBenutzer = BcMitarbeiter.Liefere(lKontext, NeueDBVersion, true);
+							lKontext.AngemeldeterBenutzer = BcMitarbeiter.Liefere(lKontext, lLoginName, true);
 							KontextDaten.AngemeldeterBenutzerID = lKontext.AngemeldeterBenutzer.ID;
 						}
 

@@ -344,12 +344,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				Starte(false);
 				Directory.CreateDirectory(Ordner("Projekte", "Intern"));
 				Starte(true);
-				Hauptfenstertest.Feld<Thread>(f, "mOutlookAbgleichTread").Join(10000);
+				Hauptfenstertest.Feld<Thread>(f, "mOutlookAbgleichThread").Join(10000);
 				Assert.Single(Directory.GetFiles(Ordner("Projekte", "Intern")));
 				// Der Timer wiederholt den Abgleich mit den neuen Aufgaben.
 				Hauptfenstertest.Mit(s => s.Merke(Aktivität(s, f.Kontext.AngemeldeterBenutzer.ID, "Neu", 60)));
 				Hauptfenstertest.Rufe(f, "mTimerOutlookSynchronisation_Tick", null, EventArgs.Empty);
-				Hauptfenstertest.Feld<Thread>(f, "mOutlookAbgleichTread").Join(10000);
+				Hauptfenstertest.Feld<Thread>(f, "mOutlookAbgleichThread").Join(10000);
 				Assert.Equal(2, Directory.GetFiles(Ordner("Projekte", "Intern")).Length);
 				Hauptfenstertest.Mit(s => s.Liefere<Mitarbeiter>(f.Kontext.AngemeldeterBenutzer.ID).WindowsBenutzer = "jemand");
 				f.Kontext.Aktualisiere();

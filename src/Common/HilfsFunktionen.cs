@@ -49,7 +49,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Common
 		/// Bildet die Adresse eines Artikels der Knowledge Base.
 		/// </summary>
 		/// <param name="pArtikelNummer">Nummer des Artikels</param>
-		public static string BildeURLKnowledgeBaseARtikel(int pArtikelNummer)
+		public static string BildeURLKnowledgeBaseArtikel(int pArtikelNummer)
 		{
 			return string.Format("{0}/timesafe/knowledgebase/{1}", Konstanten.URLHersteller, pArtikelNummer);
 		}

@@ -24,7 +24,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
         private Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.HorizontaleLinie mHorizontaleLinieODERLinks;
         private Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.HorizontaleLinie mHorizontaleLinieODERRechts;
         private Infragistics.Win.Misc.UltraLabel mLabelInfoAnmeldung;
-        private System.Windows.Forms.LinkLabel mLinkLabelHileAnmeldung;
+        private System.Windows.Forms.LinkLabel mLinkLabelHilfeAnmeldung;
         private System.Windows.Forms.LinkLabel mLinkLabelZurück;
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             this.mIconAnmelden = new System.Windows.Forms.PictureBox();
             this.mUltraGroupBox = new Infragistics.Win.Misc.UltraGroupBox();
             this.mLinkLabelZurück = new System.Windows.Forms.LinkLabel();
-            this.mLinkLabelHileAnmeldung = new System.Windows.Forms.LinkLabel();
+            this.mLinkLabelHilfeAnmeldung = new System.Windows.Forms.LinkLabel();
             this.mLabelInfoAnmeldung = new Infragistics.Win.Misc.UltraLabel();
             this.mHorizontaleLinieODERRechts = new Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.HorizontaleLinie();
             this.mHorizontaleLinieODERLinks = new Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.HorizontaleLinie();
@@ -133,7 +133,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             resources.ApplyResources(this.mUltraGroupBox, "mUltraGroupBox");
             this.mUltraGroupBox.BorderStyle = Infragistics.Win.Misc.GroupBoxBorderStyle.None;
             this.mUltraGroupBox.Controls.Add(this.mLinkLabelZurück);
-            this.mUltraGroupBox.Controls.Add(this.mLinkLabelHileAnmeldung);
+            this.mUltraGroupBox.Controls.Add(this.mLinkLabelHilfeAnmeldung);
             this.mUltraGroupBox.Controls.Add(this.mLabelInfoAnmeldung);
             this.mUltraGroupBox.Controls.Add(this.mHorizontaleLinieODERRechts);
             this.mUltraGroupBox.Controls.Add(this.mHorizontaleLinieODERLinks);
@@ -160,14 +160,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             this.toolTip1.SetToolTip(this.mLinkLabelZurück, resources.GetString("mLinkLabelZurück.ToolTip"));
             this.mLinkLabelZurück.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.mLinkLabelZurück_LinkClicked);
             // 
-            // mLinkLabelHileAnmeldung
+            // mLinkLabelHilfeAnmeldung
             // 
-            resources.ApplyResources(this.mLinkLabelHileAnmeldung, "mLinkLabelHileAnmeldung");
-            this.mLinkLabelHileAnmeldung.Name = "mLinkLabelHileAnmeldung";
-            this.mLinkLabelHileAnmeldung.TabStop = true;
-            this.toolTip1.SetToolTip(this.mLinkLabelHileAnmeldung, resources.GetString("mLinkLabelHileAnmeldung.ToolTip"));
-            this.mLinkLabelHileAnmeldung.Click += new System.EventHandler(this.mLinkLabelHileAnmeldung_Click);
-            this.mLinkLabelHileAnmeldung.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.mLinkLabelHileAnmeldung_PreviewKeyDown);
+            resources.ApplyResources(this.mLinkLabelHilfeAnmeldung, "mLinkLabelHilfeAnmeldung");
+            this.mLinkLabelHilfeAnmeldung.Name = "mLinkLabelHilfeAnmeldung";
+            this.mLinkLabelHilfeAnmeldung.TabStop = true;
+            this.toolTip1.SetToolTip(this.mLinkLabelHilfeAnmeldung, resources.GetString("mLinkLabelHilfeAnmeldung.ToolTip"));
+            this.mLinkLabelHilfeAnmeldung.Click += new System.EventHandler(this.mLinkLabelHilfeAnmeldung_Click);
+            this.mLinkLabelHilfeAnmeldung.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.mLinkLabelHilfeAnmeldung_PreviewKeyDown);
             // 
             // mLabelInfoAnmeldung
             // 

@@ -372,7 +372,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             }
             var lMeldungNichtMöglich = BildeMeldungAuthentifizierungNichtMöglich(lWurdeBenutzerGefunden, pBenutzername, pIstAuthentifiziert, pIdentityProvider, lIstActiveDirectory);
             Meldungen.ZeigeInfoMeldung(this, lMeldungNichtMöglich);
-            SetzeFokusNachUngültierAnmeldung(pIstAuthentifiziert);
+            SetzeFokusNachUngültigerAnmeldung(pIstAuthentifiziert);
         }
 
         private void PasseBerechtigungenAnFürNotfallszenario(IKontext pKontext)
@@ -381,14 +381,14 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 
             if (AuthentifizierterBenutzer.Berechtigungen[BerechtigungsAdapter.Bereich.Administrator].Recht == BerechtigungsAdapter.Zugriffsrecht.Voll) return; // In diesem Fall ist keine Anpassung notwendig
 
-            var _AktualisiertenMitarbeiterDaten = BcMitarbeiter.Liefere(pKontext, AuthentifizierterBenutzer.ID);
+            var lAktualisierteMitarbeiterDaten = BcMitarbeiter.Liefere(pKontext, AuthentifizierterBenutzer.ID);
             AuthentifizierterBenutzer.Berechtigungen.Administrator = true;
-            _AktualisiertenMitarbeiterDaten.Flags = AuthentifizierterBenutzer.Berechtigungen.Flags;
+            lAktualisierteMitarbeiterDaten.Flags = AuthentifizierterBenutzer.Berechtigungen.Flags;
             pKontext.Speicher.Speichere(true);
             Meldungen.ZeigeInfoMeldung(this, string.Format(Strings.AnmeldungNotfallAdminBerechtigung, AuthentifizierterBenutzer.LoginName));
         }
 
-        private void SetzeFokusNachUngültierAnmeldung(bool pIstAuthentifiziert)
+        private void SetzeFokusNachUngültigerAnmeldung(bool pIstAuthentifiziert)
         {
             if (pIstAuthentifiziert) mButtonAnmeldenMitMicrosoft.Focus();
             else mTextBenutzername.Focus();
@@ -559,7 +559,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                 lControl.Top += lAbstand;
             }
 
-            Height = mLinkLabelHileAnmeldung.Top + mLinkLabelHileAnmeldung.Height + 50;
+            Height = mLinkLabelHilfeAnmeldung.Top + mLinkLabelHilfeAnmeldung.Height + 50;
         }
 
 
@@ -634,13 +634,13 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
             mButtonDebugDBVerbindung.Visible = mTextBenutzername.Text == "herstellersupport";
         }
 
-        private void mLinkLabelHileAnmeldung_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        private void mLinkLabelHilfeAnmeldung_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             if (e.KeyCode != Keys.Return) return;
             ZeigeHilfeAn();
         }
 
-        private void mLinkLabelHileAnmeldung_Click(object sender, EventArgs e)
+        private void mLinkLabelHilfeAnmeldung_Click(object sender, EventArgs e)
         {
             ZeigeHilfeAn();
         }
@@ -648,7 +648,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
         private void ZeigeHilfeAn()
         {
             Cursor = Cursors.WaitCursor;
-            HilfsFunktionen.StarteProgrammZuDatei(HilfsFunktionen.BildeURLKnowledgeBaseARtikel(579), null);
+            HilfsFunktionen.StarteProgrammZuDatei(HilfsFunktionen.BildeURLKnowledgeBaseArtikel(579), null);
             Cursor = Cursors.Default;
         }
 

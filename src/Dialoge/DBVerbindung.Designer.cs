@@ -536,16 +536,16 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 
         public static System.Windows.Forms.DialogResult _Anzeigen(Form pBesitzer, ref Cytanex.TimeSafeLeistungserfassung.Common.DatenbankverbindungParameter pDBVerbindung, ref bool pAllgemeineVerbindung, ref string pDatenbankverbindungsdatei, bool pErzeugeDatenbank, string pInfo, string pTitel)
         {
-            using DBVerbindung mDialog = new DBVerbindung(pDBVerbindung, pAllgemeineVerbindung, pDatenbankverbindungsdatei, pErzeugeDatenbank);
-            mDialog.Text = pTitel;
-            mDialog.mUltraLabelHilfetext1.Text = string.Format(mDialog.mUltraLabelHilfetext1.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
-            mDialog.mUltraLabelHilfetext2.Text = string.Format(mDialog.mUltraLabelHilfetext2.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
-            mDialog.mLinkLabelKnowledgeBase.Text = string.Format(mDialog.mLinkLabelKnowledgeBase.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
-            mDialog.ShowDialog(pBesitzer);
-            pDBVerbindung = mDialog.mDBVerbindung;
-            pAllgemeineVerbindung = mDialog.mAllgemeineVerbindung;
-            pDatenbankverbindungsdatei = mDialog.mDatenbankverbindungsdatei;
-            return mDialog.DialogResult;
+            using DBVerbindung lDialog = new DBVerbindung(pDBVerbindung, pAllgemeineVerbindung, pDatenbankverbindungsdatei, pErzeugeDatenbank);
+            lDialog.Text = pTitel;
+            lDialog.mUltraLabelHilfetext1.Text = string.Format(lDialog.mUltraLabelHilfetext1.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
+            lDialog.mUltraLabelHilfetext2.Text = string.Format(lDialog.mUltraLabelHilfetext2.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
+            lDialog.mLinkLabelKnowledgeBase.Text = string.Format(lDialog.mLinkLabelKnowledgeBase.Text, Cytanex.TimeSafeLeistungserfassung.Common.Konstanten.ProduktName);
+            lDialog.ShowDialog(pBesitzer);
+            pDBVerbindung = lDialog.mDBVerbindung;
+            pAllgemeineVerbindung = lDialog.mAllgemeineVerbindung;
+            pDatenbankverbindungsdatei = lDialog.mDatenbankverbindungsdatei;
+            return lDialog.DialogResult;
         }
 
         public static bool _DBVerbindungEditieren(Form pBesitzer, ref Cytanex.TimeSafeLeistungserfassung.Common.Datenbankverbindung pDatenbankverbindung, string pMeldung, string pTitel)
@@ -919,7 +919,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 
         private void mLinkLabelKnowledgeBase_Click(object sender, EventArgs e)
         {
-            string lURL = Cytanex.TimeSafeLeistungserfassung.Common.HilfsFunktionen.BildeURLKnowledgeBaseARtikel(24);
+            string lURL = Cytanex.TimeSafeLeistungserfassung.Common.HilfsFunktionen.BildeURLKnowledgeBaseArtikel(24);
             Cytanex.TimeSafeLeistungserfassung.Common.HilfsFunktionen.StarteProgrammZuDatei(lURL, null);
         }
     }

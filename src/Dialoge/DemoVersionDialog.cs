@@ -79,7 +79,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 
 		private void mLinkLabelErsteSchritte_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			Common.HilfsFunktionen.StarteProgrammZuDatei(Common.HilfsFunktionen.BildeURLKnowledgeBaseARtikel(1), null);
+			Common.HilfsFunktionen.StarteProgrammZuDatei(Common.HilfsFunktionen.BildeURLKnowledgeBaseArtikel(1), null);
 		}
 
 		public override bool IstDetailDialog => false;

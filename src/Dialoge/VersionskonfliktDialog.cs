@@ -38,7 +38,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
 		private void mLinkLabelKBArtikel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			// Keep this article number in step with the "KB0494" label text.
-			Common.HilfsFunktionen.StarteProgrammZuDatei(Common.HilfsFunktionen.BildeURLKnowledgeBaseARtikel(494), null);
+			Common.HilfsFunktionen.StarteProgrammZuDatei(Common.HilfsFunktionen.BildeURLKnowledgeBaseArtikel(494), null);
 		}
 
 		public override bool IstDetailDialog => false;
