@@ -102,7 +102,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 if (istDBGeupdated)
                 {
                     mKontext.Aktualisiere();
-                    Meldungen.ZeigeInfoMeldung(this, global::Cytanex.TimeSafeLeistungserfassung.Properties.Strings.UpdateErfolgreichDurchgeführt);
+                    Meldungen.ZeigeInfoMeldung(this, Strings.UpdateErfolgreichDurchgeführt);
                 }
                 // Only after a successful update is the database version compared with the client.
                 // A mismatch, or a failed update, ends the program.
@@ -134,7 +134,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             }
             else
             {
-                Meldungen.ZeigeInfoMeldung(this, global::Cytanex.TimeSafeLeistungserfassung.Properties.Strings.LizenzMeldungUngültigProgrammBeenden);
+                Meldungen.ZeigeInfoMeldung(this, Strings.LizenzMeldungUngültigProgrammBeenden);
                 Application.Exit();
                 return;
             }

@@ -281,7 +281,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                     if (lDbvParam.ConnectionString==string.Empty)
                     {
                         lDbvParam.ServerName = string.Format("{0}\\{1}", Environment.MachineName, "TIMESAFE");
-                        lDbvParam.DatenbankName = string.Format("TimeSafe");
+                        lDbvParam.DatenbankName = "TimeSafe";
                     }
                     else
                     {
@@ -359,7 +359,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 
                             // A newly created database that still reports 380 is shown with the
                             // client's software version. Any other value is shown as stored.
-                            if ((int)lKontext.SystemEinstellungen.AktuelleDbVersion == 380)
+                            if (lKontext.SystemEinstellungen.AktuelleDbVersion == DbVersionv38Kompatibel.Version380)
                             {
                                 lDbVersion = HilfsFunktionen.LiefereFormatierteVersionsnummer(AssemblyHilfsKlasse.SoftwareVersion);
                             }
@@ -414,7 +414,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             {
                 lDbVersion = HilfsFunktionen.LiefereFormatierteVersionsnummer(pSystemEinstellungen.AktuelleDbVersion);
             }
-            VersionskonfliktDialog.Anzeigen(pBesitzer, string.Format(Cytanex.TimeSafeLeistungserfassung.Properties.Strings.DatenbankVersionNichtIdentischMitClientVersion, lSoftwareVersion, lDbVersion));
+            VersionskonfliktDialog.Anzeigen(pBesitzer, string.Format(Properties.Strings.DatenbankVersionNichtIdentischMitClientVersion, lSoftwareVersion, lDbVersion));
 
             return false;
         }

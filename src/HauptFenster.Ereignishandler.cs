@@ -80,78 +80,78 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows {
 						// Activities and pending items both create a new activity.
 						case Navigation.Eintrag.Aktivitäten:
 						case Navigation.Eintrag.Pendenzen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeueAktivität));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeueAktivität));
 							break;
 						case Navigation.Eintrag.Aufzählungstypen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerAufzählungsTyp));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerAufzählungsTyp));
 							break;
 						case Navigation.Eintrag.Auftragstypen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerAuftragsTyp));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerAuftragsTyp));
 							break;
 						case Navigation.Eintrag.Auftraggeber:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerAuftragsGeber));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerAuftragsGeber));
 							break;
 						case Navigation.Eintrag.Aufträge:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerAuftrag));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerAuftrag));
 							break;
 						case Navigation.Eintrag.Kunden:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerKunde));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerKunde));
 							break;
 						case Navigation.Eintrag.Länder:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuesLand));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuesLand));
 							break;
 						case Navigation.Eintrag.Kantone:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerKanton));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerKanton));
 							break;
 						case Navigation.Eintrag.Kurse:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerKurs));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerKurs));
 							break;
 						case Navigation.Eintrag.Mandanten:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerMandant));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerMandant));
 							break;
 						case Navigation.Eintrag.Projekte:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuesProjekt));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuesProjekt));
 							break;
 						case Navigation.Eintrag.Schulungen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeueSchulung));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeueSchulung));
 							break;
 						case Navigation.Eintrag.Tagesregeln:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeueTagesregel));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeueTagesregel));
 							break;
 						case Navigation.Eintrag.Tätigkeitsbereiche:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerTätigkeitsbereich));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerTätigkeitsbereich));
 							break;
 						case Navigation.Eintrag.Berichte:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerBericht));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerBericht));
 							break;
 						case Navigation.Eintrag.Tätigkeitstypen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerTätigkeitstyp));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerTätigkeitstyp));
 							break;
 						case Navigation.Eintrag.Urlaubstypen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerUrlaubsTyp));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerUrlaubsTyp));
 							break;
 						case Navigation.Eintrag.Aufwand:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerAufwand));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerAufwand));
 							break;
 						case Navigation.Eintrag.Funktionstypen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerFunktionstyp));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerFunktionstyp));
 							break;
 						case Navigation.Eintrag.Übermittlungsaktionen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeueÜbermittlungsaktion));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeueÜbermittlungsaktion));
 							break;
 						case Navigation.Eintrag.Stellvertretungen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeueStellvertretung));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeueStellvertretung));
 							break;
 						case Navigation.Eintrag.Verbindungen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeueVerbindung));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeueVerbindung));
 							break;
 						case Navigation.Eintrag.Vorlagen:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeueVorlage));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeueVorlage));
 							break;
 						// Domain servers and clients share one creation action.
 						case Navigation.Eintrag.Domainserver:
 						case Navigation.Eintrag.Clients:
-							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Interfaces.ViewAktionAngefordertEventArgs.AktionWert.NeuerClient));
+							OnAktionAngefordert(new ViewAktionAngefordertEventArgs(ViewAktionAngefordertEventArgs.AktionWert.NeuerClient));
 							break;
 					}
 					break;

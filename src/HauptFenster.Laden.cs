@@ -59,7 +59,7 @@ public partial class HauptFenster : BasisDialog {
 
         // Errors are shown over whichever window is in front: the splash until the main window is
         // shown, then the main window itself.
-        BasisDialog lSplash = Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge.Splash.Instanz;
+        BasisDialog lSplash = Dialoge.Splash.Instanz;
         // Stays true until Show() has run, so a failure before the window appears ends the
         // application instead of leaving a hidden form.
         bool lIstApplikationModal = true;
@@ -70,7 +70,7 @@ public partial class HauptFenster : BasisDialog {
             // lists and navigation are built.
             Hide();
             SetzeStatusZeilenUhr();
-            Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge.Splash.Instanz.SetzeStatusmeldung(Cytanex.TimeSafeLeistungserfassung.Properties.Strings.SplashStatusTimeSafeInitialisierung);
+            Dialoge.Splash.Instanz.SetzeStatusmeldung(Strings.SplashStatusTimeSafeInitialisierung);
 
             InitialisiereRechtschreibungsprüfung();
 
@@ -147,7 +147,7 @@ public partial class HauptFenster : BasisDialog {
             Application.DoEvents();
 
             mUltraToolbarsManagerMenu.Ribbon.Tabs["ribbonOptionen"].Groups["ribbonGroupAppStyle"].Visible = false;
-            Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge.Splash.Instanz._Beenden(true);
+            Dialoge.Splash.Instanz._Beenden(true);
             // From here on, error messages belong to the main window, because the splash has just
             // been closed.
             lSplash = this;
@@ -158,7 +158,7 @@ public partial class HauptFenster : BasisDialog {
             lIstApplikationModal = false;
 
             InitialisierePendenzenüberprüfung();
-            // The argument is 60000; if it is read as milliseconds, the sync runs once a minute.
+            // The first synchronisation starts after 60000 ms, one minute after the window is shown.
             InitialisiereOutlookSynchronisation(60000);
             PrüfeDBSicherung();
             StarteAutoStartBerichtePlugins();
@@ -186,7 +186,7 @@ public partial class HauptFenster : BasisDialog {
                 ExceptionBehandlung.Anzeigen(ex, lSplash);
             }
 
-            Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge.Splash.Instanz._Beenden(true);
+            Dialoge.Splash.Instanz._Beenden(true);
 
             if (lIstApplikationModal) {
                 Application.Exit();
@@ -194,7 +194,7 @@ public partial class HauptFenster : BasisDialog {
         } finally {
             // Closing the splash again in finally covers every exit path; on the failure path it
             // is closed a second time here.
-            Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge.Splash.Instanz._Beenden(true);
+            Dialoge.Splash.Instanz._Beenden(true);
         }
     }
     #endregion

@@ -180,8 +180,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             {
                 var lAssembly = Assembly.Load("Cytanex.TimeSafeLeistungserfassung.Daten");
                 string lNameDesIDatenObjektTyps = "Cytanex.TimeSafeLeistungserfassung.Daten." + pTSLLink.Typ;
-                var lTypDesIDatenObjektTyps = lAssembly.GetType(lNameDesIDatenObjektTyps);
-                return lTypDesIDatenObjektTyps;
+                return lAssembly.GetType(lNameDesIDatenObjektTyps);
             }
             catch (Exception)
             {
@@ -223,8 +222,6 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
             // so later edits do not share state with the current workspace.
             using (var lKontext = KontextFactory.Neu(KontextDaten))
             {
-                var lTypDesIDatenObjektTyps = lTyp;
-
                 var lInputParameterTypes = ErmittleInputParameterTypen(pTSLLink);
                 var lInputParameterValues = ErmittleInputParameterWerte(pTSLLink);
 
@@ -238,7 +235,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                         .FirstOrDefault();
 
                 var lGenericLieferMethodeFürDenTyp =
-                    lÖffentlicheGenerischeHolMethodeMitZweiParametern.MakeGenericMethod(lTypDesIDatenObjektTyps);
+                    lÖffentlicheGenerischeHolMethodeMitZweiParametern.MakeGenericMethod(lTyp);
                 var lDatenObjekt =
                     lGenericLieferMethodeFürDenTyp.Invoke(lKontext.Speicher, lInputParameterValues) as IDatenObjekt;
 
@@ -262,7 +259,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 // pInEigenemKontext set to true. Otherwise a temporary controller is built on
                 // lKontext and disposed after the dialog call.
                 if (mHauptNavigationController?.AktuelleArbeitsbereichView?.GuiController?.TypVerwalteteObjekte ==
-                    lTypDesIDatenObjektTyps)
+                    lTyp)
                 {
                     var lGuiController = mHauptNavigationController.AktuelleArbeitsbereichView.GuiController;
                     ZeigeObjektInDialogAn(lGuiController, lDatenObjekt, true);
@@ -270,7 +267,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 }
 
                 using (var lGuiController =
-                    GuiControllerFactory.LiefereGuiController(lKontext, lTypDesIDatenObjektTyps, lDatenObjekt))
+                    GuiControllerFactory.LiefereGuiController(lKontext, lTyp, lDatenObjekt))
                 {
                     ZeigeObjektInDialogAn(lGuiController, lDatenObjekt, false);
                     return;

@@ -51,8 +51,8 @@ class HauptNavigationController {
     }
 
     void pNavigatorControl_ItemClick(object sender, UserControls.Navigation.ItemEventArgs e) {
-        (sender as Control).Cursor = Cursors.WaitCursor;
         Control lControl = sender as Control;
+        lControl.Cursor = Cursors.WaitCursor;
         BehandleNavigatorControlItemClick(e);
         lControl.Cursor = Cursors.Default;
     }

@@ -58,10 +58,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
 			Application.SetCompatibleTextRenderingDefault(false);
 
 			// Explizit auf PerMonitor_V2 setzen, damit Controls mit Farben aus der appearance-Collection definierte Farben angezeigt werden
-			InfragisticsDpiAwareness dpiAwareness = InfragisticsDpiAwareness.PerMonitor_V2;
 			// Must be set before any Infragistics control or the splash screen is created,
 			// otherwise the awareness in force at creation is used.
-			DpiUtilities.MaxInfragisticsDpiAwareness = dpiAwareness;
+			DpiUtilities.MaxInfragisticsDpiAwareness = InfragisticsDpiAwareness.PerMonitor_V2;
 
 			if (Initialisiere())
 			{

@@ -626,8 +626,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows.Dialoge
                 mUltraLabelInfoNeueDatenbank.Visible = true;
             }
 
-            bool hatAllgemeinenVerbindungsdateispeicherortSchreibrecht = HatSchreibrecht(Common.Datenbankverbindung.SpeicherpfadAllgemeineVerbindung);
-            mWahlAllgemeineDatenbankverbindung.Enabled = hatAllgemeinenVerbindungsdateispeicherortSchreibrecht;
+            mWahlAllgemeineDatenbankverbindung.Enabled = HatSchreibrecht(Common.Datenbankverbindung.SpeicherpfadAllgemeineVerbindung);
         }
 
         private bool HatSchreibrecht(string pVerzeichnis)
