@@ -60,7 +60,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                 // Both holiday-calendar entries map to the same tool state, so either route into
                 // that area gives the same button.
                 case Eintrag.Feiertagskalender:
-                case Eintrag.Feiertagskalender_2:
+                case Eintrag.EMMFeiertagskalender:
                     // Every master-data case sets the small image, the large image and the caption
                     // together. The ribbon shows the 16-pixel or 32-pixel image depending on how
                     // much room the tool has. Setting only one size would leave the other showing
@@ -99,12 +99,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.AppearancesLarge.Appearance.Image = Properties.Resources.kontoplan_32;
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.Caption = Properties.Strings.NeuesKonto;
                     break;
-                case Eintrag.MitarbeiterAnstellung_2:
+                case Eintrag.Kostenstellen:
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.AppearancesSmall.Appearance.Image = Properties.Resources.mitarbeiter_anstellung_16;
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.AppearancesLarge.Appearance.Image = Properties.Resources.mitarbeiter_anstellung_32;
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.Caption = Properties.Strings.NeueKostenstelle;
                     break;
-                case Eintrag.Kostentraeger_2:
+                case Eintrag.Kostenträger:
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.AppearancesSmall.Appearance.Image = Properties.Resources.kostenträger_16;
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.AppearancesLarge.Appearance.Image = Properties.Resources.kostenträger_32;
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.Caption = Properties.Strings.NeuerKostenträger;
@@ -133,7 +133,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.Windows
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.Caption = Properties.Strings.NeueFunktionsstufe;
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.Enabled = false;
                     break;
-                case Eintrag.Stammtätigkeit_2:
+                case Eintrag.Tätigkeiten:
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.AppearancesSmall.Appearance.Image = Properties.Resources.stammtätigkeit_16;
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.AppearancesLarge.Appearance.Image = Properties.Resources.stammtätigkeit_32;
                     mUltraToolbarsManagerMenu.Tools[mTOOL_KEY_STAMMDATEN].SharedProps.Caption = Properties.Strings.NeueStammtätigkeit;
