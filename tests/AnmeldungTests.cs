@@ -21,7 +21,7 @@ using S = Cytanex.TimeSafeLeistungserfassung.Server.DomainLayer.Geschäftslogik.
 namespace Cytanex.TimeSafeLeistungserfassung.Tests
 {
 	/// <summary>
-	/// Anmeldung, Versionsprüfung, Lizenzprüfung, Fehleranzeige und Kultur (issue 4) auf einer Datenbank des Programms.
+	/// Anmeldung, Versionsprüfung, Lizenzprüfung, Fehleranzeige und Kultur auf einer Datenbank des Programms.
 	/// </summary>
 	public class AnmeldungTests : IClassFixture<TestDatenbank>, IDisposable
 	{

@@ -15,7 +15,7 @@ using Gruppe = Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.Navigat
 namespace Cytanex.TimeSafeLeistungserfassung.Tests
 {
 	/// <summary>
-	/// Die Listen des Arbeitsbereichs, ihre Aktionen im Ribbon, die "Neu"-Menüs und die Suche (issue 6).
+	/// Die Listen des Arbeitsbereichs, ihre Aktionen im Ribbon, die "Neu"-Menüs und die Suche.
 	/// </summary>
 	public class ArbeitsbereichTests : IClassFixture<TestDatenbank>
 	{

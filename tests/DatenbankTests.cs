@@ -15,7 +15,7 @@ using static Cytanex.TimeSafeLeistungserfassung.Tests.Oberfläche;
 namespace Cytanex.TimeSafeLeistungserfassung.Tests
 {
 	/// <summary>
-	/// Erster Start: Datenbank wählen oder erzeugen, Verbindungsdateien, nicht erreichbare Verbindung (issue 3).
+	/// Erster Start: Datenbank wählen oder erzeugen, Verbindungsdateien, nicht erreichbare Verbindung.
 	/// </summary>
 	public class DatenbankTests
 	{
@@ -241,7 +241,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 				BcSpeicher.ErzeugeNeueDatenbank(lParameter);
 				using (IKontext lKontext = KontextFactory.Neu(lParameter.ConnectionString, false))
 				{
-					Assert.Equal(380, (int)lKontext.SystemEinstellungen.AktuelleDbVersion);
+					Assert.Equal(DbVersionv38Kompatibel.Version380, lKontext.SystemEinstellungen.AktuelleDbVersion);
 					Assert.Null(lKontext.SystemEinstellungen.AktuelleDbVersionAb2012);
 					Assert.True(BcDBUpdates.IstUpdateErforderlich(lKontext));
 					BcDBUpdates.FühreUpdateDurch(lKontext, true);

@@ -15,7 +15,7 @@ using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
 namespace Cytanex.TimeSafeLeistungserfassung.Tests
 {
 	/// <summary>
-	/// Favoriten und zuletzt verwendete Tätigkeiten in den Aufklapplisten des Ribbons (issue 7).
+	/// Favoriten und zuletzt verwendete Tätigkeiten in den Aufklapplisten des Ribbons.
 	/// </summary>
 	public class FavoritenTests
 	{

@@ -153,7 +153,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 	}
 
 	/// <summary>
-	/// Das Hauptfenster: Öffnen, Navigation, Ribbon, Menü und Schliessen (issue 5).
+	/// Das Hauptfenster: Öffnen, Navigation, Ribbon, Menü und Schliessen.
 	/// </summary>
 	public class HauptfensterTests : IClassFixture<TestDatenbank>
 	{
@@ -382,35 +382,35 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		/// </summary>
 		private class OhneLeserecht : IBenutzer, IZugriffsController
 		{
-			private readonly IBenutzer b;
-			public OhneLeserecht(IBenutzer pBenutzer) => b = pBenutzer;
+			private readonly IBenutzer mBenutzer;
+			public OhneLeserecht(IBenutzer pBenutzer) => mBenutzer = pBenutzer;
 			public bool Lesen => false;
 			public IZugriffsController ZugriffProjekte => this;
-			public IZugriffsController ZugriffAdressen => b.ZugriffAdressen;
-			public IZugriffsController ZugriffVerbindungen => b.ZugriffVerbindungen;
-			public IZugriffsController ZugriffMitarbeiter => b.ZugriffMitarbeiter;
-			public IZugriffsController ZugriffAktivitäten => b.ZugriffAktivitäten;
-			public IZugriffsController ZugriffRechnungswesen => b.ZugriffRechnungswesen;
-			public IZugriffsController ZugriffStammdaten => b.ZugriffStammdaten;
-			public string LoginName => b.LoginName;
-			public bool IstAusgetreten => b.IstAusgetreten;
-			public bool AutoLoginAktiviert => b.AutoLoginAktiviert;
-			public int ID => b.ID;
-			public void Anmelden() => b.Anmelden();
-			public void Abmelden() => b.Abmelden();
-			public void LöscheFavorit(TFavorite pFavorit) => b.LöscheFavorit(pFavorit);
-			public void FügeFavoritHinzu(TActivity pTätigkeit) => b.FügeFavoritHinzu(pTätigkeit);
-			public int OutlookAbgleichIntervallInMinuten => b.OutlookAbgleichIntervallInMinuten;
-			public bool OutlookAufgabenAbgleichen => b.OutlookAufgabenAbgleichen;
-			public bool OutlookTermineAbgleichen => b.OutlookTermineAbgleichen;
-			public bool IstAnWindowsAngemeldeterBenutzer => b.IstAnWindowsAngemeldeterBenutzer;
-			public string OutlookAufgabenAbweichenderOrdner => b.OutlookAufgabenAbweichenderOrdner;
-			public string OutlookTermineAbweichenderOrdner => b.OutlookTermineAbweichenderOrdner;
-			public string KulturSprache => b.KulturSprache;
-			public string GanzerName => b.GanzerName;
-			public Mitarbeiter MitarbeiterDaten => b.MitarbeiterDaten;
-			public bool PrüfePasswort(string pPasswort) => b.PrüfePasswort(pPasswort);
-			public BerechtigungsAdapter Berechtigungen => b.Berechtigungen;
+			public IZugriffsController ZugriffAdressen => mBenutzer.ZugriffAdressen;
+			public IZugriffsController ZugriffVerbindungen => mBenutzer.ZugriffVerbindungen;
+			public IZugriffsController ZugriffMitarbeiter => mBenutzer.ZugriffMitarbeiter;
+			public IZugriffsController ZugriffAktivitäten => mBenutzer.ZugriffAktivitäten;
+			public IZugriffsController ZugriffRechnungswesen => mBenutzer.ZugriffRechnungswesen;
+			public IZugriffsController ZugriffStammdaten => mBenutzer.ZugriffStammdaten;
+			public string LoginName => mBenutzer.LoginName;
+			public bool IstAusgetreten => mBenutzer.IstAusgetreten;
+			public bool AutoLoginAktiviert => mBenutzer.AutoLoginAktiviert;
+			public int ID => mBenutzer.ID;
+			public void Anmelden() => mBenutzer.Anmelden();
+			public void Abmelden() => mBenutzer.Abmelden();
+			public void LöscheFavorit(TFavorite pFavorit) => mBenutzer.LöscheFavorit(pFavorit);
+			public void FügeFavoritHinzu(TActivity pTätigkeit) => mBenutzer.FügeFavoritHinzu(pTätigkeit);
+			public int OutlookAbgleichIntervallInMinuten => mBenutzer.OutlookAbgleichIntervallInMinuten;
+			public bool OutlookAufgabenAbgleichen => mBenutzer.OutlookAufgabenAbgleichen;
+			public bool OutlookTermineAbgleichen => mBenutzer.OutlookTermineAbgleichen;
+			public bool IstAnWindowsAngemeldeterBenutzer => mBenutzer.IstAnWindowsAngemeldeterBenutzer;
+			public string OutlookAufgabenAbweichenderOrdner => mBenutzer.OutlookAufgabenAbweichenderOrdner;
+			public string OutlookTermineAbweichenderOrdner => mBenutzer.OutlookTermineAbweichenderOrdner;
+			public string KulturSprache => mBenutzer.KulturSprache;
+			public string GanzerName => mBenutzer.GanzerName;
+			public Mitarbeiter MitarbeiterDaten => mBenutzer.MitarbeiterDaten;
+			public bool PrüfePasswort(string pPasswort) => mBenutzer.PrüfePasswort(pPasswort);
+			public BerechtigungsAdapter Berechtigungen => mBenutzer.Berechtigungen;
 		}
 	}
 }

@@ -152,7 +152,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 	}
 
 	/// <summary>
-	/// Was das Hauptfenster nach dem Öffnen startet: Erinnerungen, Outlook-Abgleich, Datenbanksicherung, Berichte und Plugins (issue 8).
+	/// Was das Hauptfenster nach dem Öffnen startet: Erinnerungen, Outlook-Abgleich, Datenbanksicherung, Berichte und Plugins.
 	/// </summary>
 	public class HintergrundTests
 	{
@@ -265,9 +265,9 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 			TestPlugin.Aufrufe.Clear();
 			var lMeldungen = Hauptfenstertest.Führe("tsl_extras_plugins", (s, id) =>
 			{
-				s.Merke(new Plugin { Bezeichnung = "Stundenrapport", Assemblydatei = lDatei, BerichtTyp = 0, AutoStart = true });
-				s.Merke(new Plugin { Bezeichnung = "Rapport", Assemblydatei = lDatei, BerichtTyp = 1 });
-				s.Merke(new Plugin { Bezeichnung = "Kaputt", Assemblydatei = "fehlt.dll", BerichtTyp = 1, AutoStart = true });
+				s.Merke(new Plugin { Bezeichnung = "Stundenrapport", Assemblydatei = lDatei, BerichtTyp = (int)BerichtTyp.Konstanten.BuildInBericht, AutoStart = true });
+				s.Merke(new Plugin { Bezeichnung = "Rapport", Assemblydatei = lDatei, BerichtTyp = (int)BerichtTyp.Konstanten.Arbeitsrapport });
+				s.Merke(new Plugin { Bezeichnung = "Kaputt", Assemblydatei = "fehlt.dll", BerichtTyp = (int)BerichtTyp.Konstanten.Arbeitsrapport, AutoStart = true });
 			}, f =>
 			{
 				var lRibbon = Fenster.Ribbon(f);
@@ -390,16 +390,16 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		{
 			Hauptfenstertest.Führe("tsl_extras_reihenfolge", (s, id) =>
 			{
-				s.Merke(new Plugin { Bezeichnung = "Zeitrapport", BerichtTyp = 0 });
-				s.Merke(new Plugin { Bezeichnung = "Auswertung", BerichtTyp = 0 });
-				s.Merke(new Plugin { Bezeichnung = "Rapport", BerichtTyp = 1 });
+				s.Merke(new Plugin { Bezeichnung = "Zeitrapport", BerichtTyp = (int)BerichtTyp.Konstanten.BuildInBericht });
+				s.Merke(new Plugin { Bezeichnung = "Auswertung", BerichtTyp = (int)BerichtTyp.Konstanten.BuildInBericht });
+				s.Merke(new Plugin { Bezeichnung = "Rapport", BerichtTyp = (int)BerichtTyp.Konstanten.Arbeitsrapport });
 			}, f =>
 			{
 				var lRibbon = Fenster.Ribbon(f);
 				Assert.Equal(new[] { "Druckvorschau", "Drucken", "Exportieren", "Auswertung", "Zeitrapport" }, Werkzeuge(lRibbon, "ribbonBerichte"));
 				Hauptfenstertest.Mit(s =>
 				{
-					s.Merke(new Plugin { Bezeichnung = "Monatsbericht", BerichtTyp = 0 });
+					s.Merke(new Plugin { Bezeichnung = "Monatsbericht", BerichtTyp = (int)BerichtTyp.Konstanten.BuildInBericht });
 					s.Lösche(s.LiefereAlle<Plugin>().Single(p => p.Bezeichnung == "Zeitrapport"));
 				});
 				f.FühreAktionAus(f, AktionWert.ÖffneBerichtesTab);

@@ -18,7 +18,7 @@ using static Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls.WinUI;
 namespace Cytanex.TimeSafeLeistungserfassung.Tests
 {
 	/// <summary>
-	/// Links auf Datensätze: öffnen, an das laufende Fenster weiterreichen, Anmeldung, Registry (issue 9).
+	/// Links auf Datensätze: öffnen, an das laufende Fenster weiterreichen, Anmeldung, Registry.
 	/// </summary>
 	public class LinkTests : IClassFixture<TestDatenbank>
 	{
