@@ -72,7 +72,7 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 				.Where(lLeistung => lLeistung.MitarbeiterID == lMitarbeiterID)
 				.OrderByDescending(lLeistung => lLeistung.Datum)
 				.ThenByDescending(lLeistung => lLeistung.ID)
-				.Select(lLeistung => (int?)lLeistung.TätigkeitID)
+				.Select(lLeistung => lLeistung.TätigkeitID)
 				.Where(lID => lID.HasValue)
 				.Select(lID => lID.Value)
 				.Distinct()

@@ -222,17 +222,17 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
-		private void FühreWerkzeugAus(ToolBase lTool, Point lUnten)
+		private void FühreWerkzeugAus(ToolBase pTool, Point pUnten)
 		{
-			if (lTool is PopupMenuTool lMenüTool)
+			if (pTool is PopupMenuTool lMenüTool)
 			{
 				if (!Manager.LöseBeforeToolDropdownAus(lMenüTool)) return;
 				var lMenü = new ContextMenuStrip();
 				FülleMenü(lMenü.Items, lMenüTool);
 				lMenü.Closed += (s, a) => BeginInvoke(new Action(lMenü.Dispose));
-				lMenü.Show(this, lUnten);
+				lMenü.Show(this, pUnten);
 			}
-			else if (lTool is PopupControlContainerTool lAufklappTool)
+			else if (pTool is PopupControlContainerTool lAufklappTool)
 			{
 				if (!Manager.LöseBeforeToolDropdownAus(lAufklappTool) || lAufklappTool.Control == null) return;
 				if (!mAufklappFenster.TryGetValue(lAufklappTool, out ToolStripDropDown lFenster) || lFenster.IsDisposed
@@ -244,11 +244,11 @@ namespace Infragistics.Win.UltraWinToolbars
 					lFenster.Items.Add(lHost);
 					mAufklappFenster[lAufklappTool] = lFenster;
 				}
-				lFenster.Show(this, lUnten);
+				lFenster.Show(this, pUnten);
 			}
 			else
 			{
-				Manager.LöseToolClickAus(lTool);
+				Manager.LöseToolClickAus(pTool);
 			}
 		}
 
