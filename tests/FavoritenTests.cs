@@ -132,6 +132,23 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		}
 
 		[Fact]
+		public void NurUmbenennenMachtBearbeitbarUndEntfernenMitOffenemEditfeld()
+		{
+			var lMeldungen = Hauptfenstertest.Führe("tsl_extras_entfernen_umbenannt", Favoriten, f =>
+			{
+				var lGrid = Öffne(f, "FavoritenPopup");
+				lGrid.CurrentCell = lGrid.Rows[0].Cells["StrDesignation"];
+				Assert.False(lGrid.BeginEdit(false));
+				Menü(f, "mFavoritenGrid", "Umbenennen");
+				lGrid.EditingControl.Text = "Entwicklung";
+				Menü(f, "mFavoritenGrid", "Favorit entfernen");
+				Assert.Equal(new[] { "Beratung2" }, GespeicherteFavoriten());
+				Assert.Equal(new[] { "Beratung" }, Zeilen(lGrid));
+			});
+			Assert.Empty(lMeldungen);
+		}
+
+		[Fact]
 		public void OhneAusgewählteZeileGeschiehtNichts()
 		{
 			var lMeldungen = Hauptfenstertest.Führe("tsl_extras_ohnezeile", null, f =>

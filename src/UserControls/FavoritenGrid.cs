@@ -35,6 +35,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			mGrid.ContextMenuStrip = mMenuZuView.Menü;
 			mGrid.CellEndEdit += (sender, e) => mGeänderterEintrag ??= mGrid.Rows[e.RowIndex].DataBoundItem;
 			mGrid.RowLeave += (sender, e) => { if (mGeänderterEintrag != null) OnListeViewZeileModifiziert(mGeänderterEintrag); };
+			// Bearbeitbar wird nur die Zelle, die der Dialog freigibt (Activation); die Zeilen entstehen erst beim Anzeigen.
+			mGrid.DataBindingComplete += (sender, e) =>
+			{
+				foreach (DataGridViewRow lZeile in mGrid.Rows)
+					foreach (DataGridViewCell lZelle in lZeile.Cells) lZelle.ReadOnly = true;
+			};
 
 			Controls.Add(mGrid);
 			Name = "FavoritenGrid";
@@ -57,13 +63,13 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			}
 
 			int lMitarbeiterID = lKontext.AngemeldeterBenutzer.ID;
+			// Die alte Liste wird mit ihrer Änderung verworfen (auch der eines offenen Editfelds).
+			mGrid.EndEdit();
+			mGeänderterEintrag = null;
 			mGrid.DataSource = new BindingList<TFavorite>(lKontext.Speicher.LiefereAlle<TFavorite>()
 				.Where(lFavorit => lFavorit.MitarbeiterID == lMitarbeiterID)
 				.OrderBy(lFavorit => lFavorit.LSortOrder)
 				.ToList());
-			// Bearbeitbar wird nur die Zelle, die der Dialog freigibt (Activation).
-			foreach (DataGridViewRow lZeile in mGrid.Rows)
-				foreach (DataGridViewCell lZelle in lZeile.Cells) lZelle.ReadOnly = true;
 		}
 
 		/// <summary>
