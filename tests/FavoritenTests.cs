@@ -149,6 +149,25 @@ namespace Cytanex.TimeSafeLeistungserfassung.Tests
 		}
 
 		[Fact]
+		public void UmbenennenDesEinzigenFavoritenWirdBeimSchliessenGespeichert()
+		{
+			Hauptfenstertest.Führe("tsl_extras_schliessen", (s, id) =>
+			{
+				Tätigkeiten(s, id);
+				s.Merke(new TFavorite { MitarbeiterID = id, StrDesignation = "Beratung", LSortOrder = 1 });
+			}, f =>
+			{
+				var lGrid = Öffne(f, "FavoritenPopup");
+				Menü(f, "mFavoritenGrid", "Umbenennen");
+				lGrid.EditingControl.Text = "Kunde";
+				Hauptfenstertest.Rufe(lGrid, "ProcessDialogKey", Keys.Enter);
+				Assert.False(lGrid.IsCurrentCellInEditMode);
+				((ToolStripDropDown)lGrid.Parent.Parent).Close();
+				Assert.Equal(new[] { "Kunde1" }, GespeicherteFavoriten());
+			});
+		}
+
+		[Fact]
 		public void OhneAusgewählteZeileGeschiehtNichts()
 		{
 			var lMeldungen = Hauptfenstertest.Führe("tsl_extras_ohnezeile", null, f =>

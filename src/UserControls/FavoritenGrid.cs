@@ -35,6 +35,12 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			mGrid.ContextMenuStrip = mMenuZuView.Menü;
 			mGrid.CellEndEdit += (sender, e) => mGeänderterEintrag ??= mGrid.Rows[e.RowIndex].DataBoundItem;
 			mGrid.RowLeave += (sender, e) => { if (mGeänderterEintrag != null) OnListeViewZeileModifiziert(mGeänderterEintrag); };
+			// Die geänderte Zeile wird auch beim Schliessen der Liste (ihres Aufklappfensters) gemeldet, ein offenes Editfeld zuvor beendet.
+			ParentChanged += (sender, e) =>
+			{
+				if (Parent is ToolStripDropDown lFenster)
+					lFenster.Closed += (s, a) => { mGrid.EndEdit(); if (mGeänderterEintrag != null) OnListeViewZeileModifiziert(mGeänderterEintrag); };
+			};
 			// Bearbeitbar wird nur die Zelle, die der Dialog freigibt (Activation); die Zeilen entstehen erst beim Anzeigen.
 			mGrid.DataBindingComplete += (sender, e) =>
 			{
@@ -63,13 +69,16 @@ namespace Cytanex.TimeSafeLeistungserfassung.Client.UI.UserControls
 			}
 
 			int lMitarbeiterID = lKontext.AngemeldeterBenutzer.ID;
-			// Die alte Liste wird mit ihrer Änderung verworfen (auch der eines offenen Editfelds).
+			// Die Änderung der alten Liste (auch die eines offenen Editfelds) wird gemeldet, wenn es den Favoriten noch
+			// gibt; danach wird sie mit der Liste verworfen.
 			mGrid.EndEdit();
-			mGeänderterEintrag = null;
-			mGrid.DataSource = new BindingList<TFavorite>(lKontext.Speicher.LiefereAlle<TFavorite>()
+			var lFavoriten = lKontext.Speicher.LiefereAlle<TFavorite>()
 				.Where(lFavorit => lFavorit.MitarbeiterID == lMitarbeiterID)
 				.OrderBy(lFavorit => lFavorit.LSortOrder)
-				.ToList());
+				.ToList();
+			if (lFavoriten.Contains(mGeänderterEintrag)) OnListeViewZeileModifiziert(mGeänderterEintrag);
+			mGeänderterEintrag = null;
+			mGrid.DataSource = new BindingList<TFavorite>(lFavoriten);
 		}
 
 		/// <summary>
